@@ -30,6 +30,11 @@ namespace JingJiBiao
         public List<string> listDwgcbh;
 
         /// <summary>
+        /// 单位工程编号
+        /// </summary>
+        protected List<string> dwgcbh;
+
+        /// <summary>
         /// 检查的xml文件
         /// </summary>
         public XPathNavigator nav;
@@ -311,6 +316,23 @@ namespace JingJiBiao
             decimal result = 0M;
             decimal.TryParse(strSrc, out result);
             return result;
+        }
+
+        /// <summary>
+        /// 把数字文本化为统一的写法（如"1.50"、"01.5"都成为"1.5"），以便按文本比较。
+        /// 不是数字的文本只去掉首尾空白，null保持不变
+        /// </summary>
+        /// <param name="strValue">要格式化的文本</param>
+        protected void GetNumValue(ref string strValue)
+        {
+            if (strValue == null)
+                return;
+            strValue = strValue.Trim();
+            decimal result;
+            if (decimal.TryParse(strValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result))
+            {
+                strValue = result.ToString("0.############################", System.Globalization.CultureInfo.InvariantCulture);
+            }
         }
 
         /// <summary>

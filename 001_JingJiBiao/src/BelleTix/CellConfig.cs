@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using com.beldavan.helper.xml;
 using AxCELL50Lib;
 using System.Windows.Forms;
-using FutureHelper;
 namespace BelleTix
 {
     public class CellConfig

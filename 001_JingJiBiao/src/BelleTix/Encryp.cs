@@ -152,7 +152,7 @@ namespace BelleTix
             ////读取锁中加密证书
             try
             {
-                if (CA_Helper.SelectEncryptCert(null, null, null, GlobalInformation.StaticVariables.intPtr))
+                if (CA_Helper.SelectEncryptCert(null, null, null, Encrypt.GlobalInformation.StaticVariables.intPtr))
                 {
                     signbase64 = CA_Helper.GetEncryptCertInfo(SignCertInfoType.CONTENT);
                 }
@@ -174,7 +174,7 @@ namespace BelleTix
 
             try
             {
-                if (CA_Helper.GetSignCert(null, null, null, GlobalInformation.StaticVariables.intPtr))
+                if (CA_Helper.GetSignCert(null, null, null, Encrypt.GlobalInformation.StaticVariables.intPtr))
                 {
                     info = CA_Helper.GetSignCertInfo(SignCertInfoType.UNITNAME);
                 }

@@ -1,4 +1,3 @@
-using BelleTix.FutureStructs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,10 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using BelleTix.FutureEntity;
 using System.Runtime.InteropServices;
 using System.Globalization;
-using BelleTix.FutureMoney;
 
 namespace BelleTix
 {

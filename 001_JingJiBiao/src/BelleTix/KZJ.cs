@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.IO;
 using ZTBCommonLib;
 using Encrypt;
-using GetMacCPUHD;
 using System.Web.Services;
 
 namespace BelleTix

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Data.OleDb;
-using BigInt;
 using iTextSharp.text.pdf;
 
 namespace BelleTix

@@ -250,7 +250,7 @@ namespace BelleTix
 
 
     //状态枚举
-    public enum SysState { XMGK, SCXM, HTGL, KCGL, CMGL, ZTBDL, HTLC, TDHTLC, JSGCHTLC, LFXMXJHTLC, GCJLHTLC, LDKCGLHTLC, PIFGCHTLC };
+    public enum SysState { XMGK, SCXM, HTGL, KCGL, CMGL, ZTBDL, HTLC, TDHTLC, JSGCHTLC, LFXMXJHTLC, GCJLHTLC, LDKCGLHTLC, PIFGCHTLC, CLOSED, CHECK, CNS, SIGN, BIAOSHU, DY, JJB, MAKE, OPENING, PBBF, WTS, ZBFL, KZJ, TUZHI, UPLOADZBFILE, ZGSC, Normal };
     /// <summary>
     /// 记录调用栈，用于在工程管理平台中记录区分当前状态，供能调用到本不相关的功能
     /// </summary>

@@ -12,7 +12,7 @@ namespace BelleTix
         /// state is saved before the tab is changed. The section tab is added only if it is not
         /// already present, so repeated calls never add it twice. This method always returns true.
         /// </summary>
-        public static bool To_XMGK_Edit(FutureZBTool.ZBMainForm Mform)
+        public static bool To_XMGK_Edit(BelleTix.ZBMainForm Mform)
         {
              Mform.EnablePanel(false);
             Mform.SaveMainTabState();
@@ -37,7 +37,7 @@ namespace BelleTix
         /// neither required nor marked. The missing-field list is always sent to
         /// SetXiTongmessage(0, ...); it is an empty string when nothing is missing.
         /// </summary>
-        public static bool IsCanOutFromXMGK(FutureZBTool.ZBMainForm Mform, CzcTable.CzcTable ZBinfoTable,bool flag = false)
+        public static bool IsCanOutFromXMGK(BelleTix.ZBMainForm Mform, CzcTable.CzcTable ZBinfoTable,bool flag = false)
         {
             string messageBoxCS = "";
             bool flags = true;
@@ -427,7 +427,7 @@ namespace BelleTix
         /// <param name="zbinfo_obj">Zbinfo</param>
         /// <param name="datalib">DataLib</param>
         /// <returns>总是返回true</returns>
-        public static bool SaveFromGUI2DB(CzcTable.CzcTable ZBinfoTable, FutureZBTool.ZBInfo zbinfo_obj,  FutureZBTool.DataLib datalib)
+        public static bool SaveFromGUI2DB(CzcTable.CzcTable ZBinfoTable, BelleTix.ZBInfo zbinfo_obj,  BelleTix.DataLib datalib)
         {
             //将基本信息存储到zbinfo_obj
             zbinfo_obj.BiaoDuanMC = ZBinfoTable.GetCellString("BiaoDuanMC");

@@ -1,8 +1,5 @@
 using CzcTable;
-using BelleTix.IOServer;
 using LCFileBrowser;
-using SimpleDotWord;
-using SWDSXZ;
 using System;
 using System.Drawing;
 using System.IO;
@@ -881,7 +878,7 @@ namespace BelleTix
                     System.Drawing.Image img1 = ZTBCommonLib.FileImage.GetImage(strImgFile);
                     if (img1 != null)
                     {
-                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(img1, img1.RawFormat);
+                        iTextSharp.text.Image img2 = iTextSharp.text.Image.GetInstance(strImgFile);
                         // The 24% scale is replaced by ScaleToFit below, which sets the final
                         // size.
                         img2.ScalePercent(24f);

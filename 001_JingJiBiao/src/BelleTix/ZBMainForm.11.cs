@@ -10,7 +10,6 @@ using System.Resources;
  
 
 using System.Windows;
-using SteelCAD;
 using ZTBCommonLib;
 using CzcTable;
 
@@ -404,9 +403,9 @@ namespace BelleTix
         {
             xmlPath = Application.StartupPath + "\\ToolHelper.xml";
             node = ToolHelperXml.LoadToolHelperXml(xmlPath, "0", p);
-            if (!string.IsNullOrEmpty(node.GetAttribute("nextcode")))
+            if (!string.IsNullOrEmpty(((System.Xml.XmlElement)node).GetAttribute("nextcode")))
             {
-                string curName = node.GetAttribute("name");
+                string curName = ((System.Xml.XmlElement)node).GetAttribute("name");
                 nextNode = ToolHelperXml.GetNextNode(this, xmlPath, curName);
                 if (curName == "BiaoDuanMC")
                 {

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using FutureZBTool;
 using iTextSharp.text.pdf;
 using Microsoft.Office.Interop.Word;
 
@@ -304,7 +303,7 @@ namespace BelleTix
                     strInfo += "下一步:" + ((XmlElement)nextNode).GetAttribute("stepname");
                 }
             }
-            this.ChangedInfo(strInfo);
+            ChangedInfo(strInfo);
             if (flag)
                 SetDlgPosition(this.Location.X + this.Width - 380, this.Location.Y + 350);
         }
@@ -501,7 +500,7 @@ namespace BelleTix
         {
             // Cancel aborts the close. Yes and No both close the project and show the start
             // picture, differing only in saving.
-            DialogResult res = MessageBox.Show("是否保存当前工程？", this.strcaption,
+            DialogResult res = MessageBox.Show("是否保存当前工程？", strcaption,
       MessageBoxButtons.YesNoCancel);
             bool isSave = false;
             if (res == DialogResult.Cancel)
@@ -957,7 +956,7 @@ namespace BelleTix
                 // chosen file, because OpenFileDlg returns a folder and not a file.
                 if (!string.IsNullOrEmpty(CurrentPjInfo.SavePath) && CurrentPjInfo.SavePath.EndsWith(Path.GetDirectoryName(FilePath))) // 恢复已打开工程文件
                 {
-                    MessageBox.Show("工程文件已打开！", this.strcaption);
+                    MessageBox.Show("工程文件已打开！", strcaption);
                     return;
                 }
                 // The open project must close first. If that close is refused, the restore stops,

@@ -7,8 +7,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-using ZtbCommonLib;
-using CALMLIB;
 
 using AxCELL50Lib;
 

@@ -9,8 +9,6 @@ using System.Management;
 using LCFileBrowser;
 
 using ZTBCommonLib;
-using PBAssistant;
-using Word;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace BelleTix

@@ -1,20 +1,7 @@
 using CzcTable;
-using CzcTool;
-using ExcelLibrary.SpreadSheet;
-using ExcelLibrary.SpreadSheet.Charts;
-using FCFileBrowserCDP;
-using MiroLix;
-using CydaTia;
-using DraraTia.GetBZJG;
-using PrisaZa;
-using GartaVel;
-using GartaVel.BSBGS;
-using GartaVel.PDF;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using MxDrawXLib;
-using MxDrawXLib.Settings;
-using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
@@ -26,12 +13,8 @@ using System.Security.Cryptography;
 using System.Security.Permissions;
 using System.Web;
 using System.Windows.Forms;
-using WordLibrary;
 using Document = Microsoft.Office.Interop.Word.Document;
 using iTextSharp.text.pdf;
-using WordLibrary;
-using Excel = ExcelLibrary.SpreadSheet;
-using ExcelLibrary.SpreadSheet.CompoundFileStorage.Exceptions;
 using iTextSharp.text.pdf;
 
 

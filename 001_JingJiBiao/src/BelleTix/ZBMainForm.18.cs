@@ -1,12 +1,6 @@
 using System.Windows.Forms;
-using MxFileIOLib;
-using com.beldavan.helper;
-using com.beldavan.helper.xml;
-using LyfUtils;
-using CellControlLib;
 using Microsoft.Win32;
 using System.Security.Cryptography.X509Certificates;
-using FutureHelperCommon;
 namespace BelleTix
 {
     public partial class ZBMainForm : System.Windows.Forms.RibbonForm

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using LCFileBrowser;
-using czcComponent;
-using FutureZBTool;
 using AxCELL50Lib;
 
 namespace BelleTix

@@ -13,10 +13,7 @@ using ZTBCommonLib;
 using System.Management;
 using LCFileBrowser;
 using PRINTERSETTINGSLib;
-using FA;
-using Interop.PRINTERSETTINGSLib;
 using Microsoft.Win32;
-using FMZBTool;
 
 
 namespace BelleTix

@@ -1,7 +1,6 @@
 #region using
 
 using Encrypt;
-using iWebPDFLib;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

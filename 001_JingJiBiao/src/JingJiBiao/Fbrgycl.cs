@@ -5,10 +5,8 @@ using System.Xml;
 using System.Xml.XPath;
 using Money2Word;
 using BelleTix;
-using TDocument2.TDocument;
 using ZTBCommonLib;
 using CzcTable;
-using txtFuturePublish;
 
 namespace JingJiBiao
 {

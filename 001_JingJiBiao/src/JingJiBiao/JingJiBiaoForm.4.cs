@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using BelleTix;
-using BelleTix.RYCX;
 using iTextSharp.text;
 using CzcTable;
 using iTextSharp.text.pdf;

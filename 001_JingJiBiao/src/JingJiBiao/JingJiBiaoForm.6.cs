@@ -6,12 +6,9 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;	//regular expression
-using Itextsharp;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.xml;//
-using ZtbCad;
-using Interop.CONVERTAGENTLib;
 using System.Security.Cryptography.X509Certificates;
 using System.IO.Compression;
 using System.Management;

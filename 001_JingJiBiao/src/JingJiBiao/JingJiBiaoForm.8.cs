@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using GartaVel;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
-using ZTBSign;
-using ZTBCommonWin;
 using ZTBCommonLib;
 namespace JingJiBiao
 {

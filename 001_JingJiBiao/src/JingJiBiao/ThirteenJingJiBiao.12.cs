@@ -8,17 +8,6 @@ namespace JingJiBiao
 {
     partial class ThirteenJingJiBiao
     {
-        iTextSharp.text.Document docJJB;
-        iTextSharp.text.pdf.PdfWriter writerJJB;
-
-        iTextSharp.text.pdf.PdfDestination pdTemp;
-        iTextSharp.text.pdf.PdfContentByte cbTemp;
-        int iPageCount = 0;
-        iTextSharp.text.pdf.BaseFont baseSunFont;
-        iTextSharp.text.Font fontSun10;
-        string[] colNameCnCbrgyclZjxx;
-        int[] icolCbrgyclZjxx;
-        string[] CbrgyclZjxxComments;
         /// <summary>
         /// 数据填写类表空表PDF
         /// </summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.Sql;
 using ZTBCommonLib;
-using ModelTable;
+using JuPerDataTypeClassLib;
 using CzcTable;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using ZTBCommonLib;
-using CzcTable.CommonClazz;
-using CzcTable.TableBLL;
 
 
 using iTextSharp.text;

@@ -260,7 +260,7 @@ namespace JingJiBiao
         }
     }
 
-    public class MessageForm : System.Windows.Forms.Form
+    public partial class MessageForm : System.Windows.Forms.Form
     {
         public bool isxiangxi;
         public string exepath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);

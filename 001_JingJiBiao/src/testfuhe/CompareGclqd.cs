@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using FutureSheetCtrl;
 using System.Xml;
 using System.Xml.XPath;
 using System.IO;

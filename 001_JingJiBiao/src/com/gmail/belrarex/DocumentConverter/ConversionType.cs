@@ -1,0 +1,7 @@
+namespace com.gmail.belrarex.DocumentConverter
+{
+    public enum ConversionType
+    {
+        Doc2Pdf
+    }
+}

@@ -1,0 +1,7 @@
+namespace com.gmail.belrarex.DocumentConverter
+{
+    public interface IDocumentConverterFactory
+    {
+        IConverter getConverter(ConversionType convType);
+    }
+}

@@ -1,0 +1,333 @@
+// Stand-in for the PDF reader ActiveX control with e-signature tools (AxiWebPDF.AxPDFReader).
+// It opens a local PDF, shows its pages (drawn into PNG files by poppler's pdftoppm) one below the
+// other in a scrolling panel, saves a copy, and reads the digital signatures that are in the file
+// (iTextSharp.LGPLv2.Core). It has no signing tools of its own.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using iTextSharp.text.pdf;
+
+namespace AxiWebPDF
+{
+    public class AxPDFReader : UserControl, ISupportInitialize
+    {
+        private readonly Label titleLabel;
+        private readonly Panel pagePanel;
+        private readonly Dictionary<string, int> tools = new Dictionary<string, int>();
+        private byte[] pdfData;
+        private string fileName = "";
+        private int zoom = 100;
+        private int showTitle = 1;
+
+        public AxPDFReader()
+        {
+            pagePanel = new Panel();
+            pagePanel.Dock = DockStyle.Fill;
+            pagePanel.AutoScroll = true;
+            pagePanel.BackColor = Color.Gray;
+            titleLabel = new Label();
+            titleLabel.Dock = DockStyle.Top;
+            titleLabel.Height = 20;
+            titleLabel.TextAlign = ContentAlignment.MiddleLeft;
+            Controls.Add(pagePanel);
+            Controls.Add(titleLabel);
+        }
+
+        /// <summary>
+        /// 设计器保存的控件状态（可为空，不使用）
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public AxHost.State OcxState { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        /// <summary>
+        /// 当前打开的文件（打开时设定，关闭时清空）
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string FileName
+        {
+            get { return fileName; }
+            set { fileName = value ?? ""; }
+        }
+
+        public int DisplayMode { get; set; }
+
+        public int ShowMarks { get; set; }
+
+        public int ShowMenus { get; set; }
+
+        public int ShowTitle
+        {
+            get { return showTitle; }
+            set
+            {
+                showTitle = value;
+                titleLabel.Visible = value != 0;
+            }
+        }
+
+        /// <summary>
+        /// 显示比例（百分比），下次打开文件时生效
+        /// </summary>
+        public int Zoom
+        {
+            get { return zoom; }
+            set { zoom = value > 0 ? value : 100; }
+        }
+
+        /// <summary>
+        /// 记下工具按钮的状态（本控件没有工具栏）
+        /// </summary>
+        public void EnableTools(string toolName, int state)
+        {
+            tools[toolName] = state;
+        }
+
+        /// <summary>
+        /// 打开本地PDF文件并显示其页面；文件不存在或不是PDF时抛出异常
+        /// </summary>
+        public bool WebOpenLocalFile(string strFileName)
+        {
+            string path = LocalPath(strFileName);
+            byte[] data = File.ReadAllBytes(path);
+            // 解析一遍，确认是PDF文件
+            PdfReader reader = new PdfReader(data);
+            int pages = reader.NumberOfPages;
+            reader.Close();
+
+            WebClose();
+            pdfData = data;
+            fileName = strFileName;
+            titleLabel.Text = Path.GetFileName(path) + "  共" + pages + "页";
+            ShowPages(path);
+            return true;
+        }
+
+        /// <summary>
+        /// 把打开的文件另存一份
+        /// </summary>
+        public bool WebSaveLocalFile(string strFileName)
+        {
+            if (pdfData == null)
+            {
+                return false;
+            }
+            File.WriteAllBytes(LocalPath(strFileName), pdfData);
+            return true;
+        }
+
+        public void WebClose()
+        {
+            pdfData = null;
+            fileName = "";
+            titleLabel.Text = "";
+            ClearPages();
+        }
+
+        /// <summary>
+        /// 打开的文件中的签章（数字签名）个数
+        /// </summary>
+        public int SignatureCount()
+        {
+            return ReadSignatures().Count;
+        }
+
+        /// <summary>
+        /// 签章信息（XML）：index 为 -1 时是全部签章，否则是第 index 个（从0起）；没有时返回空串
+        /// </summary>
+        public string SignatureItem(int index)
+        {
+            List<SignatureInfo> list = ReadSignatures();
+            if (index >= list.Count || index < -1)
+            {
+                return "";
+            }
+            StringBuilder sb = new StringBuilder();
+            XmlWriterSettings settings = new XmlWriterSettings();
+            settings.OmitXmlDeclaration = true;
+            using (XmlWriter w = XmlWriter.Create(sb, settings))
+            {
+                w.WriteStartElement("Signatures");
+                for (int i = 0; i < list.Count; i++)
+                {
+                    if (index != -1 && i != index)
+                    {
+                        continue;
+                    }
+                    w.WriteStartElement("Signature");
+                    w.WriteElementString("SignatureName", list[i].Name);
+                    w.WriteElementString("SignatureKeySN", list[i].KeySN);
+                    w.WriteElementString("SignatureUser", list[i].User);
+                    w.WriteElementString("SignatureTime", list[i].Time);
+                    w.WriteElementString("SignatureValid", list[i].Valid ? "1" : "0");
+                    w.WriteEndElement();
+                }
+                w.WriteEndElement();
+            }
+            return sb.ToString();
+        }
+
+        private class SignatureInfo
+        {
+            public string Name;
+            public string KeySN;
+            public string User;
+            public string Time;
+            public bool Valid;
+        }
+
+        private List<SignatureInfo> ReadSignatures()
+        {
+            List<SignatureInfo> list = new List<SignatureInfo>();
+            if (pdfData == null)
+            {
+                return list;
+            }
+            PdfReader reader = new PdfReader(pdfData);
+            try
+            {
+                AcroFields fields = reader.AcroFields;
+                foreach (string name in fields.GetSignatureNames())
+                {
+                    SignatureInfo info = new SignatureInfo();
+                    info.Name = name;
+                    info.KeySN = "";
+                    info.User = "";
+                    info.Time = "";
+                    try
+                    {
+                        PdfPkcs7 pk = fields.VerifySignature(name);
+                        if (pk.SigningCertificate != null)
+                        {
+                            // 签章所用加密锁的序号：签名证书的序列号（十六进制大写）
+                            info.KeySN = pk.SigningCertificate.SerialNumber.ToString(16).ToUpperInvariant();
+                            info.User = PdfPkcs7.GetSubjectFields(pk.SigningCertificate).GetField("CN") ?? "";
+                        }
+                        info.Time = pk.SignDate.ToString("yyyy-MM-dd HH:mm:ss");
+                        info.Valid = pk.Verify();
+                    }
+                    catch (Exception)
+                    {
+                        info.Valid = false;
+                    }
+                    list.Add(info);
+                }
+            }
+            finally
+            {
+                reader.Close();
+            }
+            return list;
+        }
+
+        private void ClearPages()
+        {
+            foreach (Control c in pagePanel.Controls)
+            {
+                PictureBox pb = c as PictureBox;
+                if (pb != null && pb.Image != null)
+                {
+                    pb.Image.Dispose();
+                }
+            }
+            pagePanel.Controls.Clear();
+        }
+
+        /// <summary>
+        /// 用 pdftoppm 把各页画成PNG，自上而下排列；没有 pdftoppm 时只显示提示
+        /// </summary>
+        private void ShowPages(string path)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pdfview_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                string pdf = Path.Combine(dir, "doc.pdf");
+                File.WriteAllBytes(pdf, pdfData);
+                ProcessStartInfo psi = new ProcessStartInfo("pdftoppm",
+                    string.Format("-png -r {0} \"{1}\" \"{2}\"", 96 * zoom / 100, pdf, Path.Combine(dir, "page")));
+                psi.UseShellExecute = false;
+                psi.CreateNoWindow = true;
+                psi.RedirectStandardError = true;
+                try
+                {
+                    using (Process p = Process.Start(psi))
+                    {
+                        p.StandardError.ReadToEnd();
+                        p.WaitForExit();
+                    }
+                }
+                catch (Exception)
+                {
+                    AddMessage("无法显示页面（没有找到 pdftoppm）");
+                    return;
+                }
+                string[] files = Directory.GetFiles(dir, "page-*.png");
+                // 页号位数相同，按文件名排序即按页序
+                Array.Sort(files, StringComparer.Ordinal);
+                int y = 10;
+                foreach (string f in files)
+                {
+                    Image img;
+                    using (Image tmp = Image.FromFile(f))
+                    {
+                        img = new Bitmap(tmp);
+                    }
+                    PictureBox pb = new PictureBox();
+                    pb.Image = img;
+                    pb.Size = img.Size;
+                    pb.Location = new Point(10, y);
+                    pagePanel.Controls.Add(pb);
+                    y += img.Height + 10;
+                }
+                if (files.Length == 0)
+                {
+                    AddMessage("无法显示页面");
+                }
+            }
+            finally
+            {
+                try
+                {
+                    Directory.Delete(dir, true);
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void AddMessage(string text)
+        {
+            Label lb = new Label();
+            lb.Text = text;
+            lb.AutoSize = true;
+            lb.Location = new Point(10, 10);
+            pagePanel.Controls.Add(lb);
+        }
+
+        private static string LocalPath(string path)
+        {
+            if (Path.DirectorySeparatorChar == '/')
+            {
+                path = path.Replace('\\', '/');
+            }
+            return path;
+        }
+    }
+}

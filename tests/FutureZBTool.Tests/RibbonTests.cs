@@ -1,0 +1,66 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BelleTix;
+using Xunit;
+
+namespace FutureZBTool.Tests
+{
+    public class RibbonTests
+    {
+        /// <summary>Presses and releases the left button at p, as the mouse does.</summary>
+        private static void ClickAt(Control control, Point p)
+        {
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnMouseDown", flags).Invoke(control, new object[] { e });
+            typeof(Control).GetMethod("OnMouseUp", flags).Invoke(control, new object[] { e });
+        }
+
+        [Fact]
+        public void ClickOnAStepButtonOfTheMainWindowRunsItsStep()
+        {
+            ZBMainForm form = new ZBMainForm(new string[0], new Start());
+            try
+            {
+                form.AddRibbonTabs();
+                form.ribbon1.ActiveTab = form.ZbInfoTab;
+                Rectangle r = form.flszPanel.ContentBounds;
+
+                ClickAt(form.ribbon1, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+
+                RibbonButton flszButton = (RibbonButton)form.flszPanel.Items.Single();
+                Assert.Equal("招标费率查看", flszButton.Text);
+                Assert.True(flszButton.Checked);
+                Assert.Same(form.ZBFLTAB, form.MainTab.SelectedTab);
+                Assert.Equal(SysState.ZBFL, form.State_obj.CurrentState);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void RemovingTheActiveTabMakesTheFirstTabActive()
+        {
+            using (Ribbon ribbon = new Ribbon())
+            {
+                RibbonTab[] tabs = Enumerable.Range(0, 5).Select(i => new RibbonTab { Text = "tab" + i }).ToArray();
+                foreach (RibbonTab tab in tabs)
+                {
+                    ribbon.Tabs.Add(tab);
+                }
+                int changes = 0;
+                ribbon.ActiveTabChanged += (s, e) => changes++;
+                ribbon.ActiveTab = tabs[2];
+
+                ribbon.Tabs.RemoveRange(1, 4);
+
+                Assert.Same(tabs[0], ribbon.ActiveTab);
+                Assert.Equal(2, changes);
+            }
+        }
+    }
+}
