@@ -73,7 +73,10 @@ namespace LCFileBrowser
             // mainSplit
             // 
             this.mainSplit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainSplit.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
+            this.mainSplit.Location = new System.Drawing.Point(0, 24);
             this.mainSplit.Name = "mainSplit";
+            this.mainSplit.Size = new System.Drawing.Size(600, 376);
             this.mainSplit.Panel1.Controls.Add(this.dirTree);
             this.mainSplit.Panel2.Controls.Add(this.rightSplit);
             this.mainSplit.Panel2.Controls.Add(this.rightTopPanel);

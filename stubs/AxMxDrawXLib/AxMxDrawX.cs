@@ -26,15 +26,6 @@ namespace AxMxDrawXLib
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public AxHost.State OcxState { get; set; }
 
-        /// <summary>
-        /// 当前打开的图纸文件
-        /// </summary>
-        [Browsable(false)]
-        public string FileName
-        {
-            get { return fileName; }
-        }
-
         public void BeginInit()
         {
         }
@@ -48,7 +39,15 @@ namespace AxMxDrawXLib
         /// </summary>
         public bool OpenDwgFile(string sFileName)
         {
-            if (string.IsNullOrEmpty(sFileName) || !File.Exists(sFileName))
+            if (string.IsNullOrEmpty(sFileName))
+            {
+                return false;
+            }
+            if (Path.DirectorySeparatorChar == '/')
+            {
+                sFileName = sFileName.Replace('\\', '/');
+            }
+            if (!File.Exists(sFileName))
             {
                 return false;
             }

@@ -1,7 +1,7 @@
 // Stand-in for the PDF reader ActiveX control with e-signature tools (AxiWebPDF.AxPDFReader).
-// It opens a local PDF, shows its pages (drawn into PNG files by poppler's pdftoppm) one below the
-// other in a scrolling panel, saves a copy, and reads the digital signatures that are in the file
-// (iTextSharp.LGPLv2.Core). It has no signing tools of its own.
+// It opens a local PDF, shows its pages one below the other in a scrolling panel (each page is drawn
+// into a PNG by poppler's pdftoppm when it comes into view), saves a copy, and reads the digital
+// signatures that are in the file (iTextSharp.LGPLv2.Core). It has no signing tools of its own.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -105,16 +105,20 @@ namespace AxiWebPDF
         {
             string path = LocalPath(strFileName);
             byte[] data = File.ReadAllBytes(path);
-            // 解析一遍，确认是PDF文件
+            // 不是PDF文件时这里抛出异常
             PdfReader reader = new PdfReader(data);
-            int pages = reader.NumberOfPages;
-            reader.Close();
-
-            WebClose();
-            pdfData = data;
-            fileName = strFileName;
-            titleLabel.Text = Path.GetFileName(path) + "  共" + pages + "页";
-            ShowPages(path);
+            try
+            {
+                WebClose();
+                pdfData = data;
+                fileName = strFileName;
+                titleLabel.Text = Path.GetFileName(path) + "  共" + reader.NumberOfPages + "页";
+                ShowPages(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
             return true;
         }
 
@@ -235,90 +239,140 @@ namespace AxiWebPDF
             return list;
         }
 
-        private void ClearPages()
+        /// <summary>
+        /// 一页：显示到它时才用 pdftoppm 画出该页
+        /// </summary>
+        private class PageView : Control
         {
-            foreach (Control c in pagePanel.Controls)
+            private readonly AxPDFReader owner;
+            public readonly int Page;
+            public Image Image;
+
+            public PageView(AxPDFReader owner, int page)
             {
-                PictureBox pb = c as PictureBox;
-                if (pb != null && pb.Image != null)
+                this.owner = owner;
+                Page = page;
+                BackColor = Color.White;
+                SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                if (Image == null)
                 {
-                    pb.Image.Dispose();
+                    owner.RenderPage(this);
+                }
+                if (Image != null)
+                {
+                    e.Graphics.DrawImage(Image, 0, 0, Width, Height);
+                }
+                else
+                {
+                    e.Graphics.DrawString("第" + Page + "页：无法显示（没有找到 pdftoppm）", Font, Brushes.Black, 10, 10);
                 }
             }
-            pagePanel.Controls.Clear();
         }
 
-        /// <summary>
-        /// 用 pdftoppm 把各页画成PNG，自上而下排列；没有 pdftoppm 时只显示提示
-        /// </summary>
-        private void ShowPages(string path)
+        private const int MaxRenderedPages = 8;
+        private readonly List<PageView> rendered = new List<PageView>();
+        private string viewFile;
+        private bool noRenderer;
+
+        private void ClearPages()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "pdfview_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
+            foreach (PageView pv in rendered)
             {
-                string pdf = Path.Combine(dir, "doc.pdf");
-                File.WriteAllBytes(pdf, pdfData);
-                ProcessStartInfo psi = new ProcessStartInfo("pdftoppm",
-                    string.Format("-png -r {0} \"{1}\" \"{2}\"", 96 * zoom / 100, pdf, Path.Combine(dir, "page")));
-                psi.UseShellExecute = false;
-                psi.CreateNoWindow = true;
-                psi.RedirectStandardError = true;
-                try
-                {
-                    using (Process p = Process.Start(psi))
-                    {
-                        p.StandardError.ReadToEnd();
-                        p.WaitForExit();
-                    }
-                }
-                catch (Exception)
-                {
-                    AddMessage("无法显示页面（没有找到 pdftoppm）");
-                    return;
-                }
-                string[] files = Directory.GetFiles(dir, "page-*.png");
-                // 页号位数相同，按文件名排序即按页序
-                Array.Sort(files, StringComparer.Ordinal);
-                int y = 10;
-                foreach (string f in files)
-                {
-                    Image img;
-                    using (Image tmp = Image.FromFile(f))
-                    {
-                        img = new Bitmap(tmp);
-                    }
-                    PictureBox pb = new PictureBox();
-                    pb.Image = img;
-                    pb.Size = img.Size;
-                    pb.Location = new Point(10, y);
-                    pagePanel.Controls.Add(pb);
-                    y += img.Height + 10;
-                }
-                if (files.Length == 0)
-                {
-                    AddMessage("无法显示页面");
-                }
+                pv.Image.Dispose();
+                pv.Image = null;
             }
-            finally
+            rendered.Clear();
+            pagePanel.Controls.Clear();
+            pagePanel.AutoScrollPosition = new Point(0, 0);
+            if (viewFile != null)
             {
                 try
                 {
-                    Directory.Delete(dir, true);
+                    File.Delete(viewFile);
                 }
                 catch
                 {
                 }
+                viewFile = null;
             }
         }
 
-        private void AddMessage(string text)
+        /// <summary>
+        /// 按各页大小排好页面（自上而下），页面内容在显示时才画
+        /// </summary>
+        private void ShowPages(PdfReader reader)
         {
-            Label lb = new Label();
-            lb.Text = text;
-            lb.AutoSize = true;
-            lb.Location = new Point(10, 10);
-            pagePanel.Controls.Add(lb);
+            viewFile = Path.Combine(Path.GetTempPath(), "pdfview_" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllBytes(viewFile, pdfData);
+            float scale = 96f * zoom / 100 / 72;
+            int y = 10;
+            for (int i = 1; i <= reader.NumberOfPages; i++)
+            {
+                iTextSharp.text.Rectangle size = reader.GetPageSizeWithRotation(i);
+                PageView pv = new PageView(this, i);
+                pv.Bounds = new Rectangle(10, y, (int)(size.Width * scale), (int)(size.Height * scale));
+                pagePanel.Controls.Add(pv);
+                y += pv.Height + 10;
+            }
+        }
+
+        private void RenderPage(PageView pv)
+        {
+            if (noRenderer || viewFile == null)
+            {
+                return;
+            }
+            string prefix = Path.Combine(Path.GetTempPath(), "pdfpage_" + Guid.NewGuid().ToString("N"));
+            ProcessStartInfo psi = new ProcessStartInfo("pdftoppm",
+                string.Format("-png -r {0} -f {1} -l {1} -singlefile \"{2}\" \"{3}\"", 96 * zoom / 100, pv.Page, viewFile, prefix));
+            psi.UseShellExecute = false;
+            psi.CreateNoWindow = true;
+            psi.RedirectStandardError = true;
+            try
+            {
+                using (Process p = Process.Start(psi))
+                {
+                    p.StandardError.ReadToEnd();
+                    p.WaitForExit();
+                }
+            }
+            catch (Exception)
+            {
+                noRenderer = true;
+                return;
+            }
+            string png = prefix + ".png";
+            if (!File.Exists(png))
+            {
+                return;
+            }
+            using (Image tmp = Image.FromFile(png))
+            {
+                pv.Image = new Bitmap(tmp);
+            }
+            File.Delete(png);
+            rendered.Add(pv);
+            // 只留最近画的几页，其余的在再次显示时重画
+            while (rendered.Count > MaxRenderedPages)
+            {
+                rendered[0].Image.Dispose();
+                rendered[0].Image = null;
+                rendered.RemoveAt(0);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ClearPages();
+            }
+            base.Dispose(disposing);
         }
 
         private static string LocalPath(string path)

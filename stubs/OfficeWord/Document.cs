@@ -4,6 +4,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
+// 嵌入式文档窗口（AxDSOFramer 的替身）按路径建立文档对象
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AxDSOFramer")]
+
 namespace Microsoft.Office.Interop.Word
 {
     public enum WdColor
@@ -25,7 +28,6 @@ namespace Microsoft.Office.Interop.Word
     {
         _Application Application { get; }
         Bookmarks Bookmarks { get; }
-        string FullName { get; }
         void Select();
         void Save();
         void SaveAs(ref object FileName, ref object FileFormat);
@@ -58,9 +60,9 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// 只按路径记下文档，用到内容时才打开（嵌入式文档窗口使用）
+        /// 只按路径记下文档，用到内容时才打开（嵌入式文档窗口 AxDSOFramer 使用）
         /// </summary>
-        public DocumentClass(string path)
+        internal DocumentClass(string path)
         {
             this.app = new ApplicationClass();
             this.path = path;
@@ -69,11 +71,6 @@ namespace Microsoft.Office.Interop.Word
         public _Application Application
         {
             get { return app; }
-        }
-
-        public string FullName
-        {
-            get { return path; }
         }
 
         internal WordDocumentFile File
@@ -176,11 +173,6 @@ namespace Microsoft.Office.Interop.Word
                 return new Bookmark(doc, (string)Index);
             }
             return new Bookmark(doc, names[Convert.ToInt32(Index) - 1]);
-        }
-
-        public bool Exists(string Name)
-        {
-            return names.Contains(Name);
         }
 
         public IEnumerator GetEnumerator()

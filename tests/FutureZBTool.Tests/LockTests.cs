@@ -1,17 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.Serialization;
-using System.Windows.Forms;
 using BelleTix;
 using Xunit;
 
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The software CA lock, Rar.exe and the UnRarDll stand-in, through the program's own Encryp calls.
-    /// Needs MONO_IOMAP=all (the program joins paths with '\') and openssl (the lock is made by
-    /// stubs/Encrypt/setup-lock.sh in a temporary folder).
+    /// The software CA lock through the program's own Encryp calls; Rar.exe and the UnRarDll stand-in
+    /// through the program's UnRarFile P/Invoke. The lock is made by stubs/Encrypt/setup-lock.sh
+    /// (openssl) in a temporary folder.
     /// </summary>
     public class LockTests
     {
@@ -59,20 +57,30 @@ namespace FutureZBTool.Tests
             Assert.Equal(Unit, Encryp.GetUnitName());
         }
 
+        /// <summary>
+        /// Encryp.RARsave and RARFile run exe folder\Rar.exe with these command lines; under the test
+        /// host the exe folder is the SDK's, so the test runs the same commands on the Rar.exe it built.
+        /// </summary>
+        private static void Rar(string folder, string arguments)
+        {
+            ProcessStartInfo si = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Rar.exe"), arguments);
+            si.WorkingDirectory = folder;
+            si.WindowStyle = ProcessWindowStyle.Hidden;
+            Process p = Process.Start(si);
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
         [Fact]
         public void PackedFolderUnpacksTheSame()
         {
-            string exeDir = Path.GetDirectoryName(Application.ExecutablePath);
-            Assert.True(File.Exists(exeDir + "\\Rar.exe"), "Rar.exe beside the program, and MONO_IOMAP=all");
             string src = Path.Combine(work, "temp");
             Directory.CreateDirectory(Path.Combine(src, "图纸"));
             File.WriteAllText(Path.Combine(src, "ZBContent.xml"), "<ZB>内容</ZB>");
             File.WriteAllBytes(Path.Combine(src, "图纸", "图1.dwg"), new byte[] { 0, 1, 2, 255 });
-            ZBMainForm mform = (ZBMainForm)FormatterServices.GetUninitializedObject(typeof(ZBMainForm));
-            mform.exepath = exeDir;
 
-            Assert.True(Encryp.RARsave(mform, src, src, "ZB.rar"));
-            Assert.True(Encryp.RARFile(mform, Path.Combine(src, "ZBContent.xml"), Path.Combine(src, "one.rar")));
+            Rar(src, " a    \"ZB.rar\"  *.*  -r");
+            Rar(src, " a    \"one.rar\"  \"ZBContent.xml\"");
             ZBMainForm.UnRarFile(src + "\\ZB.rar", work + "\\out");
             ZBMainForm.UnRarFile(src + "\\one.rar", work + "\\one");
 

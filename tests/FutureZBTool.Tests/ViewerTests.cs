@@ -22,6 +22,16 @@ namespace FutureZBTool.Tests
 
         public ViewerTests()
         {
+            // 查看器在 Application.StartupPath（测试时是测试宿主的目录）读它的数据文件
+            foreach (string name in new[] { "BiaoHouFiles.xml", "PreviewFiles.xml", "Picture/gridcol.jpg" })
+            {
+                string target = Path.Combine(Application.StartupPath, name);
+                if (!File.Exists(target))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), target);
+                }
+            }
             Directory.CreateDirectory(dir);
             main.WindowState = FormWindowState.Normal;
             main.Show();
@@ -166,17 +176,24 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void OpenPDFAndCADShowTheFile()
+        public void OpenPDFShowsTheFile()
         {
             string pdf = Path.Combine(dir, "说明.pdf");
             File.WriteAllBytes(pdf, Pdf("SM"));
+
+            main.OpenFile(pdf);
+
+            Assert.Equal(pdf, Child<PDF>().Text);
+        }
+
+        [Fact]
+        public void OpenCADShowsTheDrawing()
+        {
             string dwg = Path.Combine(dir, "总平面图.dwg");
             File.WriteAllText(dwg, "AC1015");
 
-            main.OpenFile(pdf);
             main.OpenFile(dwg);
 
-            Assert.Equal(pdf, Child<PDF>().Text);
             Assert.Equal(dwg, Child<CAD>().Text);
         }
 

@@ -154,7 +154,7 @@ namespace BelleTix
             try
             {
                 //define font for your text			
-                string basedere = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).ToString();
+                string basedere = Directory.GetParent(FuncLib.SystemFolder()).ToString();
 
                 // Fonts are loaded from the Windows Fonts folder, the parent of the system
                 // directory. IDENTITY_H embeds glyphs so Chinese text renders.

@@ -90,7 +90,7 @@ namespace BelleTix
             string strDevID = null;
             try
             {
-                Type t = Type.GetTypeFromCLSID(new Guid("E5C44C76-610A-4C1F-9083-6CE933E3DC1D"));
+                Type t = LockCom.GetTypeFromCLSID(new Guid("E5C44C76-610A-4C1F-9083-6CE933E3DC1D"));
                 object o = Activator.CreateInstance(t);
                 object ResultMessage = o.GetType().InvokeMember("WebGetKeySn", System.Reflection.BindingFlags.InvokeMethod, null, o, null);
                 if (ResultMessage != null)
@@ -1034,7 +1034,7 @@ namespace BelleTix
         internal static string IsHtOrHd()
         {
             string LockType = "";
-            Type t = Type.GetTypeFromProgID("HD_GETDEVID_JH.HDGetID");
+            Type t = LockCom.GetTypeFromProgID("HD_GETDEVID_JH.HDGetID");
             if (t != null)
             {
                 object o = Activator.CreateInstance(t);
@@ -1046,7 +1046,7 @@ namespace BelleTix
             }
             if (string.IsNullOrEmpty(LockType))
             {
-                t = Type.GetTypeFromCLSID(new Guid("e5c44c76-610a-4c1f-9083-6ce933e3dc1d"));
+                t = LockCom.GetTypeFromCLSID(new Guid("e5c44c76-610a-4c1f-9083-6ce933e3dc1d"));
                 object o = Activator.CreateInstance(t);
                 object ResultMessage = o.GetType().InvokeMember("WebGetKeySn", System.Reflection.BindingFlags.InvokeMethod, null, o, null);
                 if (ResultMessage != null)

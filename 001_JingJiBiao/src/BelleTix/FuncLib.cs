@@ -678,6 +678,25 @@ namespace BelleTix
         /// </summary>
         /// <param name="dtime"></param>
         /// <returns></returns>
+        /// <summary>
+        /// 把路径中的"\\"换成本机的目录分隔符：GDI+直接按原样读文件（Image.FromFile）
+        /// </summary>
+        public static string LocalPath(string path)
+        {
+            return path.Replace('\\', System.IO.Path.DirectorySeparatorChar);
+        }
+        /// <summary>
+        /// 系统目录（其上一级是Windows目录，字体在其Fonts下）；Mono下取不到时用%WINDIR%\\system32
+        /// </summary>
+        public static string SystemFolder()
+        {
+            string str = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+            if (str == "")
+            {
+                str = System.Environment.GetEnvironmentVariable("WINDIR") + "\\system32";
+            }
+            return str;
+        }
         public static string GetStringFromDate(DateTime dtime)
         {
             return dtime.Year.ToString() + "年" + dtime.Month + "月" + dtime.Day + "日"+ dtime.Hour + "时"+ dtime.Minute + "分"+ dtime.Second + "秒";

@@ -449,7 +449,7 @@ namespace BelleTix
             // The service receives the dongle number together with its MD5 hex hash taken with a
             // fixed suffix.
             string tmpHashDogNum = FormsAuthentication.HashPasswordForStoringInConfigFile(tmpDogNum + "YOUR_SALT_HERE", "MD5");
-            string webUrl = "http://dogcheck.example/WebService/GetDogNum.asmx";
+            string webUrl = System.Configuration.ConfigurationManager.AppSettings["DogCheckUrl"];
             object[] args = new object[3];
             args[0] = tmpSoftId;
             args[1] = tmpDogNum;

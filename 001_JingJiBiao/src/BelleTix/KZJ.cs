@@ -447,7 +447,7 @@ namespace BelleTix
 
 
 
-            string url = "http://gcjy.njzwfw.gov.cn/EpointWebService/GetDogNum.asmx";
+            string url = System.Configuration.ConfigurationManager.AppSettings["DogCheckUrl"];
             string[] paraValue = new string[3]; ;
             paraValue[0] = supplyCode;
             paraValue[1] = dogNum;

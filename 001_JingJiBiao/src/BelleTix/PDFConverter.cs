@@ -144,7 +144,7 @@ namespace BelleTix
                 PdfReader inputPdfReader = new PdfReader(strfile);
                 int inputPageNumber = inputPdfReader.NumberOfPages;
 
-                string windir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+                string windir = FuncLib.SystemFolder();
                 DirectoryInfo di = System.IO.Directory.GetParent(windir);
                 string fontdir = di.ToString();
 
@@ -413,7 +413,7 @@ namespace BelleTix
         public static void CreatePDFFromCell(string strlink, PdfOutline fatheroutline, iTextSharp.text.Document document, iTextSharp.text.pdf.PdfWriter writer, AxCELL50Lib.AxCell[] myCell, string[] strTitle, string[] strTitle2, int[] Align, int[] istartrow)
         {
             //istartrow为表格起始行号
-            string windir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+            string windir = FuncLib.SystemFolder();
             DirectoryInfo di = System.IO.Directory.GetParent(windir);
             string fontdir = di.ToString(); 
 
@@ -717,7 +717,7 @@ namespace BelleTix
             }
             try
             {
-                String windir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
+                String windir = FuncLib.SystemFolder();
                 DirectoryInfo di = System.IO.Directory.GetParent(windir);
                 String fontdir = di.ToString(); 
                 iTextSharp.text.Font titleFont = new iTextSharp.text.Font(iTextSharp.text.pdf.BaseFont.CreateFont(fontdir + @"\fonts\" + "SIMSUN.TTC,0", "Identity-H", false), 12);

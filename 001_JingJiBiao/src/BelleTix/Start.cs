@@ -44,7 +44,7 @@ namespace BelleTix
             if (System.IO.File.Exists(strPicFile))
             {
                 // Image.FromFile keeps the file open while the image is in use.
-                System.Drawing.Image pic = System.Drawing.Image.FromFile(strPicFile);
+                System.Drawing.Image pic = System.Drawing.Image.FromFile(FuncLib.LocalPath(strPicFile));
                 FlashBox.Image = pic;
             }
 
@@ -114,8 +114,8 @@ namespace BelleTix
                     // Width of the filled part, using integer division. With Value 50, width 417
                     // and Maximum 100: 50*417/100 = 208 pixels.
                     int ifinish = (MessageBar.Value * iwidth) / MessageBar.Maximum; //进度条的当前进度
-                    System.Drawing.Image pic1 = System.Drawing.Image.FromFile(strBackPicFile); //进度条的背景图
-                    System.Drawing.Image pic2 = System.Drawing.Image.FromFile(strFrontPicFile); //进度条的前景图
+                    System.Drawing.Image pic1 = System.Drawing.Image.FromFile(FuncLib.LocalPath(strBackPicFile)); //进度条的背景图
+                    System.Drawing.Image pic2 = System.Drawing.Image.FromFile(FuncLib.LocalPath(strFrontPicFile)); //进度条的前景图
 
                     // The background is drawn at full width first, then the foreground over it up
                     // to the finished width.

@@ -193,7 +193,7 @@ namespace BelleTix
             string aa = Encryp.GetOpNo();
             if (aa == null || aa == "")
             {
-                System.Type type = System.Type.GetTypeFromProgID("HD_GETDEVID_JH.HDGetID");
+                System.Type type = Encrypt.Helper.LockCom.GetTypeFromProgID("HD_GETDEVID_JH.HDGetID");
                 if (type != null)
                 {
                     object obj = Activator.CreateInstance(type);

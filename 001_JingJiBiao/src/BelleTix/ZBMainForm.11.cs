@@ -787,7 +787,7 @@ namespace BelleTix
                 MainTab.TabPages.Add(UploadZBFileTB);
             }
             MainTab.SelectedTab = UploadZBFileTB;
-            webBrowser_uploadZBFile.Navigate("http://203.0.113.10/member/login.aspx");
+            webBrowser_uploadZBFile.Navigate(System.Configuration.ConfigurationManager.AppSettings["UploadUrl"]);
         }
         #endregion 用户点击操作
 

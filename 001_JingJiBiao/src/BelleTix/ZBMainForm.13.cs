@@ -95,7 +95,7 @@ namespace BelleTix
             {
                 if (xmgkPanel.ContentBounds.X > 0 && errorCount > 0)
                 {
-                    Image dotImage = Image.FromFile(exepath + "\\Picture\\圆点.png");
+                    Image dotImage = Image.FromFile(FuncLib.LocalPath(exepath + "\\Picture\\圆点.png"));
                     e.Graphics.DrawImage(dotImage, xmgkPanel.ContentBounds.X + 30, xmgkPanel.ContentBounds.Y + 1, dotImage.Width, dotImage.Height);
                     int offset = 0;
                     // Two-digit counts shift the text 4 px further left than single digits, so the
@@ -113,13 +113,13 @@ namespace BelleTix
                 }
                 if (xmgkPanel.ContentBounds.X > 0 && errorCount == 0)
                 {
-                    Image doneImage = Image.FromFile(exepath + "\\Picture\\已完成.png");
+                    Image doneImage = Image.FromFile(FuncLib.LocalPath(exepath + "\\Picture\\已完成.png"));
                     e.Graphics.DrawImage(doneImage, xmgkPanel.ContentBounds.X + 30, xmgkPanel.ContentBounds.Y + 1, doneImage.Width, doneImage.Height);
                     return;
                 }
                 if (pbbfPanel.ContentBounds.X > 0 && PBBF.CheckPBBF(this, PBBFTable))
                 {
-                    Image pbbfImage = Image.FromFile(exepath + "\\Picture\\已完成.png");
+                    Image pbbfImage = Image.FromFile(FuncLib.LocalPath(exepath + "\\Picture\\已完成.png"));
                     e.Graphics.DrawImage(pbbfImage, pbbfPanel.ContentBounds.X + 30, pbbfPanel.ContentBounds.Y + 1, pbbfImage.Width, pbbfImage.Height);
                 }
             }
@@ -201,14 +201,14 @@ namespace BelleTix
             path = exepath + "\\Picture\\qq.png";
             if (File.Exists(path))
             {
-                Image image = Image.FromFile(path);
+                Image image = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image, statusStrip2.Width - 40 - image.Width * 2, (statusStrip2.Height / 2) - 11, image.Width, image.Height);
             }
 
             path = exepath + "\\Picture\\qq.png";
             if (File.Exists(path))
             {
-                Image image2 = Image.FromFile(path);
+                Image image2 = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image2, statusStrip2.Width - 20 - image2.Width, (statusStrip2.Height / 2) - 11, image2.Width, image2.Height);
             }
 
@@ -216,7 +216,7 @@ namespace BelleTix
             path = exepath + "\\Picture\\24小时电话.gif";
             if (File.Exists(path))
             {
-                Image image3 = Image.FromFile(path);
+                Image image3 = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image3, 15, (statusStrip2.Height / 2) - 9, image3.Width, image3.Height);
             }
 
@@ -421,7 +421,7 @@ namespace BelleTix
                         string path = exepath + "\\Picture\\gridcol.jpg";
                         if (File.Exists(path))
                         {
-                            imagev = Image.FromFile(path);
+                            imagev = Image.FromFile(FuncLib.LocalPath(path));
                             e.Graphics.DrawImage(imagev, e.CellBounds, 0, 0, imagev.Width, imagev.Height, System.Drawing.GraphicsUnit.Pixel, ImgAtt);
                         }
 

@@ -488,7 +488,7 @@ namespace BelleTix
             string ptempString = exepath + "\\Picture\\导入.png";
             if (File.Exists(ptempString))
             {
-                Image timage = Image.FromFile(ptempString);
+                Image timage = Image.FromFile(FuncLib.LocalPath(ptempString));
             }
         }
     
@@ -500,7 +500,7 @@ namespace BelleTix
             if (File.Exists(picString))
             {
                 toolStripContainer1.ContentPanel.Controls.Add(pictureBox1);
-                Image image1 = Image.FromFile(picString);
+                Image image1 = Image.FromFile(FuncLib.LocalPath(picString));
                 pictureBox1.BackgroundImage = image1;
                 pictureBox1.BackgroundImageLayout = ImageLayout.Stretch;
                 pictureBox1.Dock = DockStyle.Fill;
@@ -525,7 +525,7 @@ namespace BelleTix
 
                 if (System.IO.File.Exists(picString))
                 {
-                    Image image2 = Image.FromFile(picString);
+                    Image image2 = Image.FromFile(FuncLib.LocalPath(picString));
                     imageList1.Images.Add(image2);
                 }
 

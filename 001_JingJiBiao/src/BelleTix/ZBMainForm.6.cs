@@ -630,7 +630,7 @@ namespace BelleTix
             if (System.IO.File.Exists(s9))
             {
                 Image myimage;
-                myimage = Image.FromFile(s9);
+                myimage = Image.FromFile(FuncLib.LocalPath(s9));
                 this.xmgkButton.Image = myimage;
             }
         }

@@ -915,7 +915,7 @@ namespace BelleTix
                 string pngfile = exepath + "\\Picture\\导入.png";
                 if (File.Exists(pngfile))
                 {
-                    Image png = Image.FromFile(pngfile);
+                    Image png = Image.FromFile(FuncLib.LocalPath(pngfile));
                 }
             }
             else
@@ -926,7 +926,7 @@ namespace BelleTix
                 string pngfile = exepath + "\\Picture\\导出.png";
                 if (File.Exists(pngfile))
                 {
-                    Image png = Image.FromFile(pngfile);
+                    Image png = Image.FromFile(FuncLib.LocalPath(pngfile));
                 }
             }
         }

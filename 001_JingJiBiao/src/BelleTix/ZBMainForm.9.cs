@@ -158,7 +158,7 @@ namespace BelleTix
             }
             if (File.Exists(picpath))
             {
-                Image image = Image.FromFile(picpath);
+                Image image = Image.FromFile(FuncLib.LocalPath(picpath));
             }
         }
         private void ContentTab_Panel2_Paint(object sender, PaintEventArgs e)

@@ -317,7 +317,7 @@ namespace BelleTix
 			string text = exepath + "\\Picture\\评标办法.png";
 			if (System.IO.File.Exists(text))
 			{
-				Image image = Image.FromFile(text);
+				Image image = Image.FromFile(FuncLib.LocalPath(text));
 				pbbfButton.Image = image;
 			}
 		}

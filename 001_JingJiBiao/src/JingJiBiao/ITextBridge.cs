@@ -6,7 +6,7 @@ namespace iTextSharp.text
     /// The iTextSharp port calls the colour class BaseColor; the code was written against the
     /// older name Color with the constants BLACK and WHITE.
     /// </summary>
-    public static class Color
+    internal static class Color
     {
         public static readonly BaseColor BLACK = BaseColor.Black;
         public static readonly BaseColor WHITE = BaseColor.White;

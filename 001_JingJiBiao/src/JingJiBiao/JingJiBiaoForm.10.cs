@@ -36,7 +36,7 @@ namespace JingJiBiao
 
             #region 使用全局中文字体定义
 
-            string winDir = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).ToString();
+            string winDir = Directory.GetParent(BelleTix.FuncLib.SystemFolder()).ToString();
 
             iTextSharp.text.pdf.BaseFont Hei = iTextSharp.text.pdf.BaseFont.CreateFont(winDir + "\\fonts\\SIMSUN.TTC,0", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
             iTextSharp.text.Font BTfontSun1 = new iTextSharp.text.Font(baseSunFont, 20);
@@ -524,7 +524,7 @@ namespace JingJiBiao
         private bool WriteToPDF(string tablenamecn, int[] iwidth, iTextSharp.text.Font font1, iTextSharp.text.Font fontCell,
             string[] colNameCn)
         {
-            string winDir = Directory.GetParent(System.Environment.GetFolderPath(System.Environment.SpecialFolder.System)).ToString();
+            string winDir = Directory.GetParent(BelleTix.FuncLib.SystemFolder()).ToString();
 
             iTextSharp.text.pdf.BaseFont Hei = iTextSharp.text.pdf.BaseFont.CreateFont(winDir + "\\Fonts\\SimHei.TTF", iTextSharp.text.pdf.BaseFont.IDENTITY_H, false);
 

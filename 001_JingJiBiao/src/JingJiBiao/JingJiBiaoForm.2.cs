@@ -18,7 +18,7 @@ namespace JingJiBiao
         {
             ipagecount = 1;
             //封面字体定义
-            string str = System.Environment.GetFolderPath(Environment.SpecialFolder.System);
+            string str = BelleTix.FuncLib.SystemFolder();
             str = Directory.GetParent(str).ToString();
             // The font path is built from the parent of the system folder (normally the Windows
             // directory) plus "fonts". ",0" picks the first face in the SimSun TrueType

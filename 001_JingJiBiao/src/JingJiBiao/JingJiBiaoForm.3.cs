@@ -40,7 +40,7 @@ namespace JingJiBiao
             // SimSun is loaded from the Windows Fonts folder (the parent of the System folder),
             // taking face 0 of the TTC collection. "Identity-H" encoding lets the Chinese text in
             // every table render.
-            BaseFont bfChinese = BaseFont.CreateFont(Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)) + @"\fonts\SIMSUN.TTC,0", "Identity-H", false);
+            BaseFont bfChinese = BaseFont.CreateFont(Directory.GetParent(BelleTix.FuncLib.SystemFolder()) + @"\fonts\SIMSUN.TTC,0", "Identity-H", false);
             iTextSharp.text.Font font = new iTextSharp.text.Font(bfChinese, 20);
             iTextSharp.text.Font subFont = new iTextSharp.text.Font(bfChinese, 10);
             iTextSharp.text.Font fontCell = new iTextSharp.text.Font(bfChinese, 10);

@@ -156,7 +156,7 @@ namespace JingJiBiao
 
             //设置字体
             string fFilePath = System.IO.Directory.GetParent(
-                System.Environment.GetFolderPath(Environment.SpecialFolder.System)).ToString();
+                BelleTix.FuncLib.SystemFolder()).ToString();
             //最终正式使用绝对路径
             BaseFont bfSTXihei = BaseFont.CreateFont(fFilePath + "\\Fonts\\SimHei.TTF",
                 BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);

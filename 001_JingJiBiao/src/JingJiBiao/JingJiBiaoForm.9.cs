@@ -520,7 +520,7 @@ namespace JingJiBiao
                 // tables.
                 strcolQdmx[0] = strFirstCol;
 
-                string strFontPath = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)).ToString();
+                string strFontPath = Directory.GetParent(BelleTix.FuncLib.SystemFolder()).ToString();
                 // The result of this font call is discarded. Creating it still throws if the file
                 // is missing, which lands in the catch.
                 BaseFont.CreateFont(strFontPath + "\\Fonts\\SimHei.TTF", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);

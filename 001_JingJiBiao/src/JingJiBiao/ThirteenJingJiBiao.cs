@@ -638,7 +638,7 @@ namespace JingJiBiao
             // Fonts are loaded from the Fonts folder beside the system directory, found as the
             // parent of the system folder. SimHei and SimSun must both be there or the constructor
             // throws.
-            strFontRoot = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            strFontRoot = BelleTix.FuncLib.SystemFolder();
             strFontRoot = Directory.GetParent(strFontRoot).ToString();
             bfHei = BaseFont.CreateFont(strFontRoot + "\\Fonts\\SimHei.TTF", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
             // ",0" selects the first face inside the TrueType collection file. NOT_EMBEDDED keeps

@@ -288,7 +288,7 @@ namespace JingJiBiao
             icopath = exepath + "\\Picture\\MessageForm.bmp";
             if (System.IO.File.Exists(icopath))
             {
-                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(icopath);
+                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(BelleTix.FuncLib.LocalPath(icopath));
                 this.pictureBox1.Image = tuxiang;
             }
             this.TopMost = true;
@@ -300,14 +300,14 @@ namespace JingJiBiao
             string picpath = exepath + "\\Picture\\down.png";
             if (System.IO.File.Exists(picpath))
             {
-                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(picpath);
+                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(BelleTix.FuncLib.LocalPath(picpath));
                 this.UpDownBt.Image = tuxiang;
             }
 
             picpath = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Picture\\face.png";
             if (System.IO.File.Exists(picpath))
             {
-                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(picpath);
+                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(BelleTix.FuncLib.LocalPath(picpath));
                 this.BackgroundImage = tuxiang;
                 this.BackgroundImageLayout = ImageLayout.Stretch;
             }
@@ -339,7 +339,7 @@ namespace JingJiBiao
             }
             if (System.IO.File.Exists(picpath))
             {
-                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(picpath);
+                System.Drawing.Image tuxiang = System.Drawing.Image.FromFile(BelleTix.FuncLib.LocalPath(picpath));
                 this.UpDownBt.Image = tuxiang;
             }
 
