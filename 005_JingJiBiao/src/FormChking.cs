@@ -27,7 +27,7 @@ namespace JingJiBiao
             if (File.Exists(picutreFile))
             {
                 // Image.FromFile keeps the file locked while the image is in use.
-                System.Drawing.Image image = System.Drawing.Image.FromFile(picutreFile);
+                System.Drawing.Image image = System.Drawing.Image.FromFile(BelleTix.FuncLib.LocalPath(picutreFile));
                 pictureBox1.Image = image;
             }
         }

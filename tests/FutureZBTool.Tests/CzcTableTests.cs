@@ -15,6 +15,7 @@ namespace FutureZBTool.Tests
         [Fact]
         public void InitCell_ThenSaveFromGUI2DB_ReadsTheUsersInputByVariableName()
         {
+            ExeFolder.Prepare();
             using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
             {
                 CzcTable.CzcTable table = form.ZBinfoTable;

@@ -52,6 +52,7 @@ namespace FutureZBTool.Tests
         [Fact]
         public void DrawingsStep_ListsTheProjectsDrawingFolder_DwgOnly()
         {
+            ExeFolder.Prepare();
             using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
             {
                 form.CurrentPjInfo.SavePath = dir;

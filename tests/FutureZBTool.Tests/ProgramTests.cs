@@ -72,6 +72,7 @@ namespace FutureZBTool.Tests
         [Fact]
         public void ZGSC_SavesTheReviewTableIntoTheProject_AndLoadsItBack()
         {
+            ExeFolder.Prepare();
             using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
             {
                 CzcTable.CzcTable table = form.ZGPSTable;

@@ -21,6 +21,7 @@ namespace FutureZBTool.Tests
         [Fact]
         public void ClickOnAStepButtonOfTheMainWindowRunsItsStep()
         {
+            ExeFolder.Prepare();
             ZBMainForm form = new ZBMainForm(new string[0], new Start());
             try
             {

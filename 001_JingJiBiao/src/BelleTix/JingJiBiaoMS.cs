@@ -756,7 +756,7 @@ namespace BelleTix
                 return false;
             }
             string targetFile = Mform.CurrentPjInfo.SavePath + "\\" + Path.GetFileName(wordpdfpath);
-            if (wordpdfpath != targetFile)
+            if (FuncLib.LocalPath(wordpdfpath) != FuncLib.LocalPath(targetFile))
             {
                 File.Copy(wordpdfpath, targetFile, true);
                 File.Delete(wordpdfpath);

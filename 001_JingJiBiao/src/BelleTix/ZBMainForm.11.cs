@@ -241,12 +241,12 @@ namespace BelleTix
             XMGKOP.To_XMGK_Edit(this);
             // Moves the selection back to the first cell of PBBFTable and ZGPSTable when it sits
             // elsewhere, so each table starts at a known position when the step opens.
-            if (PBBFTable.CurrentCell.ColumnIndex != 0)
+            if (PBBFTable.CurrentCell != null && PBBFTable.CurrentCell.ColumnIndex != 0)
             {
                 PBBFTable.CurrentCell = PBBFTable.Rows[0].Cells[0];
                 PBBFTable.CurrentCell.Selected = true;
             }
-            if (ZGPSTable.CurrentCell.RowIndex == 1)
+            if (ZGPSTable.CurrentCell != null && ZGPSTable.CurrentCell.RowIndex == 1)
             {
                 ZGPSTable.CurrentCell = ZGPSTable.Rows[0].Cells[0];
                 ZGPSTable.CurrentCell.Selected = true;
@@ -306,7 +306,7 @@ namespace BelleTix
         }
         private void panel_pbbf_Click(object sender, EventArgs e)
         {
-            if (ZGPSTable.CurrentCell.RowIndex == 1)
+            if (ZGPSTable.CurrentCell != null && ZGPSTable.CurrentCell.RowIndex == 1)
             {
                 ZGPSTable.CurrentCell = ZGPSTable.Rows[0].Cells[0];
                 ZGPSTable.CurrentCell.Selected = true;
