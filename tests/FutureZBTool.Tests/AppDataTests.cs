@@ -125,6 +125,7 @@ namespace FutureZBTool.Tests
             };
             string xsd2013 = AppFile("2013南京建设工程数据交换标准(招标)增值税.xsd");
             string xsd2008 = AppFile("南京建设工程数据交换标准(招标控制价).xsd");
+            ExeFolder.Prepare();
             using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
             {
                 CzcTable.CzcTable result = form.CheckResultTable;
@@ -145,6 +146,7 @@ namespace FutureZBTool.Tests
         [Fact]
         public void MethodModels_FillTheReviewTablesOfANewProject()
         {
+            ExeFolder.Prepare();
             using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
             {
                 PBBF.LoadPBBFXml(form, AppFile(@"Model\ZB\公开招标资格后审合理低价法\ZBContent.xml"), "");

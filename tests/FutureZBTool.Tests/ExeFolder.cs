@@ -6,8 +6,8 @@ namespace FutureZBTool.Tests
 {
     /// <summary>
     /// The program reads its data files from the exe folder (Application.StartupPath). Under the test host that is
-    /// the test platform's own folder, so the data files, Rar.exe and the configs of the test output are copied there
-    /// once (never over a file of the test host).
+    /// the test platform's own folder, so the data files and Rar.exe of the test output are copied there once
+    /// (assemblies and native libraries stay where the test host loads them from).
     /// </summary>
     public static class ExeFolder
     {
@@ -26,15 +26,17 @@ namespace FutureZBTool.Tests
                 foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
                 {
                     string ext = Path.GetExtension(file).ToLowerInvariant();
-                    if (ext == ".dll" || ext == ".pdb" || ext == ".so" || ext == ".dylib")
+                    string name = Path.GetFileName(file);
+                    if (ext == ".dll" || ext == ".pdb" || ext == ".so" || ext == ".dylib" || ext == ".json"
+                        || (ext == ".exe" || ext == ".config") && !name.StartsWith("Rar.exe"))
                     {
                         continue;
                     }
                     string target = Path.Combine(to, file.Substring(from.Length).TrimStart('/'));
-                    if (!File.Exists(target))
+                    if (!File.Exists(target) || File.GetLastWriteTimeUtc(target) < File.GetLastWriteTimeUtc(file))
                     {
                         Directory.CreateDirectory(Path.GetDirectoryName(target));
-                        File.Copy(file, target);
+                        File.Copy(file, target, true);
                     }
                 }
             }

@@ -521,7 +521,7 @@ namespace BelleTix
             this.Column8.FillWeight = 20F;
             this.Column8.HeaderText = "项目";
             this.Column8.MinimumWidth = 50;
-            this.Column8.Name = "Column8";
+            this.Column8.Name = "Item";
             this.Column8.ReadOnly = true;
             // 
             // NameCol
@@ -529,7 +529,7 @@ namespace BelleTix
             this.NameCol.FillWeight = 20F;
             this.NameCol.HeaderText = "名称";
             this.NameCol.MinimumWidth = 50;
-            this.NameCol.Name = "NameCol";
+            this.NameCol.Name = "CmgPOSITION";
             this.NameCol.ReadOnly = true;
             // 
             // Column17

@@ -2026,7 +2026,7 @@ namespace testfuhe
 			// 
 			// panel3
 			// 
-			this.panel3.AutoSize = true;
+			this.panel3.AutoSize = false;
 			this.panel3.Controls.Add(this.btnout);
 			this.panel3.Controls.Add(this.progressBar1);
 			this.panel3.Controls.Add(this.btnOK);

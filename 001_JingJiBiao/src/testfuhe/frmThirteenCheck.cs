@@ -760,7 +760,7 @@ namespace testfuhe
 			cellCheckErr.OcxState = (AxHost.State)componentResourceManager.GetObject("cellCheckErr.OcxState");
 			cellCheckErr.Size = new Size(901, 515);
 			cellCheckErr.TabIndex = 0;
-			panel3.AutoSize = true;
+			panel3.AutoSize = false;
 			panel3.Controls.Add(btnout);
 			panel3.Controls.Add(progressBar1);
 			panel3.Controls.Add(btnOK);
