@@ -252,8 +252,8 @@ namespace AxCELL50Lib
             Changed();
         }
 
-        /// <summary>Closes the open file: the grid is emptied.</summary>
-        public void closefile() { ResetContent(); }
+        /// <summary>Closes the open file. OpenFile reads the whole file, so the grid keeps what it shows.</summary>
+        public void closefile() { }
         #endregion
 
         #region rows and columns

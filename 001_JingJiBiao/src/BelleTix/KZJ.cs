@@ -313,7 +313,7 @@ namespace BelleTix
                     return false;
                 }
                 string strTagName = "Gcxx";
-                if (!string.IsNullOrEmpty(strQdgf))
+                if (strQdgf == "2013清单")
                 {
                     strTagName = "Dwgcxx";
                 }

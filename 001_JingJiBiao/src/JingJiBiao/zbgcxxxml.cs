@@ -138,10 +138,9 @@ namespace JingJiBiao
                 int ProgressValue = 0;
                 int tempProgressValue = 0;
                 decimal splitxs = 0.000M;
-                // Spreads 800 progress units across the valid projects, starting at 20. For
-                // example, with 3 projects the step is 266.6667, giving values 286, 553 and 820.
-                // This assumes the bar's maximum allows values up to 820.
-                splitxs = 800.0M / valCount;
+                // Spreads the remaining 80 progress units across the valid projects, starting at
+                // 20. For example, with 3 projects the step is 26.6667, giving 46, 73 and 100.
+                splitxs = 80.0M / valCount;
                 splitxs = Math.Round(splitxs, 4);
                 XmlTextReader reader1 = new XmlTextReader(xmlFile);
                 // External resolution is disabled on every reader, so DTDs and entities are not

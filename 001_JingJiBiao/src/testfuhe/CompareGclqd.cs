@@ -524,10 +524,11 @@ namespace testfuhe
                 if (myzbnav.NodeType == XPathNodeType.Element)
                 {
                     string cname = myzbnav.LocalName;
-                    // Each Dwgcxx element sets the unit name and code used for the rows that
-                    // follow it. Items met before the first Dwgcxx are ignored because Dwgcxx is
-                    // still null. A Dwgcxx without Dwgcmc or Dwgcbh throws here.
-                    if (cname == "Dwgcxx")
+                    // Each unit element (Dwgcxx, or Gcxx in the older format) sets the unit name
+                    // and code used for the rows that follow it. Items met before the first unit
+                    // are ignored because Dwgcxx is still null. A unit without Dwgcmc or Dwgcbh
+                    // throws here.
+                    if (cname == "Dwgcxx" || cname == "Gcxx")
                     {
                         XmlDocument tmpxmd = new XmlDocument();
                         tmpxmd.LoadXml(myzbnav.OuterXml);
@@ -925,7 +926,7 @@ namespace testfuhe
                 if (biaonav.NodeType == XPathNodeType.Element)
                 {
                     string cname = biaonav.LocalName;
-                    if (cname == "Dwgcxx")
+                    if (cname == "Dwgcxx" || cname == "Gcxx")
                     {
                         XmlDocument tmpxmd = new XmlDocument();
                         tmpxmd.LoadXml(biaonav.OuterXml);
