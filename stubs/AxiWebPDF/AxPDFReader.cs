@@ -1,24 +1,33 @@
 // Stand-in for the PDF reader ActiveX control with e-signature tools (AxiWebPDF.AxPDFReader).
 // It opens a local PDF, shows its pages one below the other in a scrolling panel (each page is drawn
 // into a PNG by poppler's pdftoppm when it comes into view), saves a copy, and reads the digital
-// signatures that are in the file (iTextSharp.LGPLv2.Core). It has no signing tools of its own.
+// signatures that are in the file (iTextSharp.LGPLv2.Core). Its one tool, 电子签章, signs the open
+// PDF with the CA lock (the software lock of the Encrypt stand-in) as a PDF digital signature; the
+// signed bytes are kept until WebSaveLocalFile writes them.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using Encrypt.ClientPostManager;
 using iTextSharp.text.pdf;
+using Org.BouncyCastle.Security;
 
 namespace AxiWebPDF
 {
     public class AxPDFReader : UserControl, ISupportInitialize
     {
+        private const string SignTool = "电子签章";
         private readonly Label titleLabel;
         private readonly Panel pagePanel;
+        private readonly ToolStrip toolStrip;
+        private readonly ToolStripButton signButton;
         private readonly Dictionary<string, int> tools = new Dictionary<string, int>();
         private byte[] pdfData;
         private string fileName = "";
@@ -35,8 +44,15 @@ namespace AxiWebPDF
             titleLabel.Dock = DockStyle.Top;
             titleLabel.Height = 20;
             titleLabel.TextAlign = ContentAlignment.MiddleLeft;
+            toolStrip = new ToolStrip();
+            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            signButton = new ToolStripButton(SignTool);
+            signButton.Name = SignTool;
+            signButton.Click += new EventHandler(signButton_Click);
+            toolStrip.Items.Add(signButton);
             Controls.Add(pagePanel);
             Controls.Add(titleLabel);
+            Controls.Add(toolStrip);
         }
 
         /// <summary>
@@ -91,11 +107,15 @@ namespace AxiWebPDF
         }
 
         /// <summary>
-        /// 记下工具按钮的状态（本控件没有工具栏）
+        /// 记下工具按钮的状态；本控件的工具只有电子签章，state 为 2 时隐藏它（连同工具栏）
         /// </summary>
         public void EnableTools(string toolName, int state)
         {
             tools[toolName] = state;
+            if (toolName == SignTool)
+            {
+                toolStrip.Visible = state != 2;
+            }
         }
 
         /// <summary>
@@ -112,7 +132,6 @@ namespace AxiWebPDF
                 WebClose();
                 pdfData = data;
                 fileName = strFileName;
-                titleLabel.Text = Path.GetFileName(path) + "  共" + reader.NumberOfPages + "页";
                 ShowPages(reader);
             }
             finally
@@ -141,6 +160,51 @@ namespace AxiWebPDF
             fileName = "";
             titleLabel.Text = "";
             ClearPages();
+        }
+
+        /// <summary>
+        /// 电子签章：用CA锁的签名证书对打开的文件做数字签名（不可见），签后的内容在保存时写出
+        /// </summary>
+        private void signButton_Click(object sender, EventArgs e)
+        {
+            if (pdfData == null)
+            {
+                MessageBox.Show("没有打开的文档", SignTool);
+                return;
+            }
+            X509Certificate2 cert = LockDevice.IsPresent ? LockDevice.LoadSignCert() : null;
+            if (cert == null || !cert.HasPrivateKey)
+            {
+                MessageBox.Show("没有检测到CA锁，无法签章", SignTool);
+                return;
+            }
+            PdfReader reader = new PdfReader(pdfData);
+            MemoryStream ms = new MemoryStream();
+            try
+            {
+                PdfStamper stamper = PdfStamper.CreateSignature(reader, ms, '\0', null, true);
+                using (RSA rsa = cert.GetRSAPrivateKey())
+                {
+                    stamper.SignatureAppearance.SetCrypto(DotNetUtilities.GetRsaKeyPair(rsa).Private,
+                        new Org.BouncyCastle.X509.X509Certificate[] { DotNetUtilities.FromX509Certificate(cert) }, null, PdfSignatureAppearance.WincerSigned);
+                }
+                stamper.SignatureAppearance.Reason = SignTool;
+                stamper.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("签章失败：" + ex.Message, SignTool);
+                return;
+            }
+            finally
+            {
+                reader.Close();
+            }
+            pdfData = ms.ToArray();
+            ClearPages();
+            reader = new PdfReader(pdfData);
+            ShowPages(reader);
+            reader.Close();
         }
 
         /// <summary>
@@ -218,9 +282,10 @@ namespace AxiWebPDF
                         PdfPkcs7 pk = fields.VerifySignature(name);
                         if (pk.SigningCertificate != null)
                         {
-                            // 签章所用加密锁的序号：签名证书的序列号（十六进制大写）
-                            info.KeySN = pk.SigningCertificate.SerialNumber.ToString(16).ToUpperInvariant();
-                            info.User = PdfPkcs7.GetSubjectFields(pk.SigningCertificate).GetField("CN") ?? "";
+                            // 签章所用加密锁的序号：锁把它写在签名证书主题的 serialNumber 中
+                            PdfPkcs7.X509Name subject = PdfPkcs7.GetSubjectFields(pk.SigningCertificate);
+                            info.KeySN = subject.GetField("SN") ?? "";
+                            info.User = subject.GetField("CN") ?? "";
                         }
                         info.Time = pk.SignDate.ToString("yyyy-MM-dd HH:mm:ss");
                         info.Valid = pk.Verify();
@@ -307,6 +372,8 @@ namespace AxiWebPDF
         /// </summary>
         private void ShowPages(PdfReader reader)
         {
+            int signs = reader.AcroFields.GetSignatureNames().Count;
+            titleLabel.Text = Path.GetFileName(LocalPath(fileName)) + "  共" + reader.NumberOfPages + "页" + (signs > 0 ? "  已签章" + signs + "个" : "");
             viewFile = Path.Combine(Path.GetTempPath(), "pdfview_" + Guid.NewGuid().ToString("N") + ".pdf");
             File.WriteAllBytes(viewFile, pdfData);
             float scale = 96f * zoom / 100 / 72;

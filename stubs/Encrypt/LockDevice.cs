@@ -4,7 +4,11 @@
 // $CALOCK_DIR, or ~/.calock when that is not set; no folder means no lock is plugged in.
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
+
+// the PDF reader stand-in signs with the lock
+[assembly: InternalsVisibleTo("AxiWebPDF")]
 
 namespace Encrypt.ClientPostManager
 {

@@ -1,7 +1,8 @@
 /* Stand-in for shell32.dll ShellExecute ("open"). It really opens:
  *   - a .exe with mono (the program's own tools, e.g. ViewnNTF.exe), with the parameters split
  *     by the Windows command-line rules;
- *   - a URL (http:, https:, ftp:, mailto:) with xdg-open; without xdg-open it logs and does nothing;
+ *   - a URL (http:, https:, ftp:, mailto:, or a web address without its scheme such as
+ *     "www.host") with xdg-open; without xdg-open it logs and does nothing;
  *   - any other file or folder with xdg-open (its viewer).
  * '\' in paths becomes '/'. Returns a value above 32 on success, else 2 (file not found) or
  * 31 (no program to open it), like ShellExecute. The program runs detached. */
@@ -84,6 +85,23 @@ static int is_url(const char *s)
         || strncasecmp(s, "ftp:", 4) == 0 || strncasecmp(s, "mailto:", 7) == 0;
 }
 
+static char *url_of(const char *host)
+{
+    char *r = malloc(strlen(host) + 8);
+    strcpy(r, "http://");
+    strcat(r, host);
+    return r;
+}
+
+/* A web address without its scheme ("www.host", "host.domain/path") that names no file:
+ * ShellExecute opens it as an http address. */
+static int is_bare_host(const char *s)
+{
+    size_t n = strcspn(s, "/");
+    return access(s, F_OK) != 0 && n > 0 && memchr(s, '.', n) && strspn(s, "abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789.-") == n
+        && (strncasecmp(s, "www.", 4) == 0 || s[n] == '/');
+}
+
 int ShellExecute(void *hwnd, const char *op, const char *file, const char *params, const char *dir, int show)
 {
     char *argv[66];
@@ -93,16 +111,17 @@ int ShellExecute(void *hwnd, const char *op, const char *file, const char *param
 
     if (!file || !*file) return SE_ERR_FNF;
     wd = unixpath(dir);
-    if (is_url(file)) {
+    if (is_url(file) || is_bare_host(file)) {
         if (!in_path("xdg-open")) {
             fprintf(stderr, "ShellExecute: no browser to open %s\n", file);
             free(wd);
             return SE_OK;
         }
         argv[argc++] = "xdg-open";
-        argv[argc++] = (char *)file;
+        argv[argc++] = is_url(file) ? strdup(file) : url_of(file);
         argv[argc] = NULL;
         rc = run_detached(argv, wd);
+        free(argv[1]);
         free(wd);
         return rc;
     }

@@ -73,9 +73,9 @@ namespace FutureZBTool.Tests
             gen.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             AsymmetricCipherKeyPair keys = gen.GenerateKeyPair();
             X509V3CertificateGenerator cg = new X509V3CertificateGenerator();
-            cg.SetSerialNumber(BigInteger.ValueOf(0x1234AB));
+            cg.SetSerialNumber(BigInteger.ValueOf(7));
             cg.SetIssuerDN(new X509Name("CN=Test Unit"));
-            cg.SetSubjectDN(new X509Name("CN=Test Unit"));
+            cg.SetSubjectDN(new X509Name("CN=Test Unit, SERIALNUMBER=1234AB"));
             cg.SetNotBefore(DateTime.UtcNow.AddDays(-1));
             cg.SetNotAfter(DateTime.UtcNow.AddDays(1));
             cg.SetPublicKey(keys.Public);

@@ -297,5 +297,70 @@ namespace FutureZBTool.Tests
                 Assert.True(CheckZB.CheckXML(xml, form.exepath + "\\2013南京建设工程数据交换标准(招标)增值税.xsd", table));
             }
         }
+
+        [Fact]
+        public void Signature_StampedWithTheReadersTool_PassesTheCheck_AnUnstampedPdfNeedsOne()
+        {
+            new LockTests(); // makes the software lock and plugs it in
+            string pdf = Path.Combine(NewDir(), "招标文件.pdf");
+            using (FileStream fs = new FileStream(pdf, FileMode.Create))
+            {
+                iTextSharp.text.Document d = new iTextSharp.text.Document();
+                iTextSharp.text.pdf.PdfWriter.GetInstance(d, fs);
+                d.Open();
+                d.Add(new iTextSharp.text.Paragraph("Tender"));
+                d.Close();
+            }
+            AxiWebPDF.AxPDFReader reader = new AxiWebPDF.AxPDFReader();
+            Assert.Equal("需要签章", CheckZB.CheckSignature(reader, 1, pdf));
+
+            reader.WebOpenLocalFile(pdf);
+            ToolStrip tools = (ToolStrip)reader.Controls[reader.Controls.Count - 1];
+            string plugged = Environment.GetEnvironmentVariable("CALOCK_DIR");
+            Environment.SetEnvironmentVariable("CALOCK_DIR", NewDir()); // no lock: the tool refuses
+            using (Answerer answer = new Answerer())
+            {
+                tools.Items["电子签章"].PerformClick();
+            }
+            Environment.SetEnvironmentVariable("CALOCK_DIR", plugged);
+            Assert.Equal(0, reader.SignatureCount());
+            tools.Items["电子签章"].PerformClick();
+            reader.WebSaveLocalFile(pdf);
+            reader.WebClose();
+            Assert.Equal("", CheckZB.CheckSignature(reader, 1, pdf));
+        }
+
+        [Fact]
+        public void TenderPackage_IsSignedWithTheLock_AndTheViewerUnpacksIt()
+        {
+            new LockTests(); // makes the software lock and plugs it in
+            using (Answerer answer = new Answerer())
+            using (ZBMainForm form = Project(2))
+            {
+                form.CurrentPjInfo.Guid = Guid.NewGuid().ToString();
+                form.zbinfo_obj.BiaoDuanBM = "BD2024001";
+                form.zbinfo_obj.BiaoDuanMC = "包" + form.CurrentPjInfo.Guid.Substring(0, 8);
+                string temp = form.CurrentPjInfo.SavePath + "\\temp";
+                Directory.CreateDirectory(temp);
+                File.WriteAllText(temp + "\\PBZB.xml", "<XiangMuInfo BiaoDuanBM=\"BD2024001\" />", Encoding.UTF8);
+
+                // the calls FinalMake.MakeTotal makes once the checks have passed
+                Assert.True(Encryp.RARsave(form, temp, temp, "ZB.rar"));
+                Assert.True(Encryp.CreateNZF(form, form.CurrentPjInfo.SavePath + "\\招标.NZF", temp + "\\ZB.rar", form.zbinfo_obj, form.Handle));
+
+                string name = form.zbinfo_obj.BiaoDuanMC + "BD2024001";
+                string nzf = form.exepath + "\\工程文件\\" + name + "\\" + name + ".NZF";
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(nzf);
+                string rar = Path.Combine(NewDir(), "ZB.rar");
+                File.WriteAllBytes(rar, Convert.FromBase64String(doc.SelectSingleNode("/ZBFile/ZBFileContent").InnerText));
+                Assert.True(Encryp.VerifyFileSignPKCS1(doc.SelectSingleNode("/ZBFile/ZBFileDigitalSignal").InnerText, rar, doc.SelectSingleNode("/ZBFile/ZBRPublicKey").InnerText));
+
+                string info = "";
+                string open = NewDir();
+                Assert.True(ViewBH.ParserNZF.ParserNZBFile(nzf, open, ref info));
+                Assert.Contains("BD2024001", File.ReadAllText(Path.Combine(open, "PBZB.xml"), Encoding.UTF8));
+            }
+        }
     }
 }

@@ -82,22 +82,24 @@ namespace FutureZBTool.Tests
                 ZBInfo zbinfo = new ZBInfo();
                 table.SetCellString("ShenChaFangShi", "预审");
                 table.SetCellString("XMGLJG-ZYYQ", "具备相应资质");
-                table.SetListBoxSelId("QYZZTJ-ZSCL", 6);
+                // A new form makes 营业执照, 资质证书 and 信用手册 (bits 1, 2, 8 = 11) must-select and selects all
+                // four (15): only 安全生产许可证 (4) can be taken off.
+                table.SetListBoxSelId("QYZZTJ-ZSCL", 11);
 
                 Assert.True(ZGSC.SaveZGSCXML(pinfo, datalib, zbinfo, table, form.ZBinfoTable));
 
                 Assert.Equal("具备相应资质", datalib.GetStringFromKey("XMGLJG-ZYYQ"));
-                Assert.Equal("6", datalib.GetStringFromKey("QYZZTJ-ZSCL"));
+                Assert.Equal("11", datalib.GetStringFromKey("QYZZTJ-ZSCL"));
                 Assert.Equal(0, zbinfo.IsAllowZGYS);
                 table.SetCellString("ShenChaFangShi", "后审");
                 table.SetCellString("XMGLJG-ZYYQ", "");
-                table.SetListBoxSelId("QYZZTJ-ZSCL", 1);
+                table.SetListBoxSelId("QYZZTJ-ZSCL", 15);
 
                 Assert.True(ZGSC.LoadZGSC(table, pinfo.SavePath + "\\ZGSC.xml"));
 
                 Assert.Equal("预审", table.GetCellString("ShenChaFangShi"));
                 Assert.Equal("具备相应资质", table.GetCellString("XMGLJG-ZYYQ"));
-                Assert.Equal(6, table.GetListBoxSelId("QYZZTJ-ZSCL"));
+                Assert.Equal(11, table.GetListBoxSelId("QYZZTJ-ZSCL"));
                 Assert.False(ZGSC.LoadZGSC(table, pinfo.SavePath + "\\none.xml"));
             }
         }

@@ -93,10 +93,12 @@ namespace BelleTix
                     document.Close();
                     writer.Close();
                 }
+                // The Word PDF can be the output file under another spelling of its path, so it
+                // goes before the result is copied in.
+                if (File.Exists(wordpdf))
+                    File.Delete(wordpdf);
                 File.Copy(temppdf, pdfpath, true);
                 File.Delete(temppdf);
-                if (wordpdf != pdfpath && File.Exists(wordpdf))
-                    File.Delete(wordpdf);
                 msgform.SetProgreeBarValue(100);
                 return true;
             }

@@ -353,7 +353,7 @@ namespace BelleTix
 
                 string[] strarrGfsj = new string[] {strXh, strMc, strQfjs, 
                                                     strJsjc, strJe, strFl, strFyxlb};
-                FeiLvCell.Rows.Add(strarrGfsj);
+                FeiLvCell.Rows.Add(NewRow(FeiLvCell, strarrGfsj));
                 // The "合计" row is hidden but stays in Rows, so SaveGfsj still writes it back.
                 if (strMc == "合计")
                 {
@@ -362,6 +362,16 @@ namespace BelleTix
 
             }
             return true;
+        }
+        /// <summary>
+        /// A row that holds its values before it joins the grid, as Rows.Add(values) gives on .NET:
+        /// adding it raises no CellValueChanged for a half-filled row.
+        /// </summary>
+        private static DataGridViewRow NewRow(DataGridView grid, string[] values)
+        {
+            DataGridViewRow row = new DataGridViewRow();
+            row.CreateCells(grid, values);
+            return row;
         }
         /// <summary>
         /// 得到所有规费信息保存
@@ -509,7 +519,7 @@ namespace BelleTix
 
                     string[] strarrGfsj = new string[] { strXh, strMc, "", 
                                                     "", "", strFl, strXmlb};
-                    AqCell.Rows.Add(strarrGfsj);
+                    AqCell.Rows.Add(NewRow(AqCell, strarrGfsj));
                 }
 
                

@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BelleTix;
+using Xunit;
+
+namespace FutureZBTool.Tests
+{
+    /// <summary>
+    /// The commands around a project (issue 10) as the main window runs them: its ribbon and orb items are
+    /// clicked, and the dialogs they open are answered from a timer. The CA lock is a software lock made in
+    /// a temporary folder (as in LockTests).
+    /// </summary>
+    public class ProjectTests : IDisposable
+    {
+        private const string Unit = "测试工程单位";
+        private static readonly string LockDir = Path.Combine(Path.GetTempPath(), "fzb-lock-2000000010");
+        private readonly string work = Path.Combine(Path.GetTempPath(), "fzb-prj-" + Guid.NewGuid().ToString("N"));
+        private readonly ZBMainForm form;
+
+        public ProjectTests()
+        {
+            if (!File.Exists(Path.Combine(LockDir, "lock.ini")))
+            {
+                string dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "stubs", "Encrypt", "setup-lock.sh")))
+                {
+                    dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+                }
+                ProcessStartInfo si = new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "stubs", "Encrypt", "setup-lock.sh") + "\" " + Unit + " 2000000010");
+                si.UseShellExecute = false;
+                si.EnvironmentVariables["CALOCK_DIR"] = LockDir;
+                Process.Start(si).WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("CALOCK_DIR", LockDir);
+            Directory.CreateDirectory(work);
+            ExeFolder.Prepare();
+            form = new ZBMainForm(new string[0], new Start());
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        private T Item<T>(string name)
+        {
+            return (T)typeof(ZBMainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private void Click(string item)
+        {
+            Item<RibbonItem>(item).PerformClick();
+        }
+
+        /// <summary>Answers the next dialogs, one step each, from a timer; the captions of the dialogs seen are kept.</summary>
+        private static List<string> Answer(params Func<Form, bool>[] steps)
+        {
+            List<string> seen = new List<string>();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (seen.Count < steps.Length && dialog != null && steps[seen.Count](dialog))
+                {
+                    seen.Add(dialog.Text);
+                }
+                if (seen.Count == steps.Length)
+                {
+                    timer.Dispose();
+                }
+            };
+            timer.Start();
+            return seen;
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        /// <summary>Presses the button with this text (a message box's buttons read Yes, No, OK...); null: the accept button.</summary>
+        private static Func<Form, bool> Press(string text)
+        {
+            return f =>
+            {
+                Button b = All(f).OfType<Button>().FirstOrDefault(x => x.Text == text && x.Enabled) ?? f.AcceptButton as Button;
+                if (b == null)
+                {
+                    return false;
+                }
+                b.PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Types a file name into a file dialog and accepts it.</summary>
+        private static Func<Form, bool> ChooseFile(string file)
+        {
+            return f =>
+            {
+                ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name == null)
+                {
+                    return false;
+                }
+                name.Text = file;
+                return Press(null)(f);
+            };
+        }
+
+        private string NewProject()
+        {
+            Click("ribbonButton2");
+            return form.CurrentPjInfo.SavePath;
+        }
+
+        private string SaveAs(string file)
+        {
+            form.CurrentPjInfo.RarProjectFile = file;
+            form.CurrentPjInfo.ProjectName = Path.GetFileNameWithoutExtension(file);
+            Click("MenuItem_SaveProject");
+            return file;
+        }
+
+        [Fact]
+        public void New_FillsInTheLockUnit_AndMakesAWorkFolderWithItsBackupMark()
+        {
+            string dir = NewProject();
+
+            Assert.Equal(Unit, form.ZBinfoTable.GetCellString("ZhaoBiaoDL"));
+            Assert.Single(Directory.GetFiles(dir, "*.FU"));
+            Assert.Equal("正式", form.datalib.GetStringFromKey("BTest"));
+            Assert.Equal(4, form.ribbon1.Tabs.Count);
+        }
+
+        [Fact]
+        public void SaveCloseAndOpenRecent_KeepTheValues()
+        {
+            string dir = NewProject();
+            form.ZBinfoTable.SetCellString("BiaoDuanMC", "一标段");
+            string file = SaveAs(Path.Combine(work, "p.FZB"));
+            Assert.True(File.Exists(file));
+
+            List<string> seen = Answer(Press("No"));
+            Click("CloseProjrbMenuItem");
+
+            Assert.Single(seen);
+            Assert.False(Directory.Exists(dir));
+            Assert.Single(form.ribbon1.Tabs);
+            Assert.Equal("", form.ZBinfoTable.GetCellString("BiaoDuanMC"));
+
+            RibbonItem recent = Item<RibbonOrbMenuItem>("ReccentrbMenuItem").DropDownItems.Cast<RibbonItem>().First();
+            Assert.Equal(file, ((RibbonDescriptionMenuItem)recent).Description);
+            recent.PerformClick();
+
+            Assert.Equal("一标段", form.ZBinfoTable.GetCellString("BiaoDuanMC"));
+            Assert.Equal(Unit, form.ZBinfoTable.GetCellString("ZhaoBiaoDL"));
+            Assert.EndsWith("【" + file + "】", form.Text);
+        }
+
+        [Fact]
+        public void SaveAs_WritesTheProjectUnderTheNewName()
+        {
+            NewProject();
+            SaveAs(Path.Combine(work, "a.FZB"));
+            string other = Path.Combine(work, "b.FZB");
+
+            List<string> seen = Answer(ChooseFile(other));
+            Click("SaveAsrbMenuItem");
+
+            Assert.Single(seen);
+            Assert.True(File.Exists(other));
+            Assert.Equal(other, form.CurrentPjInfo.RarProjectFile);
+            Assert.Equal(other, form.recentfile[0]);
+        }
+
+        [Fact]
+        public void Restore_OpensTheWorkFolderOfTheChosenBackupMark()
+        {
+            string dir = NewProject();
+            form.ZBinfoTable.SetCellString("BiaoDuanMC", "恢复的标段");
+            SaveAs(Path.Combine(work, "r.FZB"));
+            string left = Path.Combine(form.exepath, "temp", "left" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(left);
+            foreach (string f in Directory.GetFiles(dir))
+            {
+                File.Copy(f, Path.Combine(left, Path.GetFileName(f)));
+            }
+            string mark = Directory.GetFiles(left, "*.FU").Single();
+
+            // the file dialog, the CA-lock check, then the question whether to save the open project
+            List<string> seen = Answer(ChooseFile(mark), Press("确定"), Press("No"));
+            Click("RestoreProjrbMenuItem");
+
+            Assert.Equal(3, seen.Count);
+            Assert.Equal(left, form.CurrentPjInfo.SavePath);
+            Assert.Equal("恢复的标段", form.ZBinfoTable.GetCellString("BiaoDuanMC"));
+        }
+
+        [Fact]
+        public void OpenAMissingFile_SaysSo_AndDropsItFromTheRecentList()
+        {
+            string file = Path.Combine(work, "gone.FZB");
+            form.recentfile.Add(file);
+
+            List<string> seen = Answer(Press("OK"));
+
+            Assert.False(ProjectManagement.LoadFromRarFile(form, file));
+            Assert.Single(seen);
+            Assert.DoesNotContain(file, form.recentfile);
+            Assert.Equal("", form.CurrentPjInfo.SavePath);
+        }
+
+        [Fact]
+        public void OpenAProjectSavedWithoutAGuid_GivesItOne_AndKeepsItsValues()
+        {
+            NewProject();
+            form.ZBinfoTable.SetCellString("BiaoDuanMC", "旧版标段");
+            string file = SaveAs(Path.Combine(work, "old.FZB"));
+            Answer(Press("No"));
+            Click("CloseProjrbMenuItem");
+            // an older version wrote no Guid: unpack, drop it and pack again with the program's own Rar
+            string dir = Path.Combine(work, "old");
+            Directory.CreateDirectory(dir);
+            ProjectManagement.UnRarFile(file, dir);
+            string lib = Path.Combine(dir, "变量库.xml");
+            File.WriteAllLines(lib, File.ReadAllLines(lib).Where(l => !l.Contains("<Guid ")));
+            File.Delete(file);
+            Assert.True(Encryp.RARsave(form, dir, dir, "old.FZB"));
+            File.Move(Path.Combine(dir, "old.FZB"), file);
+
+            Assert.True(ProjectManagement.LoadFromRarFile(form, file));
+
+            Assert.Equal("旧版标段", form.ZBinfoTable.GetCellString("BiaoDuanMC"));
+            Assert.False(string.IsNullOrEmpty(form.CurrentPjInfo.Guid));
+        }
+
+        [Fact]
+        public void CheckLock_WritesTheLockUnitIntoTheProject()
+        {
+            NewProject();
+            form.ZBinfoTable.SetCellString("ZhaoBiaoDL", "");
+
+            List<string> seen = Answer(Press("确定"));
+            Click("CheckDogButton");
+
+            Assert.Single(seen);
+            Assert.Equal(Unit, form.ZBinfoTable.GetCellString("ZhaoBiaoDL"));
+            Assert.Equal(Unit, form.datalib.GetStringFromKey("ZhaoBiaoDL"));
+        }
+
+        [Fact]
+        public void Settings_KeepsTheAssistantChoiceInStepInfo_AndTheToolHelperButtonTurnsItOnAgain()
+        {
+            NewProject();
+            string stepInfo = Path.Combine(form.exepath, "StepInfo.txt");
+
+            Answer(f =>
+            {
+                CheckBox show = All(f).OfType<CheckBox>().FirstOrDefault();
+                if (show == null)
+                {
+                    return false;
+                }
+                show.Checked = false;
+                return Press("确定")(f);
+            });
+            Click("SettingRbMenuItem");
+
+            Assert.Equal("0", File.ReadAllLines(stepInfo)[0]);
+            Click("ToolHelperButton");
+            Assert.True(Item<bool>("bShowAssistant"));
+        }
+
+        [Fact]
+        public void HelpPrinterLinksAndOnlineService_RunToTheirEnd()
+        {
+            // no program to open anything: ShellExecute only reports
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", work);
+            try
+            {
+                Assert.True(File.Exists(Path.Combine(form.exepath, "未来网上招标文件制作工具使用说明.chm")));
+                Click("HelpChmButton");
+                Click("JYzxWebSite");
+                Click("LanbeLorWeb");
+                Click("OnlineService");
+                // without the printer's batch file the user is told so
+                List<string> seen = Answer(Press("OK"));
+                Item<RibbonItem>("ReInstallPrinter").Enabled = true;
+                Click("ReInstallPrinter");
+                Assert.Single(seen);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
+        public void ErrorList_ChecksTheProject_AndShowsItsFindings()
+        {
+            NewProject();
+            form.ribbon1.ActiveTab = form.projectInfoTab;
+            Rectangle r = Item<RibbonPanel>("Error1Panel").ContentBounds;
+            MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0);
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnMouseDown", flags).Invoke(form.ribbon1, new object[] { e });
+            typeof(Control).GetMethod("OnMouseUp", flags).Invoke(form.ribbon1, new object[] { e });
+
+            Assert.Same(form.CheckTab, form.MainTab.SelectedTab);
+            Assert.True(form.CheckResultTable.Rows.Count > 1);
+        }
+    }
+}
