@@ -45,7 +45,13 @@ namespace FutureZBTool.Tests
 
         public void Dispose()
         {
+            string dir = form.CurrentPjInfo.SavePath;
             form.Dispose();
+            if (!string.IsNullOrEmpty(dir) && Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+            Directory.Delete(work, true);
         }
 
         private T Item<T>(string name)
@@ -58,10 +64,14 @@ namespace FutureZBTool.Tests
             Item<RibbonItem>(item).PerformClick();
         }
 
-        /// <summary>Answers the next dialogs, one step each, from a timer; the captions of the dialogs seen are kept.</summary>
+        /// <summary>
+        /// Answers the next dialogs, one step each, from a timer; the captions of the dialogs seen are kept.
+        /// A dialog no step can answer is closed after 20 s, so that the test fails instead of hanging.
+        /// </summary>
         private static List<string> Answer(params Func<Form, bool>[] steps)
         {
             List<string> seen = new List<string>();
+            DateTime until = DateTime.Now.AddSeconds(20);
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -70,7 +80,11 @@ namespace FutureZBTool.Tests
                 {
                     seen.Add(dialog.Text);
                 }
-                if (seen.Count == steps.Length)
+                else if (DateTime.Now > until && dialog != null)
+                {
+                    dialog.Close();
+                }
+                if (seen.Count == steps.Length || DateTime.Now > until.AddSeconds(10))
                 {
                     timer.Dispose();
                 }
@@ -120,11 +134,12 @@ namespace FutureZBTool.Tests
             return form.CurrentPjInfo.SavePath;
         }
 
-        private string SaveAs(string file)
+        /// <summary>The first save of a new project asks for its file.</summary>
+        private string FirstSave(string file)
         {
-            form.CurrentPjInfo.RarProjectFile = file;
-            form.CurrentPjInfo.ProjectName = Path.GetFileNameWithoutExtension(file);
+            List<string> seen = Answer(ChooseFile(file));
             Click("MenuItem_SaveProject");
+            Assert.Single(seen);
             return file;
         }
 
@@ -144,7 +159,7 @@ namespace FutureZBTool.Tests
         {
             string dir = NewProject();
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "一标段");
-            string file = SaveAs(Path.Combine(work, "p.FZB"));
+            string file = FirstSave(Path.Combine(work, "p.FZB"));
             Assert.True(File.Exists(file));
 
             List<string> seen = Answer(Press("No"));
@@ -168,7 +183,7 @@ namespace FutureZBTool.Tests
         public void SaveAs_WritesTheProjectUnderTheNewName()
         {
             NewProject();
-            SaveAs(Path.Combine(work, "a.FZB"));
+            FirstSave(Path.Combine(work, "a.FZB"));
             string other = Path.Combine(work, "b.FZB");
 
             List<string> seen = Answer(ChooseFile(other));
@@ -185,7 +200,7 @@ namespace FutureZBTool.Tests
         {
             string dir = NewProject();
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "恢复的标段");
-            SaveAs(Path.Combine(work, "r.FZB"));
+            FirstSave(Path.Combine(work, "r.FZB"));
             string left = Path.Combine(form.exepath, "temp", "left" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(left);
             foreach (string f in Directory.GetFiles(dir))
@@ -222,7 +237,7 @@ namespace FutureZBTool.Tests
         {
             NewProject();
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "旧版标段");
-            string file = SaveAs(Path.Combine(work, "old.FZB"));
+            string file = FirstSave(Path.Combine(work, "old.FZB"));
             Answer(Press("No"));
             Click("CloseProjrbMenuItem");
             // an older version wrote no Guid: unpack, drop it and pack again with the program's own Rar
@@ -230,7 +245,11 @@ namespace FutureZBTool.Tests
             Directory.CreateDirectory(dir);
             ProjectManagement.UnRarFile(file, dir);
             string lib = Path.Combine(dir, "变量库.xml");
-            File.WriteAllLines(lib, File.ReadAllLines(lib).Where(l => !l.Contains("<Guid ")));
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(lib);
+            System.Xml.XmlNode guid = doc.SelectSingleNode("//Guid");
+            guid.ParentNode.RemoveChild(guid);
+            doc.Save(lib);
             File.Delete(file);
             Assert.True(Encryp.RARsave(form, dir, dir, "old.FZB"));
             File.Move(Path.Combine(dir, "old.FZB"), file);
@@ -260,6 +279,7 @@ namespace FutureZBTool.Tests
         {
             NewProject();
             string stepInfo = Path.Combine(form.exepath, "StepInfo.txt");
+            string[] before = File.ReadAllLines(stepInfo);
 
             Answer(f =>
             {
@@ -273,7 +293,9 @@ namespace FutureZBTool.Tests
             });
             Click("SettingRbMenuItem");
 
-            Assert.Equal("0", File.ReadAllLines(stepInfo)[0]);
+            string[] after = File.ReadAllLines(stepInfo);
+            File.WriteAllLines(stepInfo, before);
+            Assert.Equal("0", after[0]);
             Click("ToolHelperButton");
             Assert.True(Item<bool>("bShowAssistant"));
         }

@@ -173,6 +173,23 @@ namespace FutureZBTool.Tests
                 doc.Load(bill);
                 Assert.Equal("3.2", doc.SelectSingleNode("//Gcxx[@Dwgcbh='02']//GfsjMx/@Fl").Value);
                 File.Delete(model);
+
+                // The 规费税金修改 dialog over the same bill, answered with its OK button.
+                Timer timer = new Timer { Interval = 500 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<ChangeFeilv>().FirstOrDefault();
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        dialog.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                Assert.True(JingJiBiaoMS.ChangeFeiLv(form.CurrentPjInfo, form.datalib, bill));
+                Assert.False(File.Exists(form.CurrentPjInfo.SavePath + "\\temp.xml"));
+                doc.Load(bill);
+                Assert.Equal("3.2", doc.SelectSingleNode("//Gcxx[@Dwgcbh='02']//GfsjMx/@Fl").Value);
             }
         }
 

@@ -26,6 +26,17 @@ namespace BelleTix
                 Mform.MainTab.TabPages.Add(Mform.ZBFLTAB);
             }
             Mform.MainTab.SelectedTab = Mform.ZBFLTAB;
+            // The template list below the rates shows the saved fee templates; the signing and
+            // Q&A steps borrow the same browser, so it is put back and pointed at them here.
+            if (!Mform.splitContainer2.Panel2.Controls.Contains(Mform.GFModel))
+                Mform.splitContainer2.Panel2.Controls.Add(Mform.GFModel);
+            Mform.GFModel.AllowFileFilters = "*.xml";
+            Mform.GFModel.DialogFilter = "模板文件(*.xml)|*.xml";
+            Mform.GFModel.ReadOnly = false;
+            Mform.GFModel.depthlimit = 1;
+            Mform.GFModel.LeftVisible = false;
+            Mform.GFModel.RootDirectory = Mform.exepath + "\\Model\\规费税金模板";
+            Mform.GFModel.UpdateItem();
             // The bid XML file sits in the project save folder, and its file name comes from the
             // "ZBJingjibiaopath" key.
             string strxmlfile = Mform.CurrentPjInfo.SavePath + "\\"

@@ -465,8 +465,7 @@ namespace BelleTix
             zbinfo_obj.zhaobiaoType= ZBinfoTable.GetCellString("zhaobiaoType");
             datalib.AddToDictionary("zhaobiaoType", zbinfo_obj.zhaobiaoType, "string");
 
-            // FabenBianhao is not read from the table; whatever value zbinfo_obj already holds is
-            // written out.
+            zbinfo_obj.FabenBianhao = ZBinfoTable.GetCellString("FabenBianhao");
             datalib.AddToDictionary("FabenBianhao", zbinfo_obj.FabenBianhao, "string");//发包编号
 
             // Only the exact item "是" means true. Anything else, including no selection, is stored

@@ -78,8 +78,8 @@ namespace BelleTix
                 filemodel = datalib.GetStringFromKey("公开招标资格预审综合评估法MODEL");
             }
             MessageBox.Show("文件导出成功，路径：" + CurrentPjInfo.SavePath + "\\" + filemodel);
-            // Opens the project save folder in Explorer after a successful export.
-            Process.Start("explorer.exe", CurrentPjInfo.SavePath);
+            // Opens the project save folder (the shell shows a folder in Explorer) after a successful export.
+            ShellExecute(this.Handle, new StringBuilder("open"), new StringBuilder(CurrentPjInfo.SavePath), new StringBuilder(""), new StringBuilder(""), 1);
 
         }
 

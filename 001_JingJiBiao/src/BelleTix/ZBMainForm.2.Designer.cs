@@ -822,6 +822,7 @@ namespace BelleTix
             // 
             this.ZBFLTAB.Controls.Add(this.panel15);
             this.ZBFLTAB.Controls.Add(this.splitter11);
+            this.ZBFLTAB.Controls.Add(this.panel14);
             this.ZBFLTAB.Location = new System.Drawing.Point(4, 24);
             this.ZBFLTAB.Name = "ZBFLTAB";
             this.ZBFLTAB.Size = new System.Drawing.Size(1113, 543);

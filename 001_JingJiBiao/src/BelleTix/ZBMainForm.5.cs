@@ -720,12 +720,14 @@ namespace BelleTix
                 }
             }
 
+            // The detail page goes first, as in the other back buttons: removing a page in front
+            // of the selected one leaves Mono's tab control with no page shown.
+            if (MainTab.TabPages.Contains(this.JingJiTB))
+                MainTab.TabPages.Remove(this.JingJiTB);
             if (!MainTab.TabPages.Contains(this.PBBFTB))
                 MainTab.TabPages.Add(this.PBBFTB);
 
             MainTab.SelectedTab = this.PBBFTB;
-            if (MainTab.TabPages.Contains(this.JingJiTB))
-                MainTab.TabPages.Remove(this.JingJiTB);
 
             SetXiTongmessage(0, "");
             ShowStepBt(true);
