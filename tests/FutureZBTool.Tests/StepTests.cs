@@ -49,6 +49,10 @@ namespace FutureZBTool.Tests
 
                 FillOverview(form);
                 Assert.True(XMGKOP.IsCanOutFromXMGK(form, form.ZBinfoTable));
+                form.ZBinfoTable.SetCellString("XianJia", "0");
+                Assert.False(XMGKOP.IsCanOutFromXMGK(form, form.ZBinfoTable));
+                Assert.Equal(1, form.errorCount);
+                form.ZBinfoTable.SetCellString("XianJia", "1234.5");
                 Assert.True(form.datalib.SaveValueDictionary());
                 DataLib saved = new DataLib(form.CurrentPjInfo.SavePath + "\\变量库.xml");
                 saved.LoadValueDictionary();
