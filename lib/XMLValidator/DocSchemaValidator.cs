@@ -25,26 +25,13 @@ namespace XMLValidator
             {
                 return strSchemaFile + "文件不存在！";
             }
-            try
+            return Run(delegate
             {
                 XmlSchemaSet schemaSet = new XmlSchemaSet();
                 schemaSet.ValidationEventHandler += new ValidationEventHandler(OnValidation);
                 schemaSet.Add(null, strSchemaFile);
                 schemaSet.Compile();
-            }
-            catch (XmlSchemaException ex)
-            {
-                AddError(ex.LineNumber, ex.LinePosition, ex.Message);
-            }
-            catch (XmlException ex)
-            {
-                AddError(ex.LineNumber, ex.LinePosition, ex.Message);
-            }
-            catch (Exception ex)
-            {
-                sbErrors.Append(ex.Message).Append("\r\n");
-            }
-            return sbErrors.ToString();
+            });
         }
 
         /// <summary>
@@ -64,7 +51,7 @@ namespace XMLValidator
             {
                 return strSchemaFile + "文件不存在！";
             }
-            try
+            return Run(delegate
             {
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.ValidationType = ValidationType.Schema;
@@ -78,6 +65,17 @@ namespace XMLValidator
                     {
                     }
                 }
+            });
+        }
+
+        /// <summary>
+        /// 执行检查，把异常也记为错误，返回全部错误信息
+        /// </summary>
+        private string Run(Action check)
+        {
+            try
+            {
+                check();
             }
             catch (XmlSchemaException ex)
             {

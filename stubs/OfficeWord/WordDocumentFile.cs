@@ -283,6 +283,25 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>
         /// 把新的文字块放在 offset 处；书签为空时放在书签开始处
         /// </summary>
+        /// <summary>
+        /// 用 newRun 代替范围内的文字块；范围内没有文字块时插在 offset 处
+        /// </summary>
+        private void ReplaceRuns(List<W.Run> runs, W.Run newRun, int offset, string bookmark)
+        {
+            if (runs.Count > 0)
+            {
+                runs[0].InsertBeforeSelf(newRun);
+                foreach (W.Run r in runs)
+                {
+                    r.Remove();
+                }
+            }
+            else
+            {
+                InsertAt(offset, newRun, bookmark);
+            }
+        }
+
         private void InsertAt(int offset, W.Run newRun, string bookmark)
         {
             Scan();
@@ -410,18 +429,7 @@ namespace Microsoft.Office.Interop.Word
                 newRun.AppendChild(t);
                 length += lines[i].Length;
             }
-            if (runs.Count > 0)
-            {
-                runs[0].InsertBeforeSelf(newRun);
-                foreach (W.Run r in runs)
-                {
-                    r.Remove();
-                }
-            }
-            else
-            {
-                InsertAt(start, newRun, bookmark);
-            }
+            ReplaceRuns(runs, newRun, start, bookmark);
             return length;
         }
 
@@ -518,18 +526,7 @@ namespace Microsoft.Office.Interop.Word
             List<W.Run> runs = RunsIn(start, end);
             W.Run picRun = NewRunLike(runs.Count > 0 ? runs[0] : RunAt(start));
             picRun.AppendChild(new W.Drawing(xml));
-            if (runs.Count > 0)
-            {
-                runs[0].InsertBeforeSelf(picRun);
-                foreach (W.Run r in runs)
-                {
-                    r.Remove();
-                }
-            }
-            else
-            {
-                InsertAt(start, picRun, bookmark);
-            }
+            ReplaceRuns(runs, picRun, start, bookmark);
         }
 
         #endregion

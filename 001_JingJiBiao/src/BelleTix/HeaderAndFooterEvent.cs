@@ -23,17 +23,16 @@ namespace BelleTix
         private static BaseFont basefont = null;
 
         /// <summary>
-        /// 宋体（%WINDIR%\Fonts\SIMSUN.TTC），找不到时用Helvetica
+        /// 宋体（Windows目录\Fonts\SIMSUN.TTC，同PDFConverter），找不到时用Helvetica
         /// </summary>
         private static BaseFont GetBaseFont()
         {
             if (basefont == null)
             {
-                string windir = Environment.GetEnvironmentVariable("WINDIR");
-                string fontfile = (windir ?? "") + "\\Fonts\\SIMSUN.TTC";
                 try
                 {
-                    if (string.IsNullOrEmpty(windir) || !File.Exists(fontfile))
+                    string fontfile = Directory.GetParent(FuncLib.SystemFolder()) + "\\Fonts\\SIMSUN.TTC";
+                    if (!File.Exists(fontfile))
                         basefont = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.WINANSI, BaseFont.NOT_EMBEDDED);
                     else
                         basefont = BaseFont.CreateFont(fontfile + ",0", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
