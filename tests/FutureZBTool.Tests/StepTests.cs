@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BelleTix;
 using Xunit;
@@ -217,6 +219,19 @@ namespace FutureZBTool.Tests
                 form.DYRT2.Text = "工期调整为400天。";
                 Assert.True(DY.CreateDYPDF(form));
                 Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\答疑文件\\" + form.datalib.GetStringFromKey("当前答疑文件PDF")));
+            }
+        }
+
+        [Fact]
+        public void Upload_OpensItsTab_OnTheUploadPageThatTheSettingPointsAtThisMachine()
+        {
+            using (ZBMainForm form = NewProject())
+            {
+                typeof(ZBMainForm).GetMethod("panel_zbwjsc_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("UploadZBFileTB", form.MainTab.SelectedTab.Name);
+                Assert.Equal(SysState.UPLOADZBFILE, form.State_obj.CurrentState);
+                string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FutureZBTool.exe");
+                Assert.True(new Uri(ConfigurationManager.OpenExeConfiguration(config).AppSettings.Settings["UploadUrl"].Value).IsLoopback);
             }
         }
     }
