@@ -1,31 +1,63 @@
-/* Stand-in for ZTWizard.dll, the floating "assistant" window. Plain: it shows no window; it keeps
- * the state the program sets (text, theme folder, position, transparency, pressed button) and
- * gives it back. No button is ever pressed, so GetPressBtn stays at the last value set (-1 at
- * first) and GetPressMessage returns "". */
+/* Stand-in for ZTWizard.dll, the floating "assistant" window (小助手). The window is the managed
+ * form ZTWizard.Assistant (ZTWizard.cs, in NativeStubs.dll beside this library); the calls that
+ * concern it are handed on to that form through Mono's embedding API, on the caller's thread (the
+ * program calls from its UI thread). The pressed button and the transparency are kept here: the
+ * form's 下一步 sets the pressed value to 2 and 关闭 to 0 through SetPressBtn, and it reads the
+ * transparency through GetBakTransparent. GetPressMessage returns "" (no button gives a message). */
+#define _GNU_SOURCE
+#include <dlfcn.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <stdint.h>
+#include <mono/jit/jit.h>
+#include <mono/metadata/assembly.h>
 
-static int opened, posX, posY, transparent, pressBtn = -1;
+static int transparent, pressBtn = -1;
+static MonoClass *assistant;
+
+/* Runs the static method name(args) of ZTWizard.Assistant. */
+static void Call(const char *name, int count, void **args)
+{
+    if (!assistant)
+    {
+        Dl_info self;
+        char path[4096];
+        dladdr((void *)Call, &self);
+        snprintf(path, sizeof path - 16, "%s", self.dli_fname);
+        strcpy(strrchr(path, '/') + 1, "NativeStubs.dll");
+        MonoAssembly *assembly = mono_domain_assembly_open(mono_domain_get(), path);
+        assistant = mono_class_from_name(mono_assembly_get_image(assembly), "ZTWizard", "Assistant");
+    }
+    mono_runtime_invoke(mono_class_get_method_from_name(assistant, name, count), NULL, args, NULL);
+}
 
 void OpenAssistant(const char *lpImageDir, const char *lpInfo, int iX, int iY)
 {
-    opened = 1;
-    posX = iX;
-    posY = iY;
+    void *args[] = { mono_string_new(mono_domain_get(), lpImageDir), mono_string_new(mono_domain_get(), lpInfo), &iX, &iY };
+    Call("OpenAssistant", 4, args);
 }
 
 void CloseAssistant(void)
 {
-    opened = 0;
+    Call("CloseAssistant", 0, NULL);
 }
 
 void ChangedTheme(const char *lpImageDir)
 {
+    void *args[] = { mono_string_new(mono_domain_get(), lpImageDir) };
+    Call("ChangedTheme", 1, args);
 }
 
 void ChangedInfo(const uint16_t *lpInfo)
 {
+    int len = 0;
+    while (lpInfo[len])
+    {
+        len++;
+    }
+    void *args[] = { mono_string_new_utf16(mono_domain_get(), lpInfo, len) };
+    Call("ChangedInfo", 1, args);
 }
 
 int GetPressBtn(void)
@@ -48,13 +80,14 @@ uint16_t *GetPressMessage(void)
 
 void SetDlgPosition(int iX, int iY)
 {
-    posX = iX;
-    posY = iY;
+    void *args[] = { &iX, &iY };
+    Call("SetDlgPosition", 2, args);
 }
 
 void SetBakTransparent(int iTransparent)
 {
     transparent = iTransparent;
+    Call("Repaint", 0, NULL);
 }
 
 int GetBakTransparent(void)
