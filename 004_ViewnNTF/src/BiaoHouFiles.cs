@@ -197,6 +197,7 @@ namespace ViewnNTF
             }
 
             XinXiTable.Rows.Clear();
+            treeChildFiles.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             treeChildFiles.Nodes.Clear();
 
             string strFilePath = previewpath + "\\";
@@ -1044,6 +1045,7 @@ namespace ViewnNTF
         /// <param name="strFile"></param>
         private void PrewKZJFile(string strFile)
         {
+            this.treeChildFiles.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             this.treeChildFiles.Nodes.Clear();
             //加密项目招标控制价转通用格式文件
             string strQXReportPath = Path.GetDirectoryName(strFile);
@@ -1102,6 +1104,7 @@ namespace ViewnNTF
         private void PrewNNTF(string strFile)
         {
             string strTBDir = (Path.GetDirectoryName(strFile)).Trim(new char[] { '\\' }) + "\\" + Path.GetFileNameWithoutExtension(strFile);
+            this.treeChildFiles.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             this.treeChildFiles.Nodes.Clear();
             NodeInfo curNodeinfo = new NodeInfo();
             curNodeinfo.FileLx = -1;
@@ -1514,6 +1517,7 @@ namespace ViewnNTF
         /// <param name="strDir"></param>
         private void PrewPBBG(string strDir)
         {
+            this.treeChildFiles.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             this.treeChildFiles.Nodes.Clear();
 
             //文件名字的文件集合

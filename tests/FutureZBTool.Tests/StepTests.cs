@@ -202,17 +202,52 @@ namespace FutureZBTool.Tests
         [Fact]
         public void QandA_ComparesWithTheLastRound_AndBecomesAPdf()
         {
+            // The dialogs of a bill import, answered as a user does: 确定 on the bill comparison, OK on the others.
+            bool comparisonClosedWithOk = false;
+            int clicks = 0;
+            using (Timer timer = new Timer { Interval = 300 })
             using (ZBMainForm form = NewProject())
             {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog is testfuhe.frmCheck)
+                    {
+                        dialog.AcceptButton.PerformClick();
+                        comparisonClosedWithOk |= dialog.DialogResult == DialogResult.OK;
+                        if (++clicks == 20)
+                        {
+                            dialog.DialogResult = DialogResult.Cancel; // its 确定 could not be clicked
+                        }
+                    }
+                    else if (dialog != null)
+                    {
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
                 FillOverview(form);
+                form.ZBinfoTable.SetCellString("BiaoDuanBM", "BD2024001"); // the sample bill's section
+                XMGKOP.SaveFromGUI2DB(form.ZBinfoTable, form.zbinfo_obj, form.datalib);
                 form.datalib.SaveValueDictionary();
-                // The last round as ChangeDyCiShu leaves it: its variables and tender content.
-                File.Copy(form.CurrentPjInfo.SavePath + "\\变量库.xml", form.CurrentPjInfo.SavePath + "\\变量库(2).xml", true);
+                string sample = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Data", "2013招标清单.xml"));
+                string dir = Path.Combine(Path.GetTempPath(), "dy_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(dir + "/第一次.xml", sample);
+                File.WriteAllText(dir + "/第二次.xml", sample.Replace("Sl=\"50\"", "Sl=\"90\""));
+                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, dir + "/第一次.xml"));
                 File.WriteAllText(form.CurrentPjInfo.SavePath + "\\ZBContent.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><ZBContent><BiaoShu /></ZBContent>");
-                File.Copy(form.CurrentPjInfo.SavePath + "\\ZBContent.xml", form.CurrentPjInfo.SavePath + "\\ZBContent(2).xml", true);
+
+                // 开始答疑: this state becomes the last round; then the overview and the bill change.
+                form.CurrentPjInfo.PjType = "答疑文件";
+                Assert.True(DY.ChangeDyCiShu(form, form.CurrentPjInfo, form.zbinfo_obj, form.datalib));
                 form.ZBinfoTable.SetCellString("Jhgq", "400");
                 XMGKOP.SaveFromGUI2DB(form.ZBinfoTable, form.zbinfo_obj, form.datalib);
                 form.datalib.SaveValueDictionary();
+                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, dir + "/第二次.xml"));
+                Assert.True(comparisonClosedWithOk);
+                Assert.Contains("Sl=\"90\"", File.ReadAllText(form.CurrentPjInfo.SavePath + "\\" + form.datalib.GetStringFromKey("ZBJingjibiaopath")));
+                Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\工程量清单答疑.pdf"));
 
                 Assert.True(DY.To_DY_Edit(form));
                 Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\change.cll"));

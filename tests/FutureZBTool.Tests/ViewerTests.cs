@@ -201,14 +201,24 @@ namespace FutureZBTool.Tests
         public void OpenRarListsTheTenderParts()
         {
             byte[] ntf = File.ReadAllBytes(NTF("b.nNTF", ""));
+            byte[] nzf = File.ReadAllBytes(Container("a.NZF", "ZBFile", "ZBFileContent", Zip("PBZB.xml", PBZB)));
             string rar = Path.Combine(dir, "标后数据.rar");
-            File.WriteAllBytes(rar, Zip("标后/投标文件/示例施工企业.nNTF", ntf, "标后/评标报告/评标报告.pdf", Pdf("PB")));
+            File.WriteAllBytes(rar, Zip("标后/招标文件/a.NZF", nzf, "标后/投标文件/示例施工企业.nNTF", ntf, "标后/评标报告/评标报告.pdf", Pdf("PB")));
 
             main.OpenFile(rar);
 
             TreeView tree = Find<TreeView>(Child<BiaoHouFiles>(), "treeFiles");
-            Assert.Equal(new[] { "投标文件", "评标报告" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
-            Assert.Equal("示例施工企业", tree.Nodes[0].Nodes[0].Text);
+            Assert.Equal(new[] { "招标文件", "投标文件", "评标报告" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.Equal("示例施工企业", tree.Nodes[1].Nodes[0].Text);
+
+            // The tender shows first; 评标报告 then shows the report, and no other file of the tender opens on the way.
+            using (Timer answer = new Timer { Interval = 300 })
+            {
+                answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                answer.Start();
+                tree.SelectedNode = tree.Nodes[2];
+            }
+            Assert.EndsWith("评标报告.pdf", Find<AxiWebPDF.AxPDFReader>(Child<BiaoHouFiles>(), "PDFReader").FileName);
         }
 
         [Fact]

@@ -1013,6 +1013,8 @@ namespace testfuhe
 				this.btnOK.Enabled = true;
 				this.btnout.Enabled = true;
 				this.Visible = false;
+				// Mono's ShowDialog disables every open form, this one too once it was shown: a new handle takes it out of that list.
+				this.RecreateHandle();
 				this.ShowDialog();
 				Application.DoEvents();
 				return result;
