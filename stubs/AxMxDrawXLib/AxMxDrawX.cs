@@ -1,5 +1,6 @@
 // Stand-in for the MxDraw CAD viewer ActiveX control (AxMxDrawXLib.AxMxDrawX). No DWG reader is at
-// hand, so the control only shows which drawing is open: its file name, folder and size.
+// hand, so the control only shows which drawing is open: its file name, folder and size (read when
+// it was opened, as the viewer holds the drawing it loaded).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -11,6 +12,7 @@ namespace AxMxDrawXLib
     public class AxMxDrawX : Control, ISupportInitialize
     {
         private string fileName = "";
+        private long fileLength;
 
         public AxMxDrawX()
         {
@@ -52,6 +54,7 @@ namespace AxMxDrawXLib
                 return false;
             }
             fileName = sFileName;
+            fileLength = new FileInfo(sFileName).Length;
             Invalidate();
             return true;
         }
@@ -67,7 +70,7 @@ namespace AxMxDrawXLib
             else
             {
                 FileInfo fi = new FileInfo(fileName);
-                text = "图纸：" + fi.Name + "\r\n位置：" + fi.DirectoryName + "\r\n大小：" + fi.Length + " 字节";
+                text = "图纸：" + fi.Name + "\r\n位置：" + fi.DirectoryName + "\r\n大小：" + fileLength + " 字节";
             }
             Rectangle rc = ClientRectangle;
             rc.Inflate(-10, -10);

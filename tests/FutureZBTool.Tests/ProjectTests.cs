@@ -201,6 +201,11 @@ namespace FutureZBTool.Tests
             string dir = NewProject();
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "恢复的标段");
             FirstSave(Path.Combine(work, "r.FZB"));
+            // the open project's own mark: the project is open already and stays as it is
+            List<string> own = Answer(ChooseFile(Directory.GetFiles(dir, "*.FU").Single().Replace('\\', '/')), Press("确定"), f => All(f).OfType<Button>().Any(b => b.Text == "OK") && Press("OK")(f));
+            Click("RestoreProjrbMenuItem");
+            Assert.Equal(3, own.Count);
+            Assert.Equal(dir, form.CurrentPjInfo.SavePath);
             string left = Path.Combine(form.exepath, "temp", "left" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(left);
             foreach (string f in Directory.GetFiles(dir))
@@ -216,6 +221,22 @@ namespace FutureZBTool.Tests
             Assert.Equal(3, seen.Count);
             Assert.Equal(left, form.CurrentPjInfo.SavePath);
             Assert.Equal("恢复的标段", form.ZBinfoTable.GetCellString("BiaoDuanMC"));
+        }
+
+        [Fact]
+        public void ImportScan_OfAPdf_CopiesItAsTheSignaturePage()
+        {
+            string dir = NewProject();
+            // saved first: the import's file dialog opens on the folder of the last dialog, which must exist
+            FirstSave(Path.Combine(work, "s.FZB"));
+            string pdf = Path.Combine(work, "scan.PDF");
+            File.WriteAllText(pdf, "%PDF-1.4");
+
+            List<string> seen = Answer(ChooseFile(pdf), Press("OK"));
+            typeof(ZBMainForm).GetMethod("btn_importSignature_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(2, seen.Count);
+            Assert.Equal("%PDF-1.4", File.ReadAllText(dir + "\\signatureAttachment.pdf"));
         }
 
         [Fact]

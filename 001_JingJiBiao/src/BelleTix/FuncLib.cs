@@ -674,11 +674,6 @@ namespace BelleTix
         }
         #endregion
         /// <summary>
-        /// 获取日期时间字符串，如2009年2月24日8时5分3秒
-        /// </summary>
-        /// <param name="dtime"></param>
-        /// <returns></returns>
-        /// <summary>
         /// 把路径中的"\\"换成本机的目录分隔符：GDI+直接按原样读文件（Image.FromFile）
         /// </summary>
         public static string LocalPath(string path)
@@ -697,6 +692,11 @@ namespace BelleTix
             }
             return str;
         }
+        /// <summary>
+        /// 获取日期时间字符串，如2009年2月24日8时5分3秒
+        /// </summary>
+        /// <param name="dtime"></param>
+        /// <returns></returns>
         public static string GetStringFromDate(DateTime dtime)
         {
             return dtime.Year.ToString() + "年" + dtime.Month + "月" + dtime.Day + "日"+ dtime.Hour + "时"+ dtime.Minute + "分"+ dtime.Second + "秒";

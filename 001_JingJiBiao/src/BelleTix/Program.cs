@@ -22,7 +22,8 @@ namespace BelleTix
         [STAThread]
         static void Main(string[] arg)
         {
-            Process[] allProcesses = Process.GetProcesses();
+            // GetProcessesByName skips a listed process that ends before its name is read.
+            Process[] allProcesses = Process.GetProcessesByName("FutureZBTool");
             int count = 0;
             for (int i = 0; i < allProcesses.Length; i++)
             {

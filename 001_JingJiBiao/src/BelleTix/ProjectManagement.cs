@@ -302,6 +302,8 @@ namespace BelleTix
                 Mform.SaveOpenedFileName();
             }
 
+            // The open Word document lives in savePath, so it is closed before the folder goes.
+            Mform.CloseDoc();
             Mform.State_obj.CurrentState = SysState.CLOSED;
             Mform.init();
             try

@@ -819,6 +819,10 @@ namespace BelleTix
                         return;
                     }
                 }
+                else if (strEx.Equals(".pdf", StringComparison.CurrentCultureIgnoreCase))
+                {
+                    File.Copy(strSignatureFile, strDestFile, true);
+                }
                 else
                 {
                     MessageForm messageForm = new MessageForm();

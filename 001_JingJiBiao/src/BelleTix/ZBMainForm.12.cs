@@ -478,12 +478,12 @@ namespace BelleTix
 
         private void QQ1Button_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes");
+            ShellExecute(this.Handle, new StringBuilder("open"), new StringBuilder("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes"), new StringBuilder(""), new StringBuilder(""), 1);
         }
 
         private void QQ2Button_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes");
+            ShellExecute(this.Handle, new StringBuilder("open"), new StringBuilder("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes"), new StringBuilder(""), new StringBuilder(""), 1);
         }
 
         private void EditKZJSMbutton_Click(object sender, EventArgs e)
@@ -952,9 +952,9 @@ namespace BelleTix
             {
                 this.CheckLock();
                 this.Text = strcaption + "【" + FilePath + "(恢复文件)】";
-                // The test compares the end of the open project's path with the folder of the
-                // chosen file, because OpenFileDlg returns a folder and not a file.
-                if (!string.IsNullOrEmpty(CurrentPjInfo.SavePath) && CurrentPjInfo.SavePath.EndsWith(Path.GetDirectoryName(FilePath))) // 恢复已打开工程文件
+                // OpenFileDlg returns the folder of the chosen file, so the test compares the end of
+                // the open project's path (with this system's separators) with that folder itself.
+                if (!string.IsNullOrEmpty(CurrentPjInfo.SavePath) && FuncLib.LocalPath(CurrentPjInfo.SavePath).EndsWith(FilePath)) // 恢复已打开工程文件
                 {
                     MessageBox.Show("工程文件已打开！", strcaption);
                     return;

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using System.Text;
 
 
 using AxCELL50Lib;
@@ -249,14 +250,14 @@ namespace BelleTix
             {
                 if (e.Location.Y > image1y & e.Location.Y < image1toY)
                 {
-                    Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes");
+                    ShellExecute(this.Handle, new StringBuilder("open"), new StringBuilder("http://wpa.qq.com/msgrd?v=3&uin=10000001&site=qq&menu=yes"), new StringBuilder(""), new StringBuilder(""), 1);
                 }
             }
             if (e.Location.X > image2x & e.Location.X < image2toX)
             {
                 if (e.Location.Y > image2y & e.Location.Y < image2toY)
                 {
-                    Process.Start("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes");
+                    ShellExecute(this.Handle, new StringBuilder("open"), new StringBuilder("http://wpa.qq.com/msgrd?v=3&uin=10000002&site=qq&menu=yes"), new StringBuilder(""), new StringBuilder(""), 1);
                 }
             }
 
