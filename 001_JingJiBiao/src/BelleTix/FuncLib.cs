@@ -206,6 +206,7 @@ namespace BelleTix
                 return;
             // The tree is cleared before loading, so an error while loading leaves it empty or
             // partly filled.
+            tv.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             tv.Nodes.Clear();
             XmlDocument xmldoc = new XmlDocument();
             // A null resolver keeps external DTDs and entities from being fetched while the file

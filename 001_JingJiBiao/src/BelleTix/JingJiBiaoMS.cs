@@ -337,6 +337,8 @@ namespace BelleTix
                 //在czctable上定位
                 selqdform.ShowQdToCzcTable();
                 selqdform.Visible = false;
+                // Mono's ShowDialog disables every open form, this one too once it was shown: a new handle takes it out of that list.
+                typeof(Control).GetMethod("RecreateHandle", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(selqdform, null);
                 if (selqdform.ShowDialog() != DialogResult.Yes)
                 {
                     selqdform.Dispose();

@@ -310,6 +310,7 @@ namespace BelleTix
 
 
             MainTreeView.Nodes.Clear();
+            NBiaoShuTV.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             NBiaoShuTV.Nodes.Clear();
             ClearAllMessage();
 
