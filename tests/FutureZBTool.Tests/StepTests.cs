@@ -63,38 +63,74 @@ namespace FutureZBTool.Tests
             }
         }
 
-        [Fact]
-        public void EvaluationMethod_ComprehensiveScoresMustAddUp()
+        /// <summary>
+        /// 像用户那样切换一步（这时程序保存各步的数据）后关掉程序，在新启动的程序里用打开工程的代码打开工程目录；
+        /// 打开时程序又切到项目概况，即再保存一次
+        /// </summary>
+        private static ZBMainForm SaveAndReopen(ZBMainForm form)
         {
-            using (ZBMainForm form = NewProject())
-            {
-                Assert.True(PBBF.To_PBBF_Edit(form));
-                form.PBBFTable.SetCellString("PBBF", "资格后审综合评估法");
-                Assert.Equal(4, form.zbinfo_obj.PBBF);
-                form.PBBFTable.SetCellString("TechTotal", "8");
-                Assert.Equal(92, form.PBBFTable.GetCellDouble("PriceTotal"));
+            string dir = form.CurrentPjInfo.SavePath;
+            form.panel_xmgk_Click(form.xmgkButton, EventArgs.Empty);
+            form.Dispose();
+            ZBMainForm again = new ZBMainForm(new string[0], new Start());
+            ProjectManagement.OpenProject(again, dir);
+            return again;
+        }
 
-                // The default construction-design items give 10 points, more than the 8 allowed.
-                Assert.False(PBBF.CheckShiGong(form, new System.Collections.Generic.List<string>()));
-                form.SGCell.SetCellString(4, 1, 0, "1");
-                Assert.True(PBBF.CheckShiGong(form, new System.Collections.Generic.List<string>()));
+        private static void Step(ZBMainForm form, string handler)
+        {
+            typeof(ZBMainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void EvaluationMethod_ComprehensiveScoresMustAddUp_AndComeBackWhenReopened()
+        {
+            ZBMainForm form = NewProject();
+            Assert.True(PBBF.To_PBBF_Edit(form));
+            form.PBBFTable.SetCellString("PBBF", "资格后审综合评估法");
+            Assert.Equal(4, form.zbinfo_obj.PBBF);
+            // two-stage evaluation, whose construction design is scored
+            form.PBBFTable.SetCellString("CaiyongSecondSection", "是");
+            form.PBBFTable.SetCellString("sgzzsjpsff", "评分制");
+            form.PBBFTable.SetCellString("TechTotal", "8");
+            Assert.Equal(92, form.PBBFTable.GetCellDouble("PriceTotal"));
+
+            // The default construction-design items give 10 points, more than the 8 allowed.
+            Assert.False(PBBF.CheckShiGong(form, new System.Collections.Generic.List<string>()));
+            form.SGCell.SetCellString(4, 1, 0, "1");
+            Assert.True(PBBF.CheckShiGong(form, new System.Collections.Generic.List<string>()));
+
+            using (form = SaveAndReopen(form))
+            {
+                Assert.Equal("资格后审综合评估法", form.PBBFTable.GetCellString("PBBF"));
+                Assert.Equal("评分制", form.PBBFTable.GetCellString("sgzzsjpsff"));
+                Assert.Equal(8, form.PBBFTable.GetCellDouble("TechTotal"));
+                Assert.Equal(92, form.PBBFTable.GetCellDouble("PriceTotal"));
+                DataLib saved = new DataLib(form.CurrentPjInfo.SavePath + "\\变量库.xml");
+                saved.LoadValueDictionary();
+                Assert.Equal("true", saved.GetStringFromKey("Cypfz"));
+                Assert.Equal("8", saved.GetStringFromKey("SGFenShu"));
             }
         }
 
         [Fact]
-        public void QualificationReview_IsSavedAndLoadedBack()
+        public void QualificationReview_ComesBackWhenReopened()
         {
-            using (ZBMainForm form = NewProject())
-            {
-                Assert.True(ZGSC.To_ZGSC_Edit(form));
-                string variable = "XMJLTJ-ZYCL";
-                form.ZGPSTable.SetCellString(variable, "一级建造师");
-                Assert.True(ZGSC.SaveZGSCXML(form.CurrentPjInfo, form.datalib, form.zbinfo_obj, form.ZGPSTable, form.ZBinfoTable));
-                Assert.Equal("一级建造师", form.datalib.GetStringFromKey(variable));
+            ZBMainForm form = NewProject();
+            Step(form, "panel_zgsc_Click");
+            string variable = "XMJLTJ-ZYCL";
+            form.ZGPSTable.SetCellString(variable, "一级建造师");
+            // 信用手册, the fourth certificate, is optional for a 建设项目: leave it out
+            int certificates = form.ZGPSTable.GetListBoxSelId("QYZZTJ-ZSCL") & ~8;
+            form.ZGPSTable.SetListBoxSelId("QYZZTJ-ZSCL", certificates);
 
-                form.ZGPSTable.SetCellString(variable, "");
-                Assert.True(ZGSC.LoadZGSC(form.ZGPSTable, form.CurrentPjInfo.SavePath + "\\ZGSC.xml"));
+            using (form = SaveAndReopen(form))
+            {
                 Assert.Equal("一级建造师", form.ZGPSTable.GetCellString(variable));
+                Assert.Equal(certificates, form.ZGPSTable.GetListBoxSelId("QYZZTJ-ZSCL"));
+                Step(form, "panel_zgsc_Click");
+                Assert.Equal(certificates, form.ZGPSTable.GetListBoxSelId("QYZZTJ-ZSCL"));
+                Assert.Equal(certificates.ToString(), form.datalib.GetStringFromKey("QYZZTJ-ZSCL"));
             }
         }
 

@@ -136,6 +136,10 @@ namespace BelleTix
                 if (item.GetAttribute("Type") == "list")
                 {
                     int selid;
+                    // The saved selection already holds the items that were required when it was
+                    // saved. The start-up required items are dropped, so that an optional item
+                    // left out comes back unticked; entering the step sets them for the category.
+                    ZGPSTable.SetListBoxMustSelId(col, row, 0);
                     if (int.TryParse(value, out selid))
                         ZGPSTable.SetListBoxSelId(col, row, selid);
                 }

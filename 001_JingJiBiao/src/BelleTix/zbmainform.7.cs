@@ -122,8 +122,9 @@ namespace BelleTix
 					}
 				}
 				// Only codes 4 and 7 have the second-stage options that the rows 7 and 8 toggles
-				// depend on.
-				if (zbinfo_obj.PBBF == 4 || zbinfo_obj.PBBF == 7)
+				// depend on. While a project opens, its loader restores these cells from the flags
+				// below (PBBF.LoadPBBFXml), so they are not rewritten from half-loaded cells.
+				if ((zbinfo_obj.PBBF == 4 || zbinfo_obj.PBBF == 7) && State_obj.CurrentState != SysState.OPENING)
 				{
 					if (PBBFTable.GetCellString("CaiyongSecondSection") == "是")
 					{
