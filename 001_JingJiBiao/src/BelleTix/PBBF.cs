@@ -3270,12 +3270,12 @@ namespace BelleTix
             bool B1 = false;
             if (MForm.datalib.GetStringFromKey("Pbrw") == "true")
             {
-                MForm.PBBFTable.SetCellString("isNeedPbrw", "需要");
+                MForm.PBBFTable.SetCellString("isNeedPbrw", "采用");
                 B1 = true;
             }
             else
             {
-                MForm.PBBFTable.SetCellString("isNeedPbrw", "不需要");
+                MForm.PBBFTable.SetCellString("isNeedPbrw", "不采用");
                 B1 = false;
             }
             if (B1)
