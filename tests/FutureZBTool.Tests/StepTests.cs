@@ -104,12 +104,24 @@ namespace FutureZBTool.Tests
             using (ZBMainForm form = NewProject())
             {
                 FillOverview(form);
-                BiaoShu.To_BIAOSHU_Edit(form);
+                form.datalib.AddToDictionary("GCDD", "江北新区十七号路", "string");
+                Assert.True(PBBF.To_PBBF_Edit(form));
+                form.PBBFTable.SetCellString("PBBF", "资格后审综合评估法");
+                // 招标文件编制 saves the steps before it opens; 第六章 holds a Word file as 导入word文件 leaves it;
+                // 保证金委托书 is the last step seen before the build.
+                typeof(ZBMainForm).GetMethod("panel_zbwjbz_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                File.WriteAllText(form.CurrentPjInfo.SavePath + "\\第六章  技术标准和要求.doc", @"{\rtf1 Technical standard GB50300-2013\par}");
+                Assert.True(WTS.To_WTS_Edit(form));
                 string msg = "";
                 bool ok = BiaoShu.CreateBiaoShuPDF(form, form.CurrentPjInfo, form.datalib, form.zbinfo_obj, form.exepath, form.backcolor, form.PdfTree, form.NBiaoShuTV, ref msg);
                 Assert.True(ok, msg);
-                Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\" + form.datalib.GetStringFromKey("公开招标资格后审合理低价法MODEL")));
-                Assert.True(File.Exists(Path.Combine(form.CurrentPjInfo.SavePath, "签章文件", form.datalib.GetStringFromKey("招标文件标书PDF"))));
+                Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\" + form.datalib.GetStringFromKey("公开招标资格后审综合评估法MODEL")));
+                string pdf = Path.Combine(form.CurrentPjInfo.SavePath, "签章文件", form.datalib.GetStringFromKey("招标文件标书PDF")).Replace('\\', '/');
+                string text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+                Assert.Contains("评标办法（资格后审综合评估法）", text);
+                Assert.Contains("施工方案与技术措施", text);
+                Assert.Contains("江北新区十七号路", text);
+                Assert.Contains("GB50300-2013", text);
             }
         }
 

@@ -14,8 +14,8 @@ namespace BelleTix
     {
         /// <summary>
         /// 生成招标文件PDF。先检查招标文件模板中必填的书签是否都有值，缺少时把缺少的项目写入msg
-        /// 并返回false；然后把变量库中的值填入Word模板的书签，把模板转换为PDF，再把目录树中
-        /// 各章的cell表格接在后面，写成pdfpath
+        /// 并返回false；然后把变量库中的值填入Word模板的书签，把模板转换为PDF，再按招标文件目录
+        /// 把各章（cell表格或Word文件）接在后面，写成pdfpath
         /// </summary>
         /// <param name="wordfile">工程目录中的Word模板副本</param>
         /// <param name="pdfpath">输出的PDF文件</param>
@@ -53,8 +53,13 @@ namespace BelleTix
                     return false;
                 }
 
+                // The chapters come from the tender catalogue as 招标文件编制 loads it, whatever the
+                // tree shows now: 保证金委托书 loads its own catalogue into the same tree.
+                TreeView catalogue = new TreeView();
+                LoadBiaoShuTree(Mform, catalogue);
                 List<TreeNode> chapters = new List<TreeNode>();
-                GetCellChapters(NBiaoShuTV.Nodes, chapters);
+                GetChapters(catalogue.Nodes, chapters);
+                List<string> chapterpdfs = new List<string>();
                 // The Word PDF and the output can have the same name, so the result is built in a
                 // separate file first.
                 string temppdf = Path.GetDirectoryName(pdfpath) + "\\" + Path.GetFileNameWithoutExtension(pdfpath) + "(temp).pdf";
@@ -72,6 +77,22 @@ namespace BelleTix
                         BiaoShuNodeInfo info = (BiaoShuNodeInfo)chapters[i].Tag;
                         msgform.SetMessage("正在生成：" + chapters[i].Text);
                         msgform.SetProgreeBarValue(50 + 50 * i / chapters.Count);
+                        if (info.nodetype == "2")
+                        {
+                            // The Word file that opening the chapter in the tree makes in the
+                            // project folder, converted as the other Word files are.
+                            string chapterword = CurrentPjInfo.SavePath + "\\" + (File.Exists(exepath + "\\文字部分\\" + info.wordfile) ? info.wordfile : chapters[i].Text + ".doc");
+                            if (!File.Exists(chapterword))
+                                continue;
+                            chapterpdfs.Add(PDFConverter.Print(Mform, chapterword, Path.GetDirectoryName(pdfpath), msgform, false));
+                            PDFConverter.AddPDFFile(chapterpdfs[chapterpdfs.Count - 1], writer, document, ref fatheroutline, root, "", chapters[i].Text);
+                            continue;
+                        }
+                        // 第二章 is the chapter of the project's evaluation method, filled as
+                        // opening it in the tree fills it.
+                        bool bpbbf = chapters[i].Text.Contains("第二章");
+                        if (bpbbf)
+                            SetPBBFCellFile(zbinfo_obj, ref info);
                         // A chapter that was never opened is taken from the template and filled
                         // from the variable library, as opening it would do.
                         string cellfile = celldir + "\\" + info.cellfile;
@@ -83,6 +104,11 @@ namespace BelleTix
                         TempCell.OpenFile(cellfile, null);
                         if (bmodel)
                             CellLib.FillFromDataLib(TempCell, info.cellfile, datalib);
+                        if (bpbbf)
+                        {
+                            AdjustPBBFQFB(Mform, TempCell);
+                            AdjustZBINFO(Mform, TempCell);
+                        }
                         PDFConverter.CreatePDFFromCell("", root, document, writer, new AxCell[] { TempCell },
                             new string[] { chapters[i].Text }, new string[] { "" }, new int[] { Element.ALIGN_CENTER }, new int[] { 1 });
                         TempCell.closefile();
@@ -97,6 +123,10 @@ namespace BelleTix
                 // goes before the result is copied in.
                 if (File.Exists(wordpdf))
                     File.Delete(wordpdf);
+                // The writer reads the imported pages when the document closes, so the chapters'
+                // PDFs go only now.
+                foreach (string chapterpdf in chapterpdfs)
+                    File.Delete(chapterpdf);
                 File.Copy(temppdf, pdfpath, true);
                 File.Delete(temppdf);
                 msgform.SetProgreeBarValue(100);
@@ -111,6 +141,45 @@ namespace BelleTix
             finally
             {
                 msgform.Close();
+            }
+        }
+
+        /// <summary>
+        /// 按评标办法（PBBF）选第二章的cll文件；PBBF不在0到7之间时info.cellfile不变
+        /// </summary>
+        public static void SetPBBFCellFile(ZBInfo zbinfo_obj, ref BiaoShuNodeInfo info)
+        {
+            if (zbinfo_obj.PBBF == 0)
+            {
+                info.cellfile = "经评审的最低投标价法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 1)
+            {
+                info.cellfile = "综合评估法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 2)
+            {
+                info.cellfile = "公开招标资格后审合理低价法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 3)
+            {
+                info.cellfile = "公开招标资格后审经评审的最低投标价法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 4)
+            {
+                info.cellfile = "公开招标资格后审综合评估法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 5)
+            {
+                info.cellfile = "公开招标资格预审合理低价法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 6)
+            {
+                info.cellfile = "公开招标资格预审经评审的最低投标价法.cll";
+            }
+            else if (zbinfo_obj.PBBF == 7)
+            {
+                info.cellfile = "公开招标资格预审综合评估法.cll";
             }
         }
 
@@ -131,19 +200,19 @@ namespace BelleTix
         }
 
         /// <summary>
-        /// 按目录顺序找出由cell表格编写的章节（nodetype为"1"且有cll文件）
+        /// 按目录顺序找出由cell表格编写的章节（nodetype为"1"且有cll文件）和Word章节（nodetype为"2"）
         /// </summary>
-        private static void GetCellChapters(TreeNodeCollection nodes, List<TreeNode> chapters)
+        private static void GetChapters(TreeNodeCollection nodes, List<TreeNode> chapters)
         {
             foreach (TreeNode node in nodes)
             {
                 if (node.Tag is BiaoShuNodeInfo)
                 {
                     BiaoShuNodeInfo info = (BiaoShuNodeInfo)node.Tag;
-                    if (info.nodetype == "1" && !string.IsNullOrEmpty(info.cellfile))
+                    if (info.nodetype == "1" && !string.IsNullOrEmpty(info.cellfile) || info.nodetype == "2")
                         chapters.Add(node);
                 }
-                GetCellChapters(node.Nodes, chapters);
+                GetChapters(node.Nodes, chapters);
             }
         }
     }

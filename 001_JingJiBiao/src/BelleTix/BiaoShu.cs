@@ -30,6 +30,24 @@ namespace BelleTix
             }
             Mform.MainTab.SelectedTab = Mform.NBiaoShuTab;
             Mform.ContentTab.SplitterDistance = Mform.ContentTab.Width / 5;
+            if (!LoadBiaoShuTree(Mform, Mform.NBiaoShuTV))
+                return false;
+            Mform.NBiaoShuTV.SelectedNode = Mform.NBiaoShuTV.TopNode;
+            Mform.NBiaoShuTV.Focus();
+            Mform.NBiaoShuTV.ExpandAll();
+            // The state changes only after the outline is complete, so the status picture reflects
+            // a ready outline.
+            Mform.State_obj.CurrentState = SysState.BIAOSHU;
+            Mform.SetStatePic();
+            return true;
+        }
+
+        /// <summary>
+        /// 把工程的招标文件目录加载到tv（工程中没有时从程序目录复制），并按评标办法和合同文本调整
+        /// 第一章和第三章的节点。程序目录中也没有目录文件时返回false
+        /// </summary>
+        internal static bool LoadBiaoShuTree(ZBMainForm Mform, TreeView tv)
+        {
             //-----------------------------初始化目录----------------------------------
             //标书目录
             string targetpath = Mform.CurrentPjInfo.SavePath + "\\" + Mform.datalib.GetStringFromKey("招标文件目录XML");
@@ -49,10 +67,7 @@ namespace BelleTix
                 }
             }
 
-            FuncLib.LoadTreeViewFormXml(ref Mform.NBiaoShuTV, targetpath);
-            Mform.NBiaoShuTV.SelectedNode = Mform.NBiaoShuTV.TopNode;
-            Mform.NBiaoShuTV.Focus();
-            Mform.NBiaoShuTV.ExpandAll();
+            FuncLib.LoadTreeViewFormXml(ref tv, targetpath);
 
 
             //加载主表目录
@@ -72,7 +87,7 @@ namespace BelleTix
             // Find matches the node Name key, including the two spaces, so this text must match
             // the name stored in the outline XML exactly. If nothing matches, the chapter keeps
             // its old form file.
-            TreeNode[] tns = Mform.NBiaoShuTV.Nodes.Find("第一章  投标人须知", true);
+            TreeNode[] tns = tv.Nodes.Find("第一章  投标人须知", true);
             if (tns.Length != 0)
             {
                 TreeNode tn = tns[0];
@@ -87,7 +102,7 @@ namespace BelleTix
             // entering this tab again adds no duplicates.
             if (Mform.zbinfo_obj.HeTongWenBen == "自拟文本")
             {
-                TreeNode[] zititext = Mform.NBiaoShuTV.Nodes.Find("第三章  合同条款及格式", true);
+                TreeNode[] zititext = tv.Nodes.Find("第三章  合同条款及格式", true);
                 if (zititext.Length != 0)
                 {
                     TreeNode trTree = zititext[0];
@@ -103,12 +118,12 @@ namespace BelleTix
                 }
                 // Only the first match is removed, so the outline is assumed to hold at most one
                 // node of each name.
-                TreeNode[] tn_htsg = Mform.NBiaoShuTV.Nodes.Find("建设工程施工合同", true);
+                TreeNode[] tn_htsg = tv.Nodes.Find("建设工程施工合同", true);
                 if (tn_htsg.Length != 0)
                 {
                     tn_htsg[0].Remove();
                 }
-                tn_htsg = Mform.NBiaoShuTV.Nodes.Find("建设工程施工合同(二)", true);
+                tn_htsg = tv.Nodes.Find("建设工程施工合同(二)", true);
                 if (tn_htsg.Length != 0)
                 {
                     tn_htsg[0].Remove();
@@ -116,7 +131,7 @@ namespace BelleTix
             }
             else
             {
-                TreeNode[] zititext = Mform.NBiaoShuTV.Nodes.Find("第三章  合同条款及格式", true);
+                TreeNode[] zititext = tv.Nodes.Find("第三章  合同条款及格式", true);
                 if (zititext.Length != 0)
                 {
                     TreeNode trTree = zititext[0];
@@ -140,16 +155,12 @@ namespace BelleTix
                     }
                 }
                 // Removes any self-drafted node left over from an earlier setting.
-                zititext = Mform.NBiaoShuTV.Nodes.Find("自拟合同(附加)", true);
+                zititext = tv.Nodes.Find("自拟合同(附加)", true);
                 if (zititext.Length != 0)
                 {
                     zititext[0].Remove();
                 }
             }
-            // The state changes only after the outline is complete, so the status picture reflects
-            // a ready outline.
-            Mform.State_obj.CurrentState = SysState.BIAOSHU;
-            Mform.SetStatePic();
             return true;
         }
 

@@ -205,7 +205,9 @@ namespace BelleTix
             if (!File.Exists(strfile))
                 return;
             // The tree is cleared before loading, so an error while loading leaves it empty or
-            // partly filled.
+            // partly filled. The selection goes first, so clearing selects no other node: under
+            // Mono each node would be selected in turn, and selecting 第六章 remakes its Word file.
+            tv.SelectedNode = null;
             tv.Nodes.Clear();
             XmlDocument xmldoc = new XmlDocument();
             // A null resolver keeps external DTDs and entities from being fetched while the file

@@ -380,38 +380,7 @@ namespace BelleTix
                 {
                     // PBBF selects the evaluation-method template. A value outside 0 to 7 leaves
                     // info.cellfile unchanged, so whatever file was stored last is loaded.
-                    if (zbinfo_obj.PBBF == 0)
-                    {
-                        info.cellfile = "经评审的最低投标价法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 1)
-                    {
-                        info.cellfile = "综合评估法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 2)
-                    {
-                        info.cellfile = "公开招标资格后审合理低价法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 3)
-                    {
-                        info.cellfile = "公开招标资格后审经评审的最低投标价法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 4)
-                    {
-                        info.cellfile = "公开招标资格后审综合评估法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 5)
-                    {
-                        info.cellfile = "公开招标资格预审合理低价法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 6)
-                    {
-                        info.cellfile = "公开招标资格预审经评审的最低投标价法.cll";
-                    }
-                    else if (zbinfo_obj.PBBF == 7)
-                    {
-                        info.cellfile = "公开招标资格预审综合评估法.cll";
-                    }
+                    BiaoShu.SetPBBFCellFile(zbinfo_obj, ref info);
 
                     // The chosen template is written back to the node tag so that later code paths
                     // see the same file for this node.
