@@ -205,8 +205,9 @@ namespace BelleTix
             if (!File.Exists(strfile))
                 return;
             // The tree is cleared before loading, so an error while loading leaves it empty or
-            // partly filled.
-            tv.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
+            // partly filled. The selection goes first, so clearing selects no other node: under
+            // Mono each node would be selected in turn, and selecting 第六章 remakes its Word file.
+            tv.SelectedNode = null;
             tv.Nodes.Clear();
             XmlDocument xmldoc = new XmlDocument();
             // A null resolver keeps external DTDs and entities from being fetched while the file
