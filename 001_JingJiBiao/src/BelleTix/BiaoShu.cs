@@ -1106,6 +1106,7 @@ namespace BelleTix
                 }
                 
             }
+            tempReader.Close();
             // Rows is the count read before filling, so rows appended afterwards are not refitted.
             // Row 0 is skipped.
             for (int i = 1; i < Rows; i++)
