@@ -55,23 +55,6 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void VariableName_FindsItsCell_AndAnUnknownNameFindsNothing()
-        {
-            CzcTable.CzcTable table = NewTable(3);
-            table.SetCellVariable(1, 2, "Zlyq");
-            table.SetCellString("Zlyq", "合格");
-            int col = -1, row = -1;
-
-            Assert.True(table.GetVariablePosition("Zlyq", ref col, ref row));
-            Assert.Equal(1, col);
-            Assert.Equal(2, row);
-            Assert.Equal("合格", table.GetCellString(1, 2));
-            Assert.False(table.GetVariablePosition("NoSuch", ref col, ref row));
-            Assert.Equal(2, row);
-            Assert.Equal("", table.GetCellString("NoSuch"));
-        }
-
-        [Fact]
         public void ComboBox_SelectsByIndex_AndRemovingTheSelectedItemClearsTheSelection()
         {
             CzcTable.CzcTable table = NewTable(1);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using AxCELL50Lib;
@@ -11,8 +12,8 @@ using Xunit;
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The economic-bid steps (bill of quantities, control price, the comparison of two bills, the tender
-    /// check) on the sample files in Data/, through the program's own classes. WinForms: run under xvfb-run.
+    /// The economic-bid steps (bill of quantities, control price, the comparison of two bills) and the making of
+    /// the signed tender file, on the sample files in Data/, through the program's own classes. WinForms: run under xvfb-run.
     /// Dialogs are answered by Answerer (OK, which is "no" to a yes/no question).
     /// </summary>
     public class JingJiBiaoTests
@@ -119,6 +120,7 @@ namespace FutureZBTool.Tests
             using (ZBMainForm form = Project(2))
             {
                 string dir = NewDir();
+                OnePagePdf(form.CurrentPjInfo.SavePath + "\\signatureAttachment.pdf"); // the imported page with the stamps of the bill's makers
                 Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2013招标清单.xml")));
                 Assert.Equal("2013清单", form.datalib.GetStringFromKey("Qdgf"));
 
@@ -177,6 +179,7 @@ namespace FutureZBTool.Tests
             using (ZBMainForm form = Project(2))
             {
                 string dir = NewDir();
+                OnePagePdf(form.CurrentPjInfo.SavePath + "\\signatureAttachment.pdf"); // the imported page with the stamps of the bill's makers
                 Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2013招标清单.xml")));
 
                 Assert.True(KZJ.AddKZJJingJiBiao(form, Sample(dir, "2013招标控制价.xml")));
@@ -267,42 +270,8 @@ namespace FutureZBTool.Tests
             }
         }
 
-        [Fact]
-        public void TenderCheck_OfAnUnfinishedProject_ListsWhatIsMissing()
+        private static string OnePagePdf(string pdf)
         {
-            using (Answerer answer = new Answerer())
-            using (ZBMainForm form = Project(2))
-            {
-                string dir = NewDir();
-                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2013招标清单.xml")));
-                form.zbinfo_obj.BiaoDuanBM = "BD2024001";
-
-                Assert.False(CheckZB.TestZbFile(form, false, true, true));
-
-                CzcTable.CzcTable table = form.CheckResultTable;
-                StringBuilder rows = new StringBuilder();
-                for (int r = 0; r < table.RowCount; r++)
-                {
-                    rows.Append(table.GetCellString(2, r)).Append(':').Append(table.GetCellString(3, r)).Append('\n');
-                }
-                Assert.Contains("标段名称:为空", rows.ToString());
-
-                // The tender XML carries the imported bill and keeps to the tender schema.
-                form.datalib.AddToDictionary("BZR_ZhiCheng_Index", "0", "string");
-                form.zbinfo_obj.BiaoDuanMC = "示例标段";
-                FinalMake.CreateZBXml(form, table, false);
-                string xml = form.CurrentPjInfo.SavePath + "\\ZBContent.xml";
-                Assert.Contains("<Dwgcxx Dwgcbh=\"0101\" Dwgcmc=\"土建工程\"", File.ReadAllText(xml, Encoding.UTF8));
-                table.SetRows(0);
-                Assert.True(CheckZB.CheckXML(xml, form.exepath + "\\2013南京建设工程数据交换标准(招标)增值税.xsd", table));
-            }
-        }
-
-        [Fact]
-        public void Signature_StampedWithTheReadersTool_PassesTheCheck_AnUnstampedPdfNeedsOne()
-        {
-            new LockTests(); // makes the software lock and plugs it in
-            string pdf = Path.Combine(NewDir(), "招标文件.pdf");
             using (FileStream fs = new FileStream(pdf, FileMode.Create))
             {
                 iTextSharp.text.Document d = new iTextSharp.text.Document();
@@ -311,55 +280,77 @@ namespace FutureZBTool.Tests
                 d.Add(new iTextSharp.text.Paragraph("Tender"));
                 d.Close();
             }
-            AxiWebPDF.AxPDFReader reader = new AxiWebPDF.AxPDFReader();
-            Assert.Equal("需要签章", CheckZB.CheckSignature(reader, 1, pdf));
-
-            reader.WebOpenLocalFile(pdf);
-            ToolStrip tools = (ToolStrip)reader.Controls[reader.Controls.Count - 1];
-            string plugged = Environment.GetEnvironmentVariable("CALOCK_DIR");
-            Environment.SetEnvironmentVariable("CALOCK_DIR", NewDir()); // no lock: the tool refuses
-            using (Answerer answer = new Answerer())
-            {
-                tools.Items["电子签章"].PerformClick();
-            }
-            Environment.SetEnvironmentVariable("CALOCK_DIR", plugged);
-            Assert.Equal(0, reader.SignatureCount());
-            tools.Items["电子签章"].PerformClick();
-            reader.WebSaveLocalFile(pdf);
-            reader.WebClose();
-            Assert.Equal("", CheckZB.CheckSignature(reader, 1, pdf));
+            return pdf;
         }
 
         [Fact]
-        public void TenderPackage_IsSignedWithTheLock_AndTheViewerUnpacksIt()
+        public void Signature_AnUnstampedPdfNeedsOne()
         {
-            new LockTests(); // makes the software lock and plugs it in
+            string pdf = OnePagePdf(Path.Combine(NewDir(), "招标文件.pdf"));
+
+            Assert.Equal("需要签章", CheckZB.CheckSignature(new AxiWebPDF.AxPDFReader(), 1, pdf));
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        }
+
+        /// <summary>
+        /// 生成招标文件 as its button runs it, on a finished project: overview, bill and control price filled
+        /// in, 招标文件检查 passed and every PDF of 招标文件签章 stamped with the reader's 电子签章 tool.
+        /// </summary>
+        [Fact]
+        public void MakeTender_WritesTheSignedTenderAndControlPriceFiles()
+        {
+            TestMachine.PlugLock();
             using (Answerer answer = new Answerer())
-            using (ZBMainForm form = Project(2))
+            using (ZBMainForm form = StepTests.NewProject())
             {
-                form.CurrentPjInfo.Guid = Guid.NewGuid().ToString();
-                form.zbinfo_obj.BiaoDuanBM = "BD2024001";
-                form.zbinfo_obj.BiaoDuanMC = "包" + form.CurrentPjInfo.Guid.Substring(0, 8);
-                string temp = form.CurrentPjInfo.SavePath + "\\temp";
-                Directory.CreateDirectory(temp);
-                File.WriteAllText(temp + "\\PBZB.xml", "<XiangMuInfo BiaoDuanBM=\"BD2024001\" />", Encoding.UTF8);
+                string name = "包" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                StepTests.FillOverview(form);
+                form.ZBinfoTable.SetCellString("BiaoDuanMC", name);
+                form.ZBinfoTable.SetCellString("BiaoDuanBM", "BD2024001");
+                XMGKOP.SaveFromGUI2DB(form.ZBinfoTable, form.zbinfo_obj, form.datalib);
+                // what the tender-text and mandate steps keep from their front tables
+                form.datalib.AddToDictionary("ZJLY", "自筹", "string");
+                form.datalib.AddToDictionary("ZBFW", "施工图范围内的全部内容", "string");
+                form.datalib.AddToDictionary("ZJLS", "已落实", "string");
+                form.datalib.AddToDictionary("TouBiaoYouXiao", "90", "string");
+                form.datalib.AddToDictionary("ZbrDb", "李四", "string");
+                form.datalib.SaveValueDictionary();
+                string dir = NewDir();
+                form.CurrentPjInfo.RarProjectFile = Path.Combine(dir, "p.FZB");
+                OnePagePdf(form.CurrentPjInfo.SavePath + "\\signatureAttachment.pdf"); // the imported page with the bill makers' stamps
+                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2013招标清单.xml")));
+                Assert.True(KZJ.AddKZJJingJiBiao(form, Sample(dir, "2013招标控制价.xml")));
+                Assert.True(CheckZB.TestZbFile(form, true, false, false));
+                form.Show(); // the tree of the signing step opens the chosen file only once it is on screen
+                SignPDF.To_SignPDF(form);
+                TreeView files = All(form.GFModel).OfType<TreeView>().Single();
+                ToolStrip tools = (ToolStrip)form.PDFReader.Controls[form.PDFReader.Controls.Count - 1];
+                foreach (TreeNode pdf in files.Nodes[0].Nodes)
+                {
+                    files.SelectedNode = pdf;
+                    tools.Items["电子签章"].PerformClick();
+                }
 
-                // the calls FinalMake.MakeTotal makes once the checks have passed
-                Assert.True(Encryp.RARsave(form, temp, temp, "ZB.rar"));
-                Assert.True(Encryp.CreateNZF(form, form.CurrentPjInfo.SavePath + "\\招标.NZF", temp + "\\ZB.rar", form.zbinfo_obj, form.Handle));
+                Assert.True(FinalMake.MakeTotal(form));
 
-                string name = form.zbinfo_obj.BiaoDuanMC + "BD2024001";
-                string nzf = form.exepath + "\\工程文件\\" + name + "\\" + name + ".NZF";
-                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-                doc.Load(nzf);
-                string rar = Path.Combine(NewDir(), "ZB.rar");
-                File.WriteAllBytes(rar, Convert.FromBase64String(doc.SelectSingleNode("/ZBFile/ZBFileContent").InnerText));
-                Assert.True(Encryp.VerifyFileSignPKCS1(doc.SelectSingleNode("/ZBFile/ZBFileDigitalSignal").InnerText, rar, doc.SelectSingleNode("/ZBFile/ZBRPublicKey").InnerText));
-
+                string made = form.exepath + "\\工程文件\\" + name + "BD2024001\\" + name + "BD2024001";
+                foreach (string[] file in new[] { new[] { ".NZF", "ZBFileContent", "ZBFileDigitalSignal" }, new[] { ".NBF", "BDFileContent", "BDFileDigitalSignal" } })
+                {
+                    System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                    doc.Load(made + file[0]);
+                    string content = Path.Combine(dir, "content" + file[0]);
+                    File.WriteAllBytes(content, Convert.FromBase64String(doc.DocumentElement[file[1]].InnerText));
+                    Assert.True(Encryp.VerifyFileSignPKCS1(doc.DocumentElement[file[2]].InnerText, content, doc.DocumentElement["ZBRPublicKey"].InnerText));
+                }
                 string info = "";
                 string open = NewDir();
-                Assert.True(ViewBH.ParserNZF.ParserNZBFile(nzf, open, ref info));
-                Assert.Contains("BD2024001", File.ReadAllText(Path.Combine(open, "PBZB.xml"), Encoding.UTF8));
+                Assert.True(ViewBH.ParserNZF.ParserNZBFile(made + ".NZF", open, ref info));
+                Assert.Contains("<Dwgcxx Dwgcbh=\"0101\" Dwgcmc=\"土建工程\"", File.ReadAllText(Path.Combine(open, "PBZB.xml"), Encoding.UTF8));
+                Directory.Delete(Path.GetDirectoryName(made), true);
             }
         }
     }

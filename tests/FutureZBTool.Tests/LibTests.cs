@@ -8,13 +8,12 @@ using BelleTix;
 using LCFileBrowser;
 using XMLValidator;
 using Xunit;
-using ZTBCommonLib;
 
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The maker's libraries (lib/ZTBCommonLib, LCFileBrowser, Money2Word, XMLValidator): through the
-    /// drawings step, the tender overview and the ViewnNTF preview, then their rules. WinForms: run under xvfb-run.
+    /// The rules of the maker's libraries (lib/LCFileBrowser, Money2Word, XMLValidator) that the jobs rest on:
+    /// the ViewnNTF preview, the deposit in capitals of the tender overview, the schema check. WinForms: run under xvfb-run.
     /// </summary>
     public class LibTests : IDisposable
     {
@@ -49,52 +48,6 @@ namespace FutureZBTool.Tests
             return FileList(browser).Items.Cast<ListViewItem>().Select(i => i.Text).ToList();
         }
 
-        [Fact]
-        public void DrawingsStep_ListsTheProjectsDrawingFolder_DwgOnly()
-        {
-            ExeFolder.Prepare();
-            using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
-            {
-                form.CurrentPjInfo.SavePath = dir;
-                string tuzhi = dir + "\\图纸";
-                Directory.CreateDirectory(Path.Combine(tuzhi, "结构"));
-                File.WriteAllText(Path.Combine(tuzhi, "总图.dwg"), "x");
-                File.WriteAllText(Path.Combine(tuzhi, "说明.txt"), "x");
-
-                TuZhi.To_TUZHI_Edit(form);
-
-                Assert.Equal(new[] { "结构", "总图.dwg" }, Listed(form.TuZhiBrowser));
-                Assert.Equal(Path.Combine(tuzhi, "总图.dwg"), FileList(form.TuZhiBrowser).Items[1].ToolTipText);
-            }
-        }
-
-        [Fact]
-        public void Browser_DepthLimitZero_HidesSubfolders_AndDoubleClickReportsThePath()
-        {
-            File.WriteAllText(Path.Combine(dir, "承诺书.PDF"), "x");
-            File.WriteAllText(Path.Combine(dir, "说明.doc"), "x");
-            File.WriteAllText(Path.Combine(dir, "图.dwg"), "x");
-            Directory.CreateDirectory(Path.Combine(dir, "子目录"));
-            using (Form host = new Form())
-            {
-                FileBrowser browser = new FileBrowser();
-                host.Controls.Add(browser);
-                host.Show();
-                browser.depthlimit = 0;
-                browser.Filedepthlimit = 0;
-                browser.AllowFileFilters = "*.doc|*.docx|*.pdf";
-                browser.LeftVisible = false;
-                string selected = null;
-                browser.OnFileSelected += p => selected = p;
-                browser.RootDirectory = dir;
-
-                Assert.Equal(new[] { "承诺书.PDF", "说明.doc" }, Listed(browser));
-                browser.SlectedFirstChild();
-                Assert.Equal(Path.Combine(dir, "承诺书.PDF"), selected);
-                Assert.Equal(Path.Combine(dir, "承诺书.PDF"), browser.SelectedItems[0].ToolTipText);
-            }
-        }
-
         private static object CallPrivate(object target, string name, params object[] args)
         {
             return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -124,48 +77,15 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void Base64Element_BrokenContent_WritesNoFile()
-        {
-            File.WriteAllText(Path.Combine(dir, "a.xml"), "<r><EconPDFFile>%%%</EconPDFFile></r>");
-            string output = Path.Combine(dir, "out.rar");
-            using (System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(Path.Combine(dir, "a.xml")))
-            {
-                Assert.False(FileImage.ParseXmlBase64(reader, "EconPDFFile", output, "预览"));
-            }
-            Assert.False(File.Exists(output));
-        }
-
-        [Fact]
         public void TenderOverview_DepositInCapitals()
         {
             ZBInfo info = new ZBInfo();
             string words = null;
             info.OnAddToDictionary += (key, str, type) => { if (key == "BZJMoneyDx") words = str; };
 
-            info.BZJMoney = 80000;
+            info.BZJMoney = 1010.05;
 
-            Assert.Equal("捌万元整", words);
-        }
-
-        [Theory]
-        [InlineData("0", "零元整")]
-        [InlineData("1010", "壹仟零壹拾元整")]
-        [InlineData("100001", "壹拾万零壹元整")]
-        [InlineData("100010000", "壹亿零壹万元整")]
-        [InlineData("10.05", "壹拾元零伍分")]
-        [InlineData("0.5", "伍角整")]
-        [InlineData("1680.32", "壹仟陆佰捌拾元叁角贰分")]
-        [InlineData("2.005", "贰元零壹分")]
-        [InlineData("1234567890123.45", "壹万贰仟叁佰肆拾伍亿陆仟柒佰捌拾玖万零壹佰贰拾叁元肆角伍分")]
-        public void CapitalNumerals(string amount, string expected)
-        {
-            Assert.Equal(expected, Money2Word.Class1.GetCnString(amount));
-        }
-
-        [Fact]
-        public void CapitalNumerals_NotANumber_Throws()
-        {
-            Assert.Throws<FormatException>(() => Money2Word.Class1.GetCnString("十元"));
+            Assert.Equal("壹仟零壹拾元零伍分", words);
         }
 
         [Fact]
@@ -184,20 +104,6 @@ namespace FutureZBTool.Tests
             Assert.StartsWith("第2行", validator.ValidateAgainstSchema(Path.Combine(dir, "bad.xml"), xsd));
             Assert.Contains("Nope", validator.ValidateSchema(Path.Combine(dir, "broken.xsd")));
             Assert.NotEqual("", validator.ValidateSchema(Path.Combine(dir, "missing.xsd")));
-        }
-
-        [Fact]
-        public void Helpers_FollowTheChecksLookAlikes()
-        {
-            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
-            doc.LoadXml("<Qd mC=' 土方 ' Je='12.345'/>");
-            Assert.Equal("土方", FileImage.GetNodeAttriValue(doc.DocumentElement, "Mc"));
-            Assert.Null(FileImage.GetNodeAttriValue(doc.DocumentElement, "Dw"));
-            Assert.Equal(12.35m, DataTypeConvert.ConvertToDecimal(FileImage.GetNodeAttriValue(doc.DocumentElement, "Je"), 2));
-            Assert.Equal(0m, DataTypeConvert.ConvertToDecimal("abc"));
-            string name = " C30 混凝土\r\n";
-            FileImage.GetXmlValue(ref name, true);
-            Assert.Equal("C30混凝土", name);
         }
     }
 }

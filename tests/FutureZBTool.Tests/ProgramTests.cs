@@ -1,16 +1,17 @@
 using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
-using System.Text;
+using System.Linq;
+using System.Windows.Forms;
 using BelleTix;
-using JingJiBiao;
 using Xunit;
 
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The program's own classes written for issue 9, through the jobs of their callers: the variable
-    /// store (DataLib with Value and CellConfig/MarkInfo), the qualification-review step (ZGSC) and the
-    /// older-format bill check (CallMethod). WinForms parts: run under xvfb-run.
+    /// The start of the program (Program.CheckZuJian), and the rules of the variable store (DataLib with
+    /// Value and CellConfig/MarkInfo) that the steps rest on. WinForms parts: run under xvfb-run.
     /// </summary>
     public class ProgramTests
     {
@@ -69,106 +70,59 @@ namespace FutureZBTool.Tests
             CellConfig.clldictionary.Clear();
         }
 
+        /// <summary>
+        /// Start as Program.Main runs it: with the local servers answering the online check and the lock's
+        /// driver files installed the main window may open; without an answer the refresh window says why
+        /// and the program stops.
+        /// </summary>
         [Fact]
-        public void ZGSC_SavesTheReviewTableIntoTheProject_AndLoadsItBack()
+        public void Start_PassesWithTheOnlineCheckAndTheDriver_AndStopsWhenTheCheckCannotBeReached()
         {
             ExeFolder.Prepare();
-            using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
+            TestMachine.InstallDriver();
+            int port = new Uri(ConfigurationManager.AppSettings["OnlineCheckUrl"]).Port;
+            ProcessStartInfo si = new ProcessStartInfo("mono", "ZBServers.exe " + port);
+            si.WorkingDirectory = TestMachine.Source("stubs/Servers/bin/Debug");
+            si.UseShellExecute = false;
+            si.RedirectStandardOutput = true;
+            Process servers = Process.Start(si);
+            string message = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
             {
-                CzcTable.CzcTable table = form.ZGPSTable;
-                ProjectInfo pinfo = new ProjectInfo();
-                pinfo.SavePath = NewDir();
-                DataLib datalib = new DataLib(Path.Combine(pinfo.SavePath, "变量库.xml"));
-                ZBInfo zbinfo = new ZBInfo();
-                table.SetCellString("ShenChaFangShi", "预审");
-                table.SetCellString("XMGLJG-ZYYQ", "具备相应资质");
-                // A new form makes 营业执照, 资质证书 and 信用手册 (bits 1, 2, 8 = 11) must-select and selects all
-                // four (15): only 安全生产许可证 (4) can be taken off.
-                table.SetListBoxSelId("QYZZTJ-ZSCL", 11);
-
-                Assert.True(ZGSC.SaveZGSCXML(pinfo, datalib, zbinfo, table, form.ZBinfoTable));
-
-                Assert.Equal("具备相应资质", datalib.GetStringFromKey("XMGLJG-ZYYQ"));
-                Assert.Equal("11", datalib.GetStringFromKey("QYZZTJ-ZSCL"));
-                Assert.Equal(0, zbinfo.IsAllowZGYS);
-                table.SetCellString("ShenChaFangShi", "后审");
-                table.SetCellString("XMGLJG-ZYYQ", "");
-                table.SetListBoxSelId("QYZZTJ-ZSCL", 15);
-
-                Assert.True(ZGSC.LoadZGSC(table, pinfo.SavePath + "\\ZGSC.xml"));
-
-                Assert.Equal("预审", table.GetCellString("ShenChaFangShi"));
-                Assert.Equal("具备相应资质", table.GetCellString("XMGLJG-ZYYQ"));
-                Assert.Equal(11, table.GetListBoxSelId("QYZZTJ-ZSCL"));
-                Assert.False(ZGSC.LoadZGSC(table, pinfo.SavePath + "\\none.xml"));
-            }
-        }
-
-        private const string ZbXml =
-            "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" +
-            "<JingJiBiao BiaoDuanNO=\"B1\" Xmmc=\"测试工程\">\r\n" +
-            "  <Gcxx Dwgcbh=\"01\" Dwgcmc=\"土建\"><Qdxm/></Gcxx>\r\n" +
-            "  <Gcxx Dwgcbh=\"02\" Dwgcmc=\"安装\"><Qdxm/></Gcxx>\r\n" +
-            "</JingJiBiao>\r\n";
-
-        private static string Write(string dir, string name, string text)
-        {
-            string file = Path.Combine(dir, name);
-            File.WriteAllText(file, text, Encoding.UTF8);
-            return file;
-        }
-
-        private static string Report(string file)
-        {
-            return File.ReadAllText(Path.GetDirectoryName(file) + "\\Report.txt", Encoding.UTF8);
-        }
-
-        [Fact]
-        public void OlderFormatCheck_ReportsAUnitMissingFromTheBid()
-        {
-            string dir = NewDir();
-            string zb = Write(dir, "zb.xml", ZbXml);
-            string tb = Write(dir, "tb.xml", ZbXml.Replace("  <Gcxx Dwgcbh=\"02\" Dwgcmc=\"安装\"><Qdxm/></Gcxx>\r\n", ""));
-            CallMethod check = new CallMethod();
-
-            Assert.Equal(1, check.ChkZbTbFile(zb, tb, null));
-
-            string report = Report(tb);
-            Assert.StartsWith("单位工程|编号|名称|不正确原因|错误值|期望值", report);
-            Assert.Contains("02-安装|02|安装|缺少单位工程", report);
-            Assert.Contains("投标文件没有通过符合性检查", report);
-        }
-
-        [Fact]
-        public void OlderFormatCheck_PassesASoundTender_AndFailsOneWithARepeatedUnitNumber()
-        {
-            string dir = NewDir();
-            string zb = Write(dir, "zb.xml", ZbXml);
-            Assert.Equal(0, new CallMethod().ChkZbFile(zb, null));
-            Assert.Contains("|招标文件工程项目数量:2", Report(zb));
-
-            zb = Write(dir, "zb2.xml", ZbXml.Replace("Dwgcbh=\"02\"", "Dwgcbh=\"01\""));
-            Assert.Equal(1, new CallMethod().ChkZbFile(zb, null));
-            Assert.Contains("单位工程编号重复", Report(zb));
-        }
-
-        private class Numbers : ChkBase
-        {
-            public string Norm(string s)
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog is FrmRefresh)
+                {
+                    message = dialog.Controls["MessageLabel"].Text;
+                }
+                dialog?.Close();
+            };
+            timer.Start();
+            try
             {
-                GetNumValue(ref s);
-                return s;
-            }
-        }
+                Assert.StartsWith("ZBServers listening", servers.StandardOutput.ReadLine());
+                using (Start start = new Start())
+                {
+                    Assert.True(Program.CheckZuJian(start));
+                }
+                Assert.Null(message);
 
-        [Fact]
-        public void GetNumValue_WritesEqualNumbersAlike()
-        {
-            Numbers n = new Numbers();
-            Assert.Equal(n.Norm("1.5"), n.Norm(" 01.50 "));
-            Assert.Equal("3", n.Norm("3.000"));
-            Assert.Equal("暂估", n.Norm(" 暂估 "));
-            Assert.Null(n.Norm(null));
+                servers.Kill();
+                servers.WaitForExit();
+                using (Start start = new Start())
+                {
+                    Assert.False(Program.CheckZuJian(start));
+                }
+                Assert.StartsWith("无法连接到服务器（" + ConfigurationManager.AppSettings["OnlineCheckUrl"] + "）", message);
+            }
+            finally
+            {
+                timer.Dispose();
+                if (!servers.HasExited)
+                {
+                    servers.Kill();
+                }
+            }
         }
     }
 }

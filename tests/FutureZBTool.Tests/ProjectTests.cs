@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -13,31 +12,18 @@ namespace FutureZBTool.Tests
 {
     /// <summary>
     /// The commands around a project (issue 10) as the main window runs them: its ribbon and orb items are
-    /// clicked, and the dialogs they open are answered from a timer. The CA lock is a software lock made in
-    /// a temporary folder (as in LockTests).
+    /// clicked, and the dialogs they open are answered from a timer. The CA lock is the software lock of
+    /// TestMachine.
     /// </summary>
     public class ProjectTests : IDisposable
     {
-        private const string Unit = "测试工程单位";
-        private static readonly string LockDir = Path.Combine(Path.GetTempPath(), "fzb-lock-2000000010");
+        private const string Unit = TestMachine.Unit;
         private readonly string work = Path.Combine(Path.GetTempPath(), "fzb-prj-" + Guid.NewGuid().ToString("N"));
         private readonly ZBMainForm form;
 
         public ProjectTests()
         {
-            if (!File.Exists(Path.Combine(LockDir, "lock.ini")))
-            {
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(dir, "stubs", "Encrypt", "setup-lock.sh")))
-                {
-                    dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-                }
-                ProcessStartInfo si = new ProcessStartInfo("sh", "\"" + Path.Combine(dir, "stubs", "Encrypt", "setup-lock.sh") + "\" " + Unit + " 2000000010");
-                si.UseShellExecute = false;
-                si.EnvironmentVariables["CALOCK_DIR"] = LockDir;
-                Process.Start(si).WaitForExit();
-            }
-            Environment.SetEnvironmentVariable("CALOCK_DIR", LockDir);
+            TestMachine.PlugLock();
             Directory.CreateDirectory(work);
             ExeFolder.Prepare();
             form = new ZBMainForm(new string[0], new Start());
@@ -301,28 +287,13 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void HelpPrinterLinksAndOnlineService_RunToTheirEnd()
+        public void ReInstallPrinter_WithoutThePrintersBatchFile_SaysSo()
         {
-            // no program to open anything: ShellExecute only reports
-            string path = Environment.GetEnvironmentVariable("PATH");
-            Environment.SetEnvironmentVariable("PATH", work);
-            try
-            {
-                Assert.True(File.Exists(Path.Combine(form.exepath, "未来网上招标文件制作工具使用说明.chm")));
-                Click("HelpChmButton");
-                Click("JYzxWebSite");
-                Click("LanbeLorWeb");
-                Click("OnlineService");
-                // without the printer's batch file the user is told so
-                List<string> seen = Answer(Press("OK"));
-                Item<RibbonItem>("ReInstallPrinter").Enabled = true;
-                Click("ReInstallPrinter");
-                Assert.Single(seen);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("PATH", path);
-            }
+            List<string> seen = Answer(Press("OK"));
+            Item<RibbonItem>("ReInstallPrinter").Enabled = true;
+            Click("ReInstallPrinter");
+
+            Assert.Single(seen);
         }
 
         [Fact]
@@ -337,7 +308,8 @@ namespace FutureZBTool.Tests
             typeof(Control).GetMethod("OnMouseUp", flags).Invoke(form.ribbon1, new object[] { e });
 
             Assert.Same(form.CheckTab, form.MainTab.SelectedTab);
-            Assert.True(form.CheckResultTable.Rows.Count > 1);
+            Assert.Contains(Enumerable.Range(0, form.CheckResultTable.RowCount),
+                r => form.CheckResultTable.GetCellString(2, r) == "标段名称" && form.CheckResultTable.GetCellString(3, r) == "为空！");
         }
     }
 }

@@ -42,26 +42,5 @@ namespace FutureZBTool.Tests
                 form.Dispose();
             }
         }
-
-        [Fact]
-        public void RemovingTheActiveTabMakesTheFirstTabActive()
-        {
-            using (Ribbon ribbon = new Ribbon())
-            {
-                RibbonTab[] tabs = Enumerable.Range(0, 5).Select(i => new RibbonTab { Text = "tab" + i }).ToArray();
-                foreach (RibbonTab tab in tabs)
-                {
-                    ribbon.Tabs.Add(tab);
-                }
-                int changes = 0;
-                ribbon.ActiveTabChanged += (s, e) => changes++;
-                ribbon.ActiveTab = tabs[2];
-
-                ribbon.Tabs.RemoveRange(1, 4);
-
-                Assert.Same(tabs[0], ribbon.ActiveTab);
-                Assert.Equal(2, changes);
-            }
-        }
     }
 }

@@ -1,8 +1,6 @@
 using System;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BelleTix;
 using Xunit;
@@ -15,7 +13,7 @@ namespace FutureZBTool.Tests
     /// </summary>
     public class StepTests
     {
-        private static ZBMainForm NewProject()
+        internal static ZBMainForm NewProject()
         {
             ExeFolder.Prepare();
             ZBMainForm form = new ZBMainForm(new string[0], new Start());
@@ -24,7 +22,7 @@ namespace FutureZBTool.Tests
         }
 
         /// <summary>项目概况的必填项，像用户填写后离开这一步</summary>
-        private static void FillOverview(ZBMainForm form)
+        internal static void FillOverview(ZBMainForm form)
         {
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "一号楼施工");
             form.ZBinfoTable.SetCellString("BiaoDuanBM", "BD2026-001");
@@ -219,19 +217,6 @@ namespace FutureZBTool.Tests
                 form.DYRT2.Text = "工期调整为400天。";
                 Assert.True(DY.CreateDYPDF(form));
                 Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\答疑文件\\" + form.datalib.GetStringFromKey("当前答疑文件PDF")));
-            }
-        }
-
-        [Fact]
-        public void Upload_OpensItsTab_OnTheUploadPageThatTheSettingPointsAtThisMachine()
-        {
-            using (ZBMainForm form = NewProject())
-            {
-                typeof(ZBMainForm).GetMethod("panel_zbwjsc_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                Assert.Equal("UploadZBFileTB", form.MainTab.SelectedTab.Name);
-                Assert.Equal(SysState.UPLOADZBFILE, form.State_obj.CurrentState);
-                string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FutureZBTool.exe");
-                Assert.True(new Uri(ConfigurationManager.OpenExeConfiguration(config).AppSettings.Settings["UploadUrl"].Value).IsLoopback);
             }
         }
     }

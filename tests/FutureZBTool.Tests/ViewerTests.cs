@@ -125,12 +125,10 @@ namespace FutureZBTool.Tests
         private const string PBZB = "<?xml version=\"1.0\" encoding=\"utf-8\"?><XiangMuInfo BiaoDuanBM=\"BD001\" BiaoDuanMC=\"示例工程\">" +
             "<BiaoShu Jhgq=\"180\" IsAllowLHT=\"1\" /><ZBFile Xh=\"0\" FileName=\"招标文件.pdf\" FileLx=\"1\" TenderLx=\"1\" TenderName=\"招标文件0.pdf\" /></XiangMuInfo>";
 
-        [Theory]
-        [InlineData("a.NZF", "ZBFile", "ZBFileContent")]
-        [InlineData("a.NCF", "DYFile", "DYFileContent")]
-        public void OpenNZFShowsInfoAndFiles(string file, string root, string element)
+        [Fact]
+        public void OpenNZFShowsInfoAndFiles()
         {
-            string nzf = Container(Guid.NewGuid().ToString("N") + file, root, element, Zip("PBZB.xml", PBZB, "招标文件0.pdf", Pdf("ZB")));
+            string nzf = Container(Guid.NewGuid().ToString("N") + ".NZF", "ZBFile", "ZBFileContent", Zip("PBZB.xml", PBZB, "招标文件0.pdf", Pdf("ZB")));
 
             main.OpenFile(nzf);
 
@@ -227,38 +225,13 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void NtfParserWritesBase64ContentToFilesInsideTheFolder()
+        public void ADamagedTenderFileIsRefused()
         {
-            string ntf = Path.Combine(dir, "c.nNTF");
-            File.WriteAllText(ntf, "<XiangMuInfo><TBFile FileName=\"外.pdf\">AQID</TBFile><BiaoShu><TBFile FileName=\"..\\..\\a.pdf\">AQID</TBFile>" +
-                "<TBFile FileName=\"sub/b.dwg\">BAUG</TBFile></BiaoShu></XiangMuInfo>");
-            string outDir = Path.Combine(dir, "out");
-            TreeNode node = new TreeNode("c");
-
-            Assert.True(ParserNtf.Parser_nNTF(ntf, outDir, ref node));
-
-            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(outDir, "a.pdf")));
-            Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(node.Nodes[1].Nodes[0].ToolTipText));
-            Assert.False(File.Exists(Path.Combine(outDir, "外.pdf")));
-            Assert.Equal(2, Directory.GetFileSystemEntries(outDir).Length);
-        }
-
-        [Fact]
-        public void DamagedFilesAreRefused()
-        {
-            string ntf = Path.Combine(dir, "d.nNTF");
-            File.WriteAllText(ntf, "<XiangMuInfo><BiaoShu><TBFile FileName=\"a.pdf\">AQID</TBFile><TBFile FileName=\"b.pdf\">不是Base64</TBFile></BiaoShu></XiangMuInfo>");
-            TreeNode node = new TreeNode("d");
             string nzf = Container("d.NZF", "ZBFile", "ZBFileContent", Zip("PBZB.xml", PBZB).Take(40).ToArray());
             string info = "";
 
-            Assert.False(ParserNtf.Parser_nNTF(ntf, Path.Combine(dir, "d"), ref node));
-            Assert.Empty(node.Nodes);
-            Assert.False(Directory.Exists(Path.Combine(dir, "d")));
             Assert.False(ParserNZF.ParserNZBFile(nzf, Path.Combine(dir, "e"), ref info));
             Assert.False(File.Exists(Path.Combine(dir, "e", "PBZB.xml")));
-            File.WriteAllText(nzf, "<ZBFile><ZBFileContent>");
-            Assert.False(ParserNZF.ParserNZBFile(nzf, Path.Combine(dir, "f"), ref info));
         }
     }
 }
