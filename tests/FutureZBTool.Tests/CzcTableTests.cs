@@ -1,43 +1,18 @@
 using System.Reflection;
 using System.Windows.Forms;
-using BelleTix;
 using CZCtrlLib;
 using Xunit;
 
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The CzcTable grid (lib/CzcTable): the project overview filled by ZBMainForm.InitCell and read back by
-    /// XMGKOP.SaveFromGUI2DB, then the rules those jobs rest on. WinForms: run under xvfb-run.
+    /// The rules of the CzcTable grid (lib/CzcTable) that steps rest on and no step test reaches: the evaluation
+    /// method list that 招标类型 changes, the qualification review's required documents, the buttons and check
+    /// boxes of the evaluation method and the bill selection, and the row groups that the assistant opens.
+    /// WinForms: run under xvfb-run.
     /// </summary>
     public class CzcTableTests
     {
-        [Fact]
-        public void InitCell_ThenSaveFromGUI2DB_ReadsTheUsersInputByVariableName()
-        {
-            ExeFolder.Prepare();
-            using (ZBMainForm form = new ZBMainForm(new string[0], new Start()))
-            {
-                CzcTable.CzcTable table = form.ZBinfoTable;
-                Assert.Equal("资格后审合理低价法", form.PBBFTable.GetComBoxSelItem("PBBF"));
-                table.SetCellString("BiaoDuanMC", "一标段");
-                table.SetComBoxSelIndex("Xmlb", 2);
-                table.SetCellString("XianJia", "123.5");
-                table.SetCellString("Jhgq", "180");
-                table.SetListBoxSelId("BZJAllowJiaoNa", 5);
-
-                XMGKOP.SaveFromGUI2DB(table, form.zbinfo_obj, form.datalib);
-
-                Assert.Equal("一标段", form.zbinfo_obj.BiaoDuanMC);
-                Assert.Equal("其他项目", form.zbinfo_obj.Xmlb);
-                Assert.Equal(123.5, form.zbinfo_obj.XianJia);
-                Assert.Equal(180, form.zbinfo_obj.Jhgq);
-                Assert.Equal(300, form.zbinfo_obj.ZBFile_fee);
-                Assert.Equal(5, form.zbinfo_obj.BZJAllowJiaoNa);
-                Assert.Equal("true", form.datalib.GetStringFromKey("Yhhp"));
-            }
-        }
-
         private static CzcTable.CzcTable NewTable(int rows)
         {
             CzcTable.CzcTable table = new CzcTable.CzcTable();
@@ -92,27 +67,22 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void Clicks_ReachTheHandlers_UnlessTheCellIsDisabledOrEditingIsRefused()
+        public void Clicks_ReachTheHandlers_UnlessTheCellIsDisabled()
         {
             CzcTable.CzcTable table = NewTable(2);
             table.SetCellType(2, 0, IntEx.ToInt32(CellTypeSetting.CellTypeEnum.typeButton));
             table.SetCellVariable(2, 0, "PriceTotalBt");
             table.SetCellType(1, 1, 3);
             string clicks = "";
-            int allow = 1;
             table.ONCzcTableButtonClick += delegate (int col, int row) { clicks += "button" + col + row + ";"; };
             table.ONCzcCheckBoxClick += delegate (int col, int row) { clicks += "check" + table.GetCellChecked(col, row) + ";"; };
-            table.ONCzcAllowEdit += delegate (int col, int row) { return allow; };
 
             Click(table, 2, 0);
             Click(table, 1, 1);
             table.SetCellEnable("PriceTotalBt", false);
             Click(table, 2, 0);
-            allow = 0;
-            Click(table, 1, 1);
 
             Assert.Equal("button20;checkTrue;", clicks);
-            Assert.True(table.GetCellChecked(1, 1));
         }
 
         [Fact]

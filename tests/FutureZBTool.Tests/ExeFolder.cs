@@ -6,7 +6,8 @@ namespace FutureZBTool.Tests
 {
     /// <summary>
     /// The program reads its data files from the exe folder (Application.StartupPath). Under the test host that is
-    /// the test platform's own folder, so the data files and Rar.exe of the test output are copied there once
+    /// the test platform's own folder, so at the start of each run the data files and Rar.exe of the test output are
+    /// copied there wherever their time differs, which also puts back a file written there by an earlier run
     /// (assemblies and native libraries stay where the test host loads them from).
     /// </summary>
     public static class ExeFolder
@@ -33,7 +34,7 @@ namespace FutureZBTool.Tests
                         continue;
                     }
                     string target = Path.Combine(to, file.Substring(from.Length).TrimStart('/'));
-                    if (!File.Exists(target) || File.GetLastWriteTimeUtc(target) < File.GetLastWriteTimeUtc(file))
+                    if (!File.Exists(target) || File.GetLastWriteTimeUtc(target) != File.GetLastWriteTimeUtc(file))
                     {
                         Directory.CreateDirectory(Path.GetDirectoryName(target));
                         File.Copy(file, target, true);

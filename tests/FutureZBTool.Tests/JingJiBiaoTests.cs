@@ -173,7 +173,7 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void ControlPrice2013_ThatMatchesTheTenderPassesAndPreviews_OneWithAChangedUnitPriceIsRefused()
+        public void ControlPrice2013_ThatMatchesTheTenderPassesAndPreviews_OneWithAChangedUnitPriceOrAMissingItemIsRefused()
         {
             using (Answerer answer = new Answerer())
             using (ZBMainForm form = Project(2))
@@ -188,29 +188,35 @@ namespace FutureZBTool.Tests
                 Assert.True(PdfPages(form.CurrentPjInfo.SavePath + "\\" + form.datalib.GetStringFromKey("招标控制价PDF")) >= 5);
 
                 string other = NewDir();
-                string changed = Sample(other, "2013招标控制价.xml", "Zhdj=\"12.50\"", "Zhdj=\"13.00\"");
+                string changed = Sample(other, "2013招标控制价.xml", "Zhdj=\"12.50\"", "Zhdj=\"13.00\"", "Qdbm=\"010101002001\"", "Qdbm=\"010101003001\"");
                 Assert.False(KZJ.AddKZJJingJiBiao(form, changed));
-                Assert.Contains("010101001001）|分部分项清单|分部分项清单综合单价*数量≠综合合价|1250.00|期望值:1300.00", Report(changed));
+                string report = Report(changed);
+                Assert.Contains("010101001001）|分部分项清单|分部分项清单综合单价*数量≠综合合价|1250.00|期望值:1300.00", report);
+                Assert.Contains("土建工程（0101）|清单编码（010101002001）|分部分项|缺清单项", report);
+                Assert.Contains("土建工程（0101）|清单编码（010101003001）|分部分项|多清单项", report);
             }
         }
 
         [Fact]
-        public void OlderFormatControlPrice_PassesAgainstItsTender_AndAChangedUnitPriceFails()
+        public void OlderFormatControlPrice_PassesAgainstItsTender_AndAChangedUnitPriceIsRefused()
         {
-            string dir = NewDir();
-            string zb = Sample(dir, "2008招标清单.xml");
-            string kzj = Sample(dir, "2008招标控制价.xml");
-            Assert.Equal(0, new CallMethod().ChkbZbkzj(zb, kzj, null));
+            using (Answerer answer = new Answerer())
+            using (ZBMainForm form = Project(0, "BD2024002"))
+            {
+                string dir = NewDir();
+                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2008招标清单.xml")));
+                Assert.True(KZJ.AddKZJJingJiBiao(form, Sample(dir, "2008招标控制价.xml")));
 
-            kzj = Sample(dir, "2008招标控制价.xml", "Zhdj=\"12.50\"", "Zhdj=\"13.00\"");
-            Assert.Equal(1, new CallMethod().ChkbZbkzj(zb, kzj, null));
-            Assert.Contains("控制价文件没有通过符合性检查", Report(kzj));
+                string changed = Sample(NewDir(), "2008招标控制价.xml", "Zhdj=\"12.50\"", "Zhdj=\"13.00\"");
+                Assert.False(KZJ.AddKZJJingJiBiao(form, changed));
+                Assert.Contains("控制价文件没有通过符合性检查", Report(changed));
+            }
         }
 
         [Fact]
-        public void OlderFormatTenderCheck_ReachesAnEmptyItemCodeInItsSeventhUnit()
+        public void OlderFormatBill_WithAnEmptyItemCodeInItsSeventhUnit_IsRefused()
         {
-            StringBuilder xml = new StringBuilder("<JingJiBiao BiaoDuanNO=\"BD2024002\">");
+            StringBuilder xml = new StringBuilder("<JingJiBiao BiaoDuanNO=\"BD2024002\" Jsfs=\"1\">");
             for (int i = 1; i <= 7; i++)
             {
                 xml.AppendFormat("<Gcxx Dwgcbh=\"0{0}\" Dwgcmc=\"单位{0}\"><Qdxm><QdBt Xh=\"1\" Mc=\"土石方工程\">"
@@ -219,22 +225,13 @@ namespace FutureZBTool.Tests
             string zb = Path.Combine(NewDir(), "zb.xml");
             File.WriteAllText(zb, xml.Append("</JingJiBiao>").ToString(), Encoding.UTF8);
 
-            Assert.Equal(1, new CallMethod().ChkZbFile(zb, null));
-            Assert.Contains("单位7--07|1；|分部分项清单|清单编号为空", Report(zb));
-        }
-
-        [Fact]
-        public void ControlPrice2013_MissingAnItemOfTheTender_IsListed()
-        {
-            string dir = NewDir();
-            string zb = Sample(dir, "2013招标清单.xml");
-            string kzj = Sample(dir, "2013招标控制价.xml", "Qdbm=\"010101002001\"", "Qdbm=\"010101003001\"");
-
-            Assert.Equal(2, new ThirteenCallMethod().ChkZbFile(zb));
-            Assert.Equal(1, new ThirteenCallMethod().ChkbZbkzj(zb, kzj));
-            string report = Report(kzj);
-            Assert.Contains("土建工程（0101）|清单编码（010101002001）|分部分项|缺清单项", report);
-            Assert.Contains("土建工程（0101）|清单编码（010101003001）|分部分项|多清单项", report);
+            using (Answerer answer = new Answerer())
+            using (ZBMainForm form = Project(0, "BD2024002"))
+            {
+                Assert.False(JingJiBiaoMS.AddJingJiBiao(form, zb));
+                // the check reads a copy in the project's 临时文件 folder and writes its report beside it
+                Assert.Contains("单位7--07|1；|分部分项清单|清单编号为空", Report(form.CurrentPjInfo.SavePath + "\\临时文件\\zb.xml"));
+            }
         }
 
         [Fact]

@@ -21,11 +21,9 @@ namespace FutureZBTool.Tests
         [Fact]
         public void ClickOnAStepButtonOfTheMainWindowRunsItsStep()
         {
-            ExeFolder.Prepare();
-            ZBMainForm form = new ZBMainForm(new string[0], new Start());
+            ZBMainForm form = StepTests.NewProject(); // the step tabs are there only while a project is open
             try
             {
-                form.AddRibbonTabs();
                 form.ribbon1.ActiveTab = form.ZbInfoTab;
                 Rectangle r = form.flszPanel.ContentBounds;
 
