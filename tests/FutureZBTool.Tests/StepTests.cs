@@ -109,6 +109,16 @@ namespace FutureZBTool.Tests
                 saved.LoadValueDictionary();
                 Assert.Equal("true", saved.GetStringFromKey("Cypfz"));
                 Assert.Equal("8", saved.GetStringFromKey("SGFenShu"));
+
+                // 经评审的最低投标价法 keeps its 评标价设置 too
+                Step(form, "panel_pbbf_Click");
+                form.PBBFTable.SetCellString("PBBF", "资格后审经评审的最低投标价法");
+                form.PBBFTable.SetComBoxSelIndex("pbjszSelect", 1);
+                using (ZBMainForm again = SaveAndReopen(form))
+                {
+                    Step(again, "panel_pbbf_Click");
+                    Assert.Equal(1, again.PBBFTable.GetComBoxSelIndex("pbjszSelect"));
+                }
             }
         }
 

@@ -3428,7 +3428,7 @@ namespace BelleTix
                             if (textReader.GetAttribute("BookMarkName") == "最低价法分值")
                             {
                                 //1：以投标报价为评审因素，2：以估计合理评审价为评审因素
-                                    MForm.PBBFTable.SetComBoxSelIndex("KZJPSType", Convert.ToInt32(textReader.GetAttribute("MarkValue"))-1);
+                                    MForm.PBBFTable.SetComBoxSelIndex("pbjszSelect", Convert.ToInt32(textReader.GetAttribute("MarkValue"))-1);
                              
                             }
                         }
