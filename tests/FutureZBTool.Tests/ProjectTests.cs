@@ -171,6 +171,12 @@ namespace FutureZBTool.Tests
             NewProject();
             FirstSave(Path.Combine(work, "a.FZB"));
             string other = Path.Combine(work, "b.FZB");
+            // exe\temp goes when a project closes: a save there is refused
+            string temp = Path.Combine(form.exepath, "temp", "BadProj.FZB");
+            List<string> refused = Answer(ChooseFile(temp), Press("OK"));
+            Click("SaveAsrbMenuItem");
+            Assert.Equal(2, refused.Count);
+            Assert.False(File.Exists(temp));
 
             List<string> seen = Answer(ChooseFile(other));
             Click("SaveAsrbMenuItem");

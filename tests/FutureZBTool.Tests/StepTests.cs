@@ -16,6 +16,7 @@ namespace FutureZBTool.Tests
     {
         internal static ZBMainForm NewProject()
         {
+            TestMachine.PlugLock();
             ExeFolder.Prepare();
             ZBMainForm form = new ZBMainForm(new string[0], new Start());
             ProjectManagement.NewProject(form, ref form.CurrentPjInfo, ref form.datalib, ref form.zbinfo_obj, ref form.State_obj, form.exepath);

@@ -369,7 +369,7 @@ namespace BelleTix
             {
                 // Saving inside exe\temp is refused, because that folder is deleted when a project
                 // closes. The check is a substring match on the path.
-                if (Mform.SaveDialog.FileName.Contains(Mform.exepath + "\\temp"))
+                if (FuncLib.LocalPath(Mform.SaveDialog.FileName).Contains(FuncLib.LocalPath(Mform.exepath + "\\temp")))
                 {
                     System.Windows.Forms.MessageBox.Show("不能保存到临时文件夹，请重新选择路径！", ZBMainForm.strcaption);
                 }
