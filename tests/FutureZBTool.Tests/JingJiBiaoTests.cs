@@ -300,7 +300,6 @@ namespace FutureZBTool.Tests
         [Fact]
         public void MakeTender_WritesTheSignedTenderAndControlPriceFiles()
         {
-            TestMachine.PlugLock();
             using (Answerer answer = new Answerer())
             using (ZBMainForm form = StepTests.NewProject())
             {
