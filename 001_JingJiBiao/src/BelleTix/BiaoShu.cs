@@ -834,8 +834,8 @@ namespace BelleTix
                                     m_Cell.SetCellString(4, iKFZ + iTechRow, 0, mark);
                                     m_Cell.SetCellInput(3, iKFZ + iTechRow, 0, (int)InputTypes.CELL_INPUTTYPE_NULL);
                                     m_Cell.SetCellInput(4, iKFZ + iTechRow, 0, (int)InputTypes.CELL_INPUTTYPE_NULL);
-                                    iTechRow = iTechRow + 1;
                                     m_Cell.SetRowHeight(1, m_Cell.GetRowBestHeight(iKFZ + iTechRow), iKFZ + iTechRow, 0);
+                                    iTechRow = iTechRow + 1;
                                 }
                                 else if (tempReader.LocalName == "Xxps")
                                 {
