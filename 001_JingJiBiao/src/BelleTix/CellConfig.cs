@@ -31,12 +31,12 @@ namespace BelleTix
                 String col = PZCell.GetCellString2(3, i, 0);
                 col = col.Trim();
                 // One letter maps to its position: "C" gives 3.
-                if (col.Length == 1)
+                if (col.Length == 1 && !char.IsDigit(col[0]))
                 {
                     int x = col[0] - 'A' + 1;
                     col = x.ToString();
                 }
-                else if (col.Length == 2)
+                else if (col.Length == 2 && !char.IsDigit(col[1]))
                 {
                     // Two letters use only the second letter plus 26: "AC" gives 3 + 26 = 29.
                     // Columns already written as numbers are left as they are.
