@@ -156,8 +156,10 @@ namespace BelleTix
                 {
                     string strXmlb = ModelXmlb.Value;
                     // The search is limited to the selected unit project, so other unit projects
-                    // in the same bid file keep their rates.
-                    XmlNode Csxm_nodegcxx = nodegcxx.SelectSingleNode(".//Csxm1Mx[@Xmlb='" + strXmlb + "']");
+                    // in the same bid file keep their rates. Under the 2013 rules the rows are
+                    // ZjCsMx elements.
+                    string strMxName = Globalspace.Qdgf == "2013清单" ? "ZjCsMx" : "Csxm1Mx";
+                    XmlNode Csxm_nodegcxx = nodegcxx.SelectSingleNode(".//" + strMxName + "[@Xmlb='" + strXmlb + "']");
                     if (Csxm_nodegcxx != null)
                     {
                         XmlNode nodeFl = Csxm_nodegcxx.Attributes.GetNamedItem("Fl");
@@ -200,7 +202,10 @@ namespace BelleTix
             XPathNavigator Gfsjnode = nav.SelectSingleNode(gcxxpath + "//Gfsj");
             // The second argument also copies default attributes. The whole Gfsj subtree is copied
             // as it is, including a "合计" row.
-            writer.WriteNode(Gfsjnode,true);
+            if (Gfsjnode != null)
+            {
+                writer.WriteNode(Gfsjnode, true);
+            }
 
             //文明施工费写入
             nav.MoveToRoot();                
@@ -403,7 +408,7 @@ namespace BelleTix
                 if (tdr != null && tdr.Cells != null && tdr.Cells.Count > 1)
                 {
                     // Rows with an empty Xh are skipped and are not saved.
-                    if (tdr.Cells[0] == null || tdr.Cells[0].Value.ToString().Trim() == "")
+                    if (tdr.Cells[0] == null || Convert.ToString(tdr.Cells[0].Value).Trim() == "")
                     {
                         continue;
                     }
@@ -411,37 +416,37 @@ namespace BelleTix
                     string strXh = "";
                     if (tdr.Cells[0] != null)
                     {
-                        strXh = tdr.Cells[0].Value.ToString();
+                        strXh = Convert.ToString(tdr.Cells[0].Value);
                     }
                     string strMc = "";
                     if (tdr.Cells[1] != null)
                     {
-                        strMc = tdr.Cells[1].Value.ToString();
+                        strMc = Convert.ToString(tdr.Cells[1].Value);
                     }
                     string strQfjs = "";
                     if (tdr.Cells[2] != null)
                     {
-                        strQfjs = tdr.Cells[2].Value.ToString();
+                        strQfjs = Convert.ToString(tdr.Cells[2].Value);
                     }
                     string strJsjc = "";
                     if (tdr.Cells[3] != null)
                     {
-                        strJsjc = tdr.Cells[3].Value.ToString();
+                        strJsjc = Convert.ToString(tdr.Cells[3].Value);
                     }
                     string strJe = "";
                     if (tdr.Cells[4] != null)
                     {
-                        strJe = tdr.Cells[4].Value.ToString();
+                        strJe = Convert.ToString(tdr.Cells[4].Value);
                     }
                     string strFl = "";
                     if (tdr.Cells[5] != null)
                     {
-                        strFl = tdr.Cells[5].Value.ToString();
+                        strFl = Convert.ToString(tdr.Cells[5].Value);
                     }
                     string strFyxlb = "";
                     if (tdr.Cells[6] != null)
                     {
-                        strFyxlb = tdr.Cells[6].Value.ToString();
+                        strFyxlb = Convert.ToString(tdr.Cells[6].Value);
                     }
 
                     nodeGfsj.SetAttribute("Xh", strXh);
@@ -566,27 +571,27 @@ namespace BelleTix
                     string strXh = "";
                     if (tdr.Cells[0] != null)
                     {
-                        strXh = tdr.Cells[0].Value.ToString();
+                        strXh = Convert.ToString(tdr.Cells[0].Value);
                     }
                     string strMc = "";
                     if (tdr.Cells[1] != null)
                     {
-                        strMc = tdr.Cells[1].Value.ToString();
+                        strMc = Convert.ToString(tdr.Cells[1].Value);
                     }
                     string strFl = "";
                     if (tdr.Cells[5] != null)
                     {
-                        strFl = tdr.Cells[5].Value.ToString();
+                        strFl = Convert.ToString(tdr.Cells[5].Value);
                     }
                     string strXmlb = "";
                     if (tdr.Cells[6] != null)
                     {
-                        strXmlb = tdr.Cells[6].Value.ToString();
+                        strXmlb = Convert.ToString(tdr.Cells[6].Value);
                     }
 
-                    // Only Csxm1Mx elements are looked up. Rows taken from ZjCsMx under the 2013
-                    // rules find no match here.
-                    XmlNode AQSgNode = NodeGcxx.SelectSingleNode(".//Csxm1Mx[@Xmlb='" + strXmlb + "']");
+                    // Csxm1Mx elements are looked up, or ZjCsMx elements under the 2013 rules.
+                    string strMxName = Globalspace.Qdgf == "2013清单" ? "ZjCsMx" : "Csxm1Mx";
+                    XmlNode AQSgNode = NodeGcxx.SelectSingleNode(".//" + strMxName + "[@Xmlb='" + strXmlb + "']");
 
                     if (AQSgNode != null)
                     {
