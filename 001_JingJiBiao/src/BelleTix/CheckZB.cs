@@ -68,7 +68,7 @@ namespace BelleTix
                 {
                     isok = false;
                 }
-                isok = CheckXmlInfo(Mform, CheckResultTable);//基本检测
+                isok = isok & CheckXmlInfo(Mform, CheckResultTable);//基本检测
                 isok = isok & PBBF.IsCanOutFromPBBF(Mform, Mform.PBBFTable);
                 testfuhe.frmCheck checker = new testfuhe.frmCheck();
                 testfuhe.frmThirteenCheck cs13 = new testfuhe.frmThirteenCheck();
@@ -876,12 +876,12 @@ namespace BelleTix
                         {
                             // A missing 项目管理机构 node is an error only when IsAllowZGYS is "1". Any
                             // other missing required node is always an error.
-                            if (childnode.LocalName.ToLower() == "xmgljg" && strxmgljg.Trim() == "1")
+                            if (items[i] == "xmgljg" && strxmgljg.Trim() == "1")
                             {
                                 ShowResult(CheckResultTable, "评标办法", itemcn[i] + "(" + items[i] + ")", "没有找到节点！", "",false);
                                 bflag = false;
                             }
-                            else if (childnode.LocalName.ToLower() != "xmgljg")
+                            else if (items[i] != "xmgljg")
                             {
                                 ShowResult(CheckResultTable, "评标办法", itemcn[i] + "(" + items[i] + ")", "没有找到节点！", "",false);
                                 bflag = false;
