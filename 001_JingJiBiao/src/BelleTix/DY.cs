@@ -115,6 +115,11 @@ namespace BelleTix
 
 
 
+            if (System.IO.File.Exists(str_changefile))
+            {
+                Mform.DYCell.OpenFile(str_changefile, null);
+                Mform.DYCell.closefile();
+            }
             Mform.ClosePDF();
             string strDyFilePath = Mform.CurrentPjInfo.SavePath + "\\答疑文件";
             if (!System.IO.Directory.Exists(strDyFilePath))
