@@ -224,6 +224,7 @@ namespace BelleTix
                     }
                 }
             }
+            reader.Close();
             return false;
         }
     }
