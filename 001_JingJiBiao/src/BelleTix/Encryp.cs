@@ -272,9 +272,9 @@ namespace BelleTix
                 //格式化：Rar.exe a d:/mysend.zip d:/send/*.*  -r
 
                 Directory.SetCurrentDirectory(patch);
-                if (File.Exists(patch+"\\"+rarName))
+                if (File.Exists(rarPatch + "\\" + rarName))
                 {
-                    File.Delete(patch + "\\" + rarName);
+                    File.Delete(rarPatch + "\\" + rarName);
                 }
                 //压缩包所有文件目录
                 if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe") == false)
@@ -282,14 +282,14 @@ namespace BelleTix
                     MessageBox.Show(Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe不存在");
                     return false;
                 }
-                string cmd = " a    \"" + rarName + "\"  *.*  -r";
+                string cmd = " a    \"" + rarPatch + "\\" + rarName + "\"  *.*  -r";
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe";
                 startInfo.Arguments = cmd;
                 //不显示dos框
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                startInfo.WorkingDirectory = rarPatch;
+                startInfo.WorkingDirectory = patch;
                 Process compile = new Process();
                 compile.StartInfo = startInfo;
               
@@ -316,9 +316,9 @@ namespace BelleTix
                 //格式化：Rar.exe a d:/mysend.zip d:/send/*.*  -r
 
                 Directory.SetCurrentDirectory(patch);
-                if (File.Exists(patch + "\\" + rarName))
+                if (File.Exists(rarPatch + "\\" + rarName))
                 {
-                    File.Delete(patch + "\\" + rarName);
+                    File.Delete(rarPatch + "\\" + rarName);
                 }
                 //压缩包所有文件目录
                 if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe") == false)
@@ -326,14 +326,14 @@ namespace BelleTix
                     MessageBox.Show(Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe不存在");
                     return false;
                 }
-                string cmd = " a    \"" + rarName + "\"  *.*  -r";
+                string cmd = " a    \"" + rarPatch + "\\" + rarName + "\"  *.*  -r";
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
                 startInfo.FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\Rar.exe";
                 startInfo.Arguments = cmd;
                 //不显示dos框
                 startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-                startInfo.WorkingDirectory = rarPatch;
+                startInfo.WorkingDirectory = patch;
                 Process compile = new Process();
                 compile.StartInfo = startInfo;
                
