@@ -41,16 +41,16 @@ namespace BelleTix
                     MessageBox.Show(ex.Message + ",重装交易中心驱动！");
                     return false;
                 }
-                // Directory.GetFiles throws if 签章文件 does not exist. The catch below only shows the
-                // message and then carries on to the build.
+                // Directory.GetFiles throws if 签章文件 does not exist. The catch below shows the
+                // message and stops the build.
                 if (Directory.GetFiles(Mform.CurrentPjInfo.SavePath + "\\签章文件\\").Length == 0)
                 {
                     MessageBox.Show("请先进行“招标文件检查”，再生成招标文件！", ZBMainForm.strcaption);
                     CheckZB.ShowResult(Mform.CheckResultTable, "生成招标文件", "", "请先进行“招标文件检查”！", "", false);
                     return false;
                 }
-                // Any exception in these checks is shown, but execution still continues to the
-                // build, because the catch block does not return.
+                // Any exception in these checks is shown, and the catch block then returns false
+                // without building.
                 if (!CheckZB.TestZbFile(Mform, false, false, true))
                 {
                     return false;
@@ -63,6 +63,7 @@ namespace BelleTix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ZBMainForm.strcaption);
+                return false;
             }
             finally
             {
@@ -1735,9 +1736,9 @@ namespace BelleTix
                         w.WriteAttributeString("CNSFileName", Path.GetFileName(pdfpath));
 
                         w.WriteStartElement("CNSContent");
-                        // The file is opened with FileMode.Open. If another process holds the PDF
-                        // open, the constructor throws and the exception leaves the whole method.
-                        FileStream fileStream = new FileStream(pdfpath, FileMode.Open);
+                        // The file is opened for reading only and shares access with other
+                        // processes, so a read-only PDF or one open elsewhere can still be read.
+                        FileStream fileStream = new FileStream(pdfpath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         fileStream.Seek(0, SeekOrigin.End);
                         //文件读取指针移回开头
                         fileStream.Seek(0, SeekOrigin.Begin);
