@@ -605,6 +605,8 @@ namespace BelleTix
                     }
                     sub++;
                 }
+                if (TmpMac != "")
+                    mac_dest = mac_dest + "-0" + TmpMac;
                 if (string.IsNullOrEmpty(mac_dest))
                 {
                     MessageBox.Show("无法获取网卡地址");
