@@ -356,7 +356,7 @@ namespace BelleTix
                 // On the first clarification import the tender bill is copied into 上次经济标 and its
                 // name stored as DYJingjibiaopath. Later clarifications are always compared with
                 // that first snapshot, not with the latest import.
-                if (!Directory.Exists(Mform.CurrentPjInfo.SavePath + "\\上次经济标"))
+                if (!Directory.Exists(Mform.CurrentPjInfo.SavePath + "\\上次经济标") && File.Exists(Mform.CurrentPjInfo.SavePath + "\\" + jingjibaopath))
                 {
                     Directory.CreateDirectory(Mform.CurrentPjInfo.SavePath + "\\上次经济标");
                     //第一次进答疑目录中还没存储上次的经济标文件，第一次答疑，创建目录，把原始经济标文件放在临时目录
@@ -778,7 +778,7 @@ namespace BelleTix
             }
             try
             {
-                string gclCP = Mform.CurrentPjInfo.SavePath + "\\" + Mform.datalib.GetStringFromKey("工程量清单PDF");
+                string gclCP = Mform.CurrentPjInfo.SavePath + "\\签章文件\\" + Mform.datalib.GetStringFromKey("工程量清单PDF");
                 if (File.Exists(gclCP))
                 {
                     File.Delete(gclCP);
