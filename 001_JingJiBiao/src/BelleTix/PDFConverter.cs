@@ -223,7 +223,10 @@ namespace BelleTix
         private static void PdfHeader(iTextSharp.text.Document doc, iTextSharp.text.pdf.PdfWriter writer)
         {
             string text = string.Empty;
-            writer.PageEvent = new HeaderAndFooterEvent();
+            if (writer.PageEvent == null)
+            {
+                writer.PageEvent = new HeaderAndFooterEvent();
+            }
             text = "";
             doc.Add(HeaderAndFooterEvent.InsertTitleContent(text));
         }
@@ -680,7 +683,7 @@ namespace BelleTix
                                     }
                                 }
                             }
-                            if (!writer.FitsPage(table, 50))
+                            if (i > istartrow[ni] && !writer.FitsPage(table, 50))
                             {
                                 table.DeleteRow(i - istartrow[ni]);
                                 document.Add(table);
@@ -768,9 +771,9 @@ namespace BelleTix
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-                File.Delete(pdffile);
+                MessageBox.Show(ex.Message);
             }
         }
         public static PdfOutline GetFatheroutline(TreeView PdfTree, string page)
@@ -780,9 +783,13 @@ namespace BelleTix
             {
                 if (treenode.ToolTipText == page && treenode.Tag != null)
                 {
-                    returnoutline = treenode.Tag as PdfOutline;
+                    return treenode.Tag as PdfOutline;
                 }
-                returnoutline = GetFatheroutlineLoop( PdfTree, page);
+                returnoutline = GetFatheroutlineNodes(treenode.Nodes, page);
+                if (returnoutline != null)
+                {
+                    return returnoutline;
+                }
             }
             return returnoutline;
         }
@@ -793,11 +800,31 @@ namespace BelleTix
             {
                 if (treenode.ToolTipText == page && treenode.Tag != null)
                 {
-                    returnoutline = treenode.Tag as PdfOutline;
+                    return treenode.Tag as PdfOutline;
                 }
-                returnoutline = GetFatheroutlineLoop(PdfTree, page);
+                returnoutline = GetFatheroutlineNodes(treenode.Nodes, page);
+                if (returnoutline != null)
+                {
+                    return returnoutline;
+                }
             }
             return returnoutline;
+        }
+        private static PdfOutline GetFatheroutlineNodes(TreeNodeCollection nodes, string page)
+        {
+            foreach (TreeNode treenode in nodes)
+            {
+                if (treenode.ToolTipText == page && treenode.Tag != null)
+                {
+                    return treenode.Tag as PdfOutline;
+                }
+                PdfOutline found = GetFatheroutlineNodes(treenode.Nodes, page);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
         public static int icurrentpage = 1;
         private static ManualResetEvent eventX = new ManualResetEvent(false);
