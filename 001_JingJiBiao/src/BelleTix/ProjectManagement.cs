@@ -115,8 +115,8 @@ namespace BelleTix
         public static bool CloseOpenedPrj(ZBMainForm Mform, ProjectInfo CurrentPjInfo, DataLib datalib)
         {
             // Returns true without prompting when no project is open. Yes and No both go through
-            // ProExist, which closes the project and deletes the temp folder; only Cancel returns
-            // false.
+            // ProExist, which closes the project and deletes the temp folder; Cancel, or a save
+            // that did not happen, returns false.
             if (CurrentPjInfo.SavePath != null && CurrentPjInfo.SavePath != "")
             {
                 string strcaption = datalib.GetStringFromKey("MainCaption");
@@ -131,6 +131,8 @@ namespace BelleTix
                 else
                 {saveflag = true ;}
                 ProExist(Mform, saveflag);   
+                if (Mform.State_obj.CurrentState != SysState.CLOSED)
+                    return false;
             }
             return true;
         }
@@ -300,6 +302,8 @@ namespace BelleTix
                 Mform.SaveMainTabState();
                 SaveRarProject(Mform, true);
                 Mform.SaveOpenedFileName();
+                if (Directory.Exists(Mform.CurrentPjInfo.SavePath))
+                    return;
             }
 
             // The open Word document lives in savePath, so it is closed before the folder goes.
@@ -543,6 +547,8 @@ namespace BelleTix
                 else
                 {saveflag1 = true ;} 
                 ProExist(Mform, saveflag1);
+                if (Mform.State_obj.CurrentState != SysState.CLOSED)
+                    return;
             }
             saveFlag = "";
             Mform.OpenDialog.FileName = "";
@@ -582,6 +588,8 @@ namespace BelleTix
                 { saveflag1 = true; }
 
                 ProExist(Mform, saveflag1);
+                if (Mform.State_obj.CurrentState != SysState.CLOSED)
+                    return;
             }
             saveFlag = "";
             Mform.OpenDialog.FileName = "";

@@ -498,8 +498,8 @@ namespace BelleTix
 
         private void CloseProjrbMenuItem_Click(object sender, EventArgs e)
         {
-            // Cancel aborts the close. Yes and No both close the project and show the start
-            // picture, differing only in saving.
+            // Cancel aborts the close, and so does a save that did not happen. Yes and No both
+            // close the project and show the start picture, differing only in saving.
             DialogResult res = MessageBox.Show("是否保存当前工程？", strcaption,
       MessageBoxButtons.YesNoCancel);
             bool isSave = false;
@@ -511,9 +511,9 @@ namespace BelleTix
                 isSave = true;
 
 
-            if (!this.pictureBox1.Visible)
-                this.pictureBox1.Visible = true;
             ProjectManagement.ProExist(this, isSave);
+            if (State_obj.CurrentState == SysState.CLOSED && !this.pictureBox1.Visible)
+                this.pictureBox1.Visible = true;
         }
 
         private void MenuItem_SaveProject_Click(object sender, EventArgs e)
