@@ -188,6 +188,8 @@ namespace BelleTix
 
 
             objWordDoc = null;
+            try
+            {
             // Opens the output copy, not the template. isVisible is true, and ReadOnly is false so
             // Save can write the bookmark values back.
             objWordDoc = objWordApp.Documents.Open(ref objoutput, ref mt, ref isReadOnly, ref mt, ref mt, ref mt, ref mt, ref mt, ref mt,
@@ -247,7 +249,7 @@ namespace BelleTix
                         string fontname;
                         if (range.Font.Name == null || range.Font.Name == "")
                         {
-                            fontname = Mform.Font.FontFamily.ToString();
+                            fontname = Mform.Font.FontFamily.Name;
                         }
                         else
                         {
@@ -310,7 +312,7 @@ namespace BelleTix
                                 range.Font.Color = (WdColor)0xff0000;
                             }
                         }
-                        else if (strtext.Trim().Length != 0)
+                        else if (strtext != null && strtext.Trim().Length != 0)
                         {
                             int i = 0;
                             if (range.Text != null)
@@ -452,7 +454,7 @@ namespace BelleTix
                         string fontname;
                         if (range.Font.Name == null || range.Font.Name == "")
                         {
-                            fontname = Mform.Font.FontFamily.ToString();
+                            fontname = Mform.Font.FontFamily.Name;
                         }
                         else
                         {
@@ -462,7 +464,7 @@ namespace BelleTix
                         Graphics gr = Graphics.FromHwnd(Mform.Handle);
 
                         // Integers use the same padding and red/blue rules as plain strings.
-                        if (strtext.Trim().Length != 0)
+                        if (strtext != null && strtext.Trim().Length != 0)
                         {
                             int i = 0;
                             if (range.Text != null)
@@ -503,6 +505,23 @@ namespace BelleTix
             GC.WaitForPendingFinalizers();
             System.Windows.Forms.Application.DoEvents();
             objWordApp.NormalTemplate.Saved = true;//保证word退出时不提示保留修改
+            }
+            catch
+            {
+                object noSave = false;
+                try
+                {
+                    if (objWordDoc != null)
+                        objWordDoc.Close(ref noSave, ref mt, ref mt);
+                }
+                catch { }
+                try
+                {
+                    objWordApp.Quit(ref noSave, ref mt, ref mt);
+                }
+                catch { }
+                throw;
+            }
 
             // Save, Close and Quit are each wrapped on their own, so a failure in one still lets
             // the next step release Word.
