@@ -597,15 +597,16 @@ namespace BelleTix
 
             // Only the exact value "否" gets the fixed receiving unit. Every other value, including
             // an empty one, goes to Remove(0, 4), which drops the first four characters and keeps
-            // the rest as the unit name. A value shorter than four characters throws
-            // ArgumentOutOfRangeException.
+            // the rest as the unit name. A value shorter than four characters stores an empty
+            // unit name.
             if (ZBinfoTable.GetCellString("IsWeiTuo") == "否")
             {
                 datalib.AddToDictionary("WeiTuoDW", "南京市建设工程交易中心代收代退", "string");
             }
             else
             {
-                datalib.AddToDictionary("WeiTuoDW", ZBinfoTable.GetCellString("IsWeiTuo").Remove(0, 4), "string");
+                string strWeiTuo = ZBinfoTable.GetCellString("IsWeiTuo");
+                datalib.AddToDictionary("WeiTuoDW", strWeiTuo.Length < 4 ? "" : strWeiTuo.Remove(0, 4), "string");
             }
 
 
@@ -669,8 +670,7 @@ namespace BelleTix
 
             } while (nSel > 0);
 
-            // No step reports failure. Bad date text or a short IsWeiTuo value throws an exception
-            // instead.
+            // No step reports failure. Bad date text throws an exception instead.
             return true;
 
         }
