@@ -298,11 +298,6 @@ namespace BelleTix
             try
             {
             string opno = GetOpNo();
-           DialogResult ss= MessageBox.Show("是测试吗？",this.strcaption,MessageBoxButtons.YesNo);
-            if (ss == DialogResult.Yes)
-            {
-              opno = "010061";
-            }
                 // The service call blocks the UI thread. DoEvents between the steps runs queued
                 // messages, including the Timer ticks that move the progress bar.
                 System.Windows.Forms.Application.DoEvents();
@@ -1713,7 +1708,7 @@ namespace BelleTix
 
         private void XinXiTable_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (this.XinXiTable.CurrentCell.GetType()== typeof(DataGridViewButtonCell) && e.ColumnIndex + 1 < XinXiTable.Columns.Count)
+            if (e.RowIndex >= 0 && this.XinXiTable.CurrentCell != null && this.XinXiTable.CurrentCell.GetType()== typeof(DataGridViewButtonCell) && e.ColumnIndex + 1 < XinXiTable.Columns.Count)
             {
                 // Header rows tag their hidden cell with a record type name. The null Tag test
                 // therefore lets only attachment rows open a file, because their hidden cell holds
@@ -1825,6 +1820,7 @@ namespace BelleTix
             // the fragments and FileDictionary.
             xmlnodestring = "";
             FileDictionary.Clear();
+            LinkDictionary.Clear();
             bool flag = false;
             for (int i = 0; i < XinXiTable.RowCount; ++i)
             {
@@ -2080,7 +2076,7 @@ namespace BelleTix
                                     // B0, tested in that order, so a type containing two of them
                                     // takes the first match. Any other type is kept in
                                     // FileDictionary with no XML.
-                                    if (bb.JSGC_FileType.Contains("A0"))
+                                    if ((bb.JSGC_FileType ?? "").Contains("A0"))
                                     {
                                         XmlDocument itemdoc = new XmlDocument();
                                         XmlNode onenode = itemdoc.CreateElement("TBRJBQK");
@@ -2094,7 +2090,7 @@ namespace BelleTix
                                         onenode.AppendChild(guid1);
                                         xmlnodestring += onenode.OuterXml;
                                     }
-                                    else if (bb.JSGC_FileType.Contains("B7"))
+                                    else if ((bb.JSGC_FileType ?? "").Contains("B7"))
                                     {
                                         XmlDocument itemdoc = new XmlDocument();
                                         XmlNode onenode = itemdoc.CreateElement("ZCQK");
@@ -2108,7 +2104,7 @@ namespace BelleTix
                                         onenode.AppendChild(guid1);
                                         xmlnodestring += onenode.OuterXml;
                                     }
-                                    else if (bb.JSGC_FileType.Contains("B0"))
+                                    else if ((bb.JSGC_FileType ?? "").Contains("B0"))
                                     {
                                         XmlDocument itemdoc = new XmlDocument();
                                         XmlNode onenode = itemdoc.CreateElement("QTQK");
@@ -2137,7 +2133,7 @@ namespace BelleTix
             // give key A0 and value "5,7,".
             foreach (FileAttach vv in FileDictionary.Values)
             {
-                string vva = vv.JSGC_FileType;
+                string vva = vv.JSGC_FileType ?? "";
                 if (vva != null && vva != "")
                 {
                     vva = vva.Substring(0, 2);
