@@ -801,13 +801,13 @@ namespace BelleTix
             try
             {
                 // pdf文件拷贝一份pdf扩展名的文件，word文件转成pdf
-                string strEx = Path.GetExtension(dialog.FileName);
+                string strEx = Path.GetExtension(dialog.FileName).ToLowerInvariant();
                 // 原文档
                 string strSignatureFile = dialog.FileName;
                 // 目标文档
                 string strDestFile = CurrentPjInfo.SavePath + "\\signatureAttachment.pdf";
-                // The extension comparison is case-sensitive, so ".JPG" or ".PNG" go to the
-                // document branch instead of the image branch.
+                // The extension is lower-cased first, so ".JPG" or ".PNG" also go to the
+                // image branch.
                 if (".jpeg" == strEx || ".jpg" == strEx || ".bmp" == strEx || ".png" == strEx || ".gif" == strEx)
                 {
                     // The OtherTemp folder is created before the image is converted.
@@ -982,7 +982,7 @@ namespace BelleTix
 
             bool createGCLQDPDF = false;
             //已生成签章PDF时，不删除PDF，只要没有方法（导入 、系数变更） 去动每个经济标，则提示是否重新生成PDF文件
-            string dest = CurrentPjInfo.SavePath + "\\" + this.datalib.GetStringFromKey("工程量清单PDF");
+            string dest = CurrentPjInfo.SavePath + "\\签章文件\\" + this.datalib.GetStringFromKey("工程量清单PDF");
             // If the PDF exists and the user answers No, the existing file is opened and nothing
             // is regenerated.
             if (File.Exists(dest))
@@ -1034,8 +1034,14 @@ namespace BelleTix
             string strzb = datalib.GetStringFromKey("ZBJingjibiaopath");
             string fullpath_zb = CurrentPjInfo.SavePath + "\\" + strzb;
             // The "规费税金" node saves to the fees-and-taxes rates. Any other node saves to the
-            // safety rates. Both use the parent node's ToolTipText as the identifier, so a
-            // selected node without a parent throws here.
+            // safety rates. Both use the parent node's ToolTipText as the identifier. A unit
+            // project node has no parent: DisplayDWGC shows its fees-and-taxes rates, so they are
+            // saved under its own ToolTipText.
+            if (gcxx.Parent == null)
+            {
+                ChangeFL.SaveGfsj(fullpath_zb, gcxx.ToolTipText, FeiLvCell);
+                return;
+            }
             if (gcxx.Text == "规费税金")
             {
                 ChangeFL.SaveGfsj(fullpath_zb, gcxx.Parent.ToolTipText, FeiLvCell);
