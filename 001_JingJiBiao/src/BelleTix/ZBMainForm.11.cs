@@ -992,13 +992,14 @@ namespace BelleTix
             _stepFlag = true;
             this.Focus();
             OpenAssistant(themeStr + "theme1", "", this.Location.X + this.Size.Width - 355, this.Location.Y + 90);
-            // Reopening only sets _stepFlag and returns early when the helper is already shown, so
-            // a second click cannot stack another Tick handler on the timer.
+            // A click while the helper is shown returns early above. After CloseToolHelper the
+            // handler is still attached, so it is detached before it is attached again.
             xmlPath = Application.StartupPath + "\\ToolHelper.xml";
             // Falls back to the previously loaded node when no node matches _stepName, so the
             // helper keeps showing the last step instead of failing on a missing entry.
             node = ToolHelperXml.GetCurrentNode(this, xmlPath, _stepName) != null ? ToolHelperXml.GetCurrentNode(this, xmlPath, _stepName) : node;
             DisplayToolHelperInfo(node, xmlPath, true);
+            threadTimer.Tick -= new EventHandler(StartThreadTimer);
             threadTimer.Tick += new EventHandler(StartThreadTimer);
             threadTimer.Interval = time;
             threadTimer.Start();
@@ -1024,9 +1025,9 @@ namespace BelleTix
                 SetCurrentSysStateToolPosition();
             }
             bShowAssistant = true;
-            // Each call adds another Tick handler while CloseToolHelper only stops the timer, so
-            // after several close/open cycles StartThreadTimer runs once per handler on every
-            // tick.
+            // CloseToolHelper only stops the timer, so the Tick handler is detached before it is
+            // attached again and StartThreadTimer runs once on every tick.
+            threadTimer.Tick -= new EventHandler(StartThreadTimer);
             threadTimer.Tick += new EventHandler(StartThreadTimer);
             threadTimer.Interval = time;
             threadTimer.Start();
