@@ -153,20 +153,19 @@ namespace BelleTix
                                 if (curnode.NextNode != null || (curnode.Parent != null && curnode.Parent.NextNode != null))
                                 {
                                     // Chapters matched by these texts are entered at their first
-                                    // child, not selected as a whole chapter node. The later
-                                    // branches call curnode.NextNode without a null check, and the
-                                    // outer test also allows a null NextNode when the parent has a
-                                    // next sibling.
+                                    // child, not selected as a whole chapter node. The outer test
+                                    // also allows a null NextNode when the parent has a next
+                                    // sibling; that sibling is then selected.
                                     if (curnode.NextNode != null && curnode.NextNode.Text.Contains("第三章"))
                                         NBiaoShuTV.SelectedNode = curnode.NextNode.Nodes[0];
                                     else if (curnode.Text.Contains("自拟合同"))
                                         NBiaoShuTV.SelectedNode = curnode.Parent.NextNode;
-                                    else if (curnode.NextNode.Text.Contains("自拟合同") && curnode.NextNode.Nodes.Count > 0)
+                                    else if (curnode.NextNode != null && curnode.NextNode.Text.Contains("自拟合同") && curnode.NextNode.Nodes.Count > 0)
                                         NBiaoShuTV.SelectedNode = curnode.NextNode.Nodes[0];
-                                    else if (curnode.NextNode.Text.Contains("第六章") && curnode.NextNode.Nodes.Count > 0)
+                                    else if (curnode.NextNode != null && curnode.NextNode.Text.Contains("第六章") && curnode.NextNode.Nodes.Count > 0)
                                         NBiaoShuTV.SelectedNode = curnode.NextNode.Nodes[0];
                                     else
-                                        NBiaoShuTV.SelectedNode = curnode.NextNode;
+                                        NBiaoShuTV.SelectedNode = curnode.NextNode ?? curnode.Parent.NextNode;
                                     NBiaoShuTV.Focus();
                                 }
                                 else
