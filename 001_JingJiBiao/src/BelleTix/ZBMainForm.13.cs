@@ -109,19 +109,25 @@ namespace BelleTix
                     {
                         offset = dotImage.Width / 2 - 4;
                     }
-                    e.Graphics.DrawString(errorCount.ToString(), new Font("宋体", 10, System.Drawing.FontStyle.Bold), Brushes.White, xmgkPanel.ContentBounds.X + 28 + offset, xmgkPanel.ContentBounds.Y + 3);
+                    using (Font countFont = new Font("宋体", 10, System.Drawing.FontStyle.Bold))
+                    {
+                        e.Graphics.DrawString(errorCount.ToString(), countFont, Brushes.White, xmgkPanel.ContentBounds.X + 28 + offset, xmgkPanel.ContentBounds.Y + 3);
+                    }
+                    dotImage.Dispose();
                     return;
                 }
                 if (xmgkPanel.ContentBounds.X > 0 && errorCount == 0)
                 {
                     Image doneImage = Image.FromFile(FuncLib.LocalPath(exepath + "\\Picture\\已完成.png"));
                     e.Graphics.DrawImage(doneImage, xmgkPanel.ContentBounds.X + 30, xmgkPanel.ContentBounds.Y + 1, doneImage.Width, doneImage.Height);
+                    doneImage.Dispose();
                     return;
                 }
                 if (pbbfPanel.ContentBounds.X > 0 && PBBF.CheckPBBF(this, PBBFTable))
                 {
                     Image pbbfImage = Image.FromFile(FuncLib.LocalPath(exepath + "\\Picture\\已完成.png"));
                     e.Graphics.DrawImage(pbbfImage, pbbfPanel.ContentBounds.X + 30, pbbfPanel.ContentBounds.Y + 1, pbbfImage.Width, pbbfImage.Height);
+                    pbbfImage.Dispose();
                 }
             }
         }
@@ -197,13 +203,15 @@ namespace BelleTix
 
 
 
-            e.Graphics.DrawString(ToolHelperMessageList[0], new_font, new SolidBrush(Color.Red), rect);
+            e.Graphics.DrawString(ToolHelperMessageList[0], new_font, Brushes.Red, rect);
+            new_font.Dispose();
 
             path = exepath + "\\Picture\\qq.png";
             if (File.Exists(path))
             {
                 Image image = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image, statusStrip2.Width - 40 - image.Width * 2, (statusStrip2.Height / 2) - 11, image.Width, image.Height);
+                image.Dispose();
             }
 
             path = exepath + "\\Picture\\qq.png";
@@ -211,6 +219,7 @@ namespace BelleTix
             {
                 Image image2 = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image2, statusStrip2.Width - 20 - image2.Width, (statusStrip2.Height / 2) - 11, image2.Width, image2.Height);
+                image2.Dispose();
             }
 
 
@@ -219,9 +228,13 @@ namespace BelleTix
             {
                 Image image3 = Image.FromFile(FuncLib.LocalPath(path));
                 e.Graphics.DrawImage(image3, 15, (statusStrip2.Height / 2) - 9, image3.Width, image3.Height);
+                image3.Dispose();
             }
 
-            e.Graphics.DrawString("24小时联系电话：10000000001  10000000002  QQ:10000001   10000002", new Font("宋体", 12, System.Drawing.FontStyle.Bold), Brushes.Black, 40, statusStrip2.Height / 2 - 6);
+            using (Font phoneFont = new Font("宋体", 12, System.Drawing.FontStyle.Bold))
+            {
+                e.Graphics.DrawString("24小时联系电话：10000000001  10000000002  QQ:10000001   10000002", phoneFont, Brushes.Black, 40, statusStrip2.Height / 2 - 6);
+            }
 
         }
 
@@ -424,17 +437,22 @@ namespace BelleTix
                         {
                             imagev = Image.FromFile(FuncLib.LocalPath(path));
                             e.Graphics.DrawImage(imagev, e.CellBounds, 0, 0, imagev.Width, imagev.Height, System.Drawing.GraphicsUnit.Pixel, ImgAtt);
+                            imagev.Dispose();
                         }
+                        ImgAtt.Dispose();
 
 
                         if (e.Value != null)
                         {
-                            Font f = new Font("宋体", 10, System.Drawing.FontStyle.Bold);
-                            StringFormat format = new StringFormat();
-                            format.Alignment = StringAlignment.Center;
-                            format.LineAlignment = StringAlignment.Center;
+                            using (Font f = new Font("宋体", 10, System.Drawing.FontStyle.Bold))
+                            using (Brush textbrush = new SolidBrush(Color.FromArgb(5, 90, 120)))
+                            using (StringFormat format = new StringFormat())
+                            {
+                                format.Alignment = StringAlignment.Center;
+                                format.LineAlignment = StringAlignment.Center;
 
-                            e.Graphics.DrawString(e.Value.ToString(), f, new SolidBrush(Color.FromArgb(5, 90, 120)), e.CellBounds, format);
+                                e.Graphics.DrawString(e.Value.ToString(), f, textbrush, e.CellBounds, format);
+                            }
                         }
 
                         //Draw the lines
