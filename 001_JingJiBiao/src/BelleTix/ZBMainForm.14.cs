@@ -352,7 +352,8 @@ namespace BelleTix
         {
             // An empty box is skipped. Any other value below 15 keeps the focus in the box until
             // it is corrected.
-            if (Pbrwffsltxt1.Text != "" && Convert.ToDouble(Pbrwffsltxt1.Text) < 15)
+            double rValue;
+            if (Pbrwffsltxt1.Text != "" && double.TryParse(Pbrwffsltxt1.Text, out rValue) && rValue < 15)
             {
                 MessageBox.Show("R值不能小于15");
                 Pbrwffsltxt1.Focus();
@@ -361,7 +362,8 @@ namespace BelleTix
 
         private void Pbrwffsltxt2_Leave(object sender, EventArgs e)
         {
-            if (Pbrwffsltxt2.Text != "" && Convert.ToDouble(Pbrwffsltxt2.Text) < 15)
+            double rValue;
+            if (Pbrwffsltxt2.Text != "" && double.TryParse(Pbrwffsltxt2.Text, out rValue) && rValue < 15)
             {
                 MessageBox.Show("R值不能小于15");
                 Pbrwffsltxt2.Focus();
@@ -374,8 +376,10 @@ namespace BelleTix
             // raising box 4 to box 3 plus 1. For example, 5 and 3 becomes 5 and 6.
             if (Pbrwffsltxt3.Text != "" && Pbrwffsltxt4.Text != "")
             {
-                int value = Convert.ToInt32(Pbrwffsltxt3.Text);
-                int value1 = Convert.ToInt32(Pbrwffsltxt4.Text);
+                int value;
+                int value1;
+                if (!int.TryParse(Pbrwffsltxt3.Text, out value) || !int.TryParse(Pbrwffsltxt4.Text, out value1))
+                    return;
                 // Equal values also count as a breach, because the rule is strictly greater.
                 if (value >= value1)
                 {
@@ -388,8 +392,10 @@ namespace BelleTix
         {
             if (Pbrwffsltxt3.Text != "" && Pbrwffsltxt4.Text != "")
             {
-                int value = Convert.ToInt32(Pbrwffsltxt3.Text);
-                int value1 = Convert.ToInt32(Pbrwffsltxt4.Text);
+                int value;
+                int value1;
+                if (!int.TryParse(Pbrwffsltxt3.Text, out value) || !int.TryParse(Pbrwffsltxt4.Text, out value1))
+                    return;
                 // Here box 4 is only reported and refocused, not changed, since the user has just
                 // edited it.
                 if (value >= value1)
