@@ -299,7 +299,7 @@ namespace BelleTix
             {
                 Log.WriteLog("Error:", ee.Message);
                 // When the open fails, the viewer is reset so that FileName will not match on the
-                // next call. The file that failed to open is then deleted from disk.
+                // next call. The file that failed to open is logged and left on disk.
                 try
                 {
                     this.PDFReader.WebClose();
@@ -313,7 +313,7 @@ namespace BelleTix
                 {
                     if (File.Exists(strfile))
                     {
-                        File.Delete(strfile);
+                        Log.WriteLog("Error:", strfile);
                     }
                 }
                 catch (Exception ex)
@@ -386,7 +386,7 @@ namespace BelleTix
                 {
                     if (File.Exists(strfile))
                     {
-                        File.Delete(strfile);
+                        Log.WriteLog("Error:", strfile);
                     }
                 }
                 catch (Exception ex)
