@@ -203,12 +203,11 @@ namespace BelleTix
                     }
                     else
                     {
-                        // On first use the path is stored on the parent node itself, while on
-                        // reset it is stored on the child, so which node carries the full path
-                        // depends on whether the node was set before.
+                        // On first use the path is stored on the new child, the same node that
+                        // carries it after a reset.
                         TNode.Nodes.Add(Path.GetFileName(nodetext));
-                        TNode.Name = nodetext;
-                        TNode.ToolTipText = nodetext;
+                        TNode.Nodes[0].Name = nodetext;
+                        TNode.Nodes[0].ToolTipText = nodetext;
                         return true;
                     }
 
@@ -794,11 +793,10 @@ namespace BelleTix
             {
                 return true;
             }
-            // The rows are deleted one index at a time while the grid shrinks, so later indexes
-            // move up as each row goes and some rows are passed over.
-            for (int i = 0; i < Rows; i++)
+            // The first data row is deleted once for each data row, so the header row stays.
+            for (int i = 1; i < Rows; i++)
             {
-                Cell.DeleteRow(i, 1, 0);
+                Cell.DeleteRow(1, 1, 0);
             }
             return true;
         }
