@@ -351,7 +351,7 @@ namespace BelleTix
                             if (zbinfo_obj.PBBF < (int)PBoderShenCaFangShi.资格预审合理低价法)
                             {
                                 PBBFTable.SetCellString("PBBF", "资格后审合理低价法");
-                                zbinfo_obj.PBBF = (int)PBoderShenCaFangShi.资格预审合理低价法;
+                                zbinfo_obj.PBBF = (int)PBoderShenCaFangShi.资格后审合理低价法;
                                 if (PBBFTable.GetCellString("PBBF") != zbinfo_obj.FabenBianhao)
                                 {
                                     LoadPBBFxml();
