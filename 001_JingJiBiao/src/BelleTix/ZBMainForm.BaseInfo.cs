@@ -527,9 +527,8 @@ namespace BelleTix
             PBBFTable.SetComBoxSelIndex(1, r, 0);
             PBBFTable.SetCellVariable(1, r, "KZJPSType");
             PBBFTable.SetCellReadOnly(2, r, true);
-            // A second SetCellVariable on the same cell runs after the first, so this row ends up
-            // bound to whichever name the table keeps for the later call.
-            PBBFTable.SetCellVariable(1, r, "KZJPSTypeBt");
+            // The "Bt" variable is bound in column 2, so column 1 keeps its own "KZJPSType" name.
+            PBBFTable.SetCellVariable(2, r, "KZJPSTypeBt");
             r++;
 
             PBBFTable.SetCellString(0, r, "需要提供施工组织设计");
@@ -1088,6 +1087,7 @@ namespace BelleTix
             HLXTable4.AddComBoxItem(1, r, "标底值");
             HLXTable4.AddComBoxItem(1, r, "最低值");
             HLXTable4.AddComBoxItem(1, r, "次低值");
+            HLXTable4.SetComBoxSelIndex(1, r, 0);
             HLXTable4.SetCellReadOnly(1, r, true);
             HLXTable4.SetCellReadOnly(2, r, true);
             r++;
