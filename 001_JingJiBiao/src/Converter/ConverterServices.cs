@@ -21,6 +21,7 @@ namespace Converter
             retVal = Util.getFileExtension(inputFile, out ct);
             if (retVal == 0)//success
             {
+                retVal = -1;
                 DocumentConverterFactory factory = new DocumentConverterFactory();
                 // Always asks for Doc2Pdf, whatever content type was found, and passes that type
                 // on to the converter.
