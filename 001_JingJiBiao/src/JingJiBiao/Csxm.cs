@@ -404,6 +404,17 @@ namespace JingJiBiao
                                 Err = ErrType.HasErr;
                             }
                         }
+                        else
+                        {
+                            // As in Csxm1, a title with no children may only have a zero amount.
+                            if (xmbt_hj != 0.0M)
+                            {
+                                sbError.Append(string.Format("{0}-{1}|", dwgc.Dwgcbh, dwgc.Dwgcname)
+                                    + string.Format("{0}|{1}|措施项目2清单标题:{1},缺少措施项目清单明细\r\n",
+                                    strXh, strMc));
+                                Err = ErrType.HasErr;
+                            }
+                        }
                     }
                 }
                 catch (Exception e)
@@ -505,7 +516,12 @@ namespace JingJiBiao
                             }
                         }
                     }
-                    catch (Exception ex) { compareMsg.Append(ex.Message); }
+                    catch (Exception ex)
+                    {
+                        Err = ErrType.HasErr;
+                        compareMsg.Append(string.Format("{0}-{1}|", dwgc.Dwgcbh, dwgc.Dwgcname) +
+                            string.Format("{0}|{1}|系统异常|{2}\r\n", xh, mc, ex.Message));
+                    }
 
                     // Rows with Xmlb "0" are not looked up in the reference document. Rows with
                     // Xmlb "1" are looked up, but their rate is not compared.
@@ -607,7 +623,12 @@ namespace JingJiBiao
                             compareMsg.Append(csxmError);
                         }
                     }
-                    catch (Exception ex) { compareMsg.Append(ex.Message); }
+                    catch (Exception ex)
+                    {
+                        Err = ErrType.HasErr;
+                        compareMsg.Append(string.Format("{0}-{1}|", dwgc.Dwgcbh, dwgc.Dwgcname) +
+                            string.Format("{0}|{1}|系统异常|{2}\r\n", xh, mc, ex.Message));
+                    }
                 }
             }
             string strCsxm1 = string.Format("/*/Gcxx[@Dwgcbh='{0}']/Csxm/Csxm1//Csxm1Mx/@Mc", dwgc.Dwgcbh);
