@@ -24,10 +24,14 @@ namespace JingJiBiao
         private Dwgcxx dwgc;
         private XmlDocument zb;
         /// <summary>
-        /// Holds the Clbh of every bid row in Fbrgycl. Both closing checks look up their codes in
+        /// Holds the Clbh of every bid row in Fbrgycl. The tender closing check looks up its codes in
         /// this list.
         /// </summary>
         List<string> tbRcjIdList;
+        /// <summary>
+        /// Holds the RcjId of every bid row in Fbrgycl, used by the Rcjhz closing check.
+        /// </summary>
+        private List<string> tbRowRcjIdList;
 
         public Fbrgycl(XPathNavigator nav, XmlDocument zb)
         {
@@ -35,6 +39,7 @@ namespace JingJiBiao
             compareMsg = new StringBuilder();
             this.zb = zb;
             tbRcjIdList = new List<string>();
+            tbRowRcjIdList = new List<string>();
         }
 
         public void ChkError(Dwgcxx dwgcbh)
@@ -124,6 +129,7 @@ namespace JingJiBiao
                     // Recorded before any check can fail, so a row with a bad price still counts
                     // as present in the closing checks.
                     tbRcjIdList.Add(Clbh);
+                    tbRowRcjIdList.Add(RcjId);
                     try
                     {
                         decimal le_Dj = ConvertToDecimal(Dj);
@@ -251,17 +257,17 @@ namespace JingJiBiao
             }
 
             // 校验投标文件材料编号是否与工程量清单一至
-            string countRcjhz = string.Format("count(/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true']/*)", gcbh);
+            string countRcjhz = string.Format("count(/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true'])", gcbh);
             if (ExecXpathQuery(countRcjhz) != "0")
             {
                 string xpathRcjId = string.Format("/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true']/@RcjId", gcbh);
                 // The query returns several attribute values in one string. Split on CR, LF and
-                // ';' to get one RcjId per item.
-                foreach (string RcjId in ExecXpathQuery(xpathRcjId).Split('\r', '\n', ';'))
+                // ';' to get one RcjId per item; empty pieces are skipped.
+                foreach (string RcjId in ExecXpathQuery(xpathRcjId).Split(new char[] { '\r', '\n', ';' }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    // Flags each flagged Rcjhz code not found among the Clbh values collected from
+                    // Flags each flagged Rcjhz code not found among the RcjId values collected from
                     // the bid rows.
-                    if (!tbRcjIdList.Contains(RcjId))
+                    if (!tbRowRcjIdList.Contains(RcjId))
                     {
                         Err = ErrType.HasErr;
                         string xpathRcjMc = string.Format("/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@RcjId='{1}']/@Mc", gcbh,RcjId);
