@@ -44,7 +44,7 @@ namespace JingJiBiao
                 string path = string.Format("/" + xpath + "[@Dwgcbh='{0}']/Fywj/*", gcbh.Dwgcbh);
                 ExecXpath(path);
                 // The amounts of categories 1-5 and 7 must add up to the category 6 amount.
-                StringBuilder xpath2 = new StringBuilder("sum(/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='1']/@Je|/Gcxx[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='2']/@Je|/Gcxx[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='3']/@Je|/Gcxx[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='4']/@Je|/Gcxx[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='5']/@Je|/Gcxx[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='7']/@Je)");
+                StringBuilder xpath2 = new StringBuilder("sum(/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='1']/@Je|/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='2']/@Je|/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='3']/@Je|/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='4']/@Je|/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='5']/@Je|/" + xpath + "[@Dwgcbh='001']/Fywj/FywjMx[@Fyxlb='7']/@Je)");
                 // Replaces every "001" in the template with the current unit number.
                 xpath2 = xpath2.Replace("001", gcbh.Dwgcbh);
                 decimal total1 = ConvertToDecimal(ExecXpathQuery(xpath2.ToString()));
