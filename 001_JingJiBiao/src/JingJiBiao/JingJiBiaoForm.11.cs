@@ -415,8 +415,8 @@ namespace JingJiBiao
                     if (xmlndqd.LocalName == "Csxm1" & xmlndqd.HasChildNodes)
                     {
                         bool blHavem = false;
-                        // Each group writes its own heading. A group with no findings removes the
-                        // row at irow.
+                        // Each group writes its own heading. A group with no findings removes that
+                        // heading again.
                         axcelljs.InsertRow(axcelljs.GetRows(isheet), 1, isheet);
                         axcelljs.MergeCells(1, axcelljs.GetRows(isheet) - 1, 4, axcelljs.GetRows(isheet) - 1);
                         axcelljs.S(1, axcelljs.GetRows(isheet) - 1, isheet, "措施项目清单与计价表(一)");
@@ -571,7 +571,7 @@ namespace JingJiBiao
 
                         if (!blHavem)
                         {
-                            axcelljs.DeleteRow(irow, 1, isheet);
+                            axcelljs.DeleteRow(axcelljs.GetRows(isheet) - 1, 1, isheet);
                             irowNo = irowNo - 1;
                         }
 
@@ -597,6 +597,8 @@ namespace JingJiBiao
                             {
                                 dval0 = 0.0d;
                                 dhj = 0.0d;
+                                dval1 = 0.0d;
+                                dval3 = 0.0d;
                                 if (xmlndmx.Attributes.GetNamedItem("Xh") != null)
                                     strXh = xmlndmx.Attributes.GetNamedItem("Xh").Value;
                                 if (xmlndmx.Attributes.GetNamedItem("Mc") != null)
@@ -703,7 +705,7 @@ namespace JingJiBiao
                         // A group with findings sets blHave, which keeps the section heading.
                         if (!blHavem)
                         {
-                            axcelljs.DeleteRow(irow, 1, isheet);
+                            axcelljs.DeleteRow(axcelljs.GetRows(isheet) - 1, 1, isheet);
                             irowNo = irowNo - 1;
                         }
                         else
