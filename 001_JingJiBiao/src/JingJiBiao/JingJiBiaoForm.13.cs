@@ -254,7 +254,7 @@ namespace JingJiBiao
                             }
                         }                        
                     }
-                    else
+                    if (strname != "biaoshu")
                     {
                         ntemp = ntemp.NextSibling;
                     }
@@ -380,7 +380,7 @@ namespace JingJiBiao
                                                     }
                                                     for (int k = 0; k < strpWPFYS1.GetLength(0); k++)
                                                     {
-                                                        if (dictemp.ContainsKey(strpWPFYS2[k]) == false && 
+                                                        if (dictemp.ContainsKey(strpWPFYS2[k] + strdj) == false && 
                                                             node2.Attributes.GetNamedItem(strpWPFYS1[k]) != null)
                                                         {
                                                             Value vtemp;
@@ -520,7 +520,7 @@ namespace JingJiBiao
 
                                                     for (int k = 0; k < strxmgljgps1.GetLength(0); k++)
                                                     {
-                                                        if (dictemp.ContainsKey(strxmgljgps2[k]) == false
+                                                        if (dictemp.ContainsKey(strxmgljgps2[k] + strdj) == false
                                                             && node2.Attributes.GetNamedItem(strxmgljgps1[k]) != null)
                                                         {
                                                             Value vtemp;
@@ -552,7 +552,7 @@ namespace JingJiBiao
 
                                                     for (int k = 0; k < strqtps1.GetLength(0); k++)
                                                     {
-                                                        if (dictemp.ContainsKey(strqtps2[k]) == false
+                                                        if (dictemp.ContainsKey(strqtps2[k] + strdj) == false
                                                             && node2.Attributes.GetNamedItem(strqtps1[k]) != null)
                                                         {
                                                             Value vtemp;
@@ -833,13 +833,15 @@ namespace JingJiBiao
             // Reads the stored variables that follow the first Variable node. Each element with
             // attributes becomes an entry keyed by its element name. Unlike SaveBstoDic, a later
             // element overwrites an existing key. The method returns true only when the closing
-            // Variable tag is reached, and only that path closes the reader.
+            // Variable tag is reached. The reader is closed on every path.
             if (System.IO.File.Exists(strfilepath) == false)
             {
                 return false;
             }
             XmlTextReader reader = new XmlTextReader(strfilepath);
             reader.XmlResolver = null;
+            try
+            {
             // Skips everything up to the first node named Variable.
             while (reader.Read())
             {
@@ -906,6 +908,11 @@ namespace JingJiBiao
                 }
             }
             return false;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         /// <summary>
