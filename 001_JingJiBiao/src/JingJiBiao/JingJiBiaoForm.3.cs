@@ -67,9 +67,9 @@ namespace JingJiBiao
                 // key, so the keys must stay consecutive.
                 Dictionary<int, TBDwGcXx> DictDwGcXx = new Dictionary<int, TBDwGcXx>(100);
                 int iDwgcXh = 1;
-                // This flag is declared outside the unit loop. After any unit supplies an Fyxlb
-                // "10" row, later Fyxlb "6" rows no longer set Je/Zgj, for that unit and for every
-                // later unit.
+                // This flag is declared outside the unit loop and reset at the start of each unit.
+                // After a unit supplies an Fyxlb "10" row, later Fyxlb "6" rows of that unit no
+                // longer set Je/Zgj.
                 bool bIsReadJsquantity = false;
                 try
                 {
@@ -124,6 +124,7 @@ namespace JingJiBiao
                                 dwgcXx.AqwmFee = 0.00M;
                                 dwgcXx.GuiFee = 0.00M;
                                 dwgcXx.FywjMxCount = 0;
+                                bIsReadJsquantity = false;
                                 attCount = reader1.AttributeCount;
                                 for (int index = 0; index < attCount; index++)
                                 {
@@ -152,7 +153,7 @@ namespace JingJiBiao
                                 string Fyxlb = "";
                                 string Je = "";
                                 string Zgj = "";
-                                // Reads the unit's descendants until the closing Gcxx tag. Nested
+                                // Reads the unit's descendants until the unit's closing tag. Nested
                                 // elements are visited in document order.
                                 while (reader1.Read())
                                 {
@@ -226,7 +227,7 @@ namespace JingJiBiao
                                         }
                                     }
                                     else if (XmlNodeType.EndElement == reader1.NodeType
-                                        && reader1.LocalName.Equals("Gcxx", StringComparison.CurrentCultureIgnoreCase))
+                                        && reader1.LocalName.Equals(strGcLevel, StringComparison.CurrentCultureIgnoreCase))
                                         break;
                                 }
                                 // The key was just taken from iDwgcXh, so it is always new here.
