@@ -358,10 +358,12 @@ namespace JingJiBiao
                         strtemp = strtemp.Trim();
                         if ((strtemp == "1") || (strtemp == "2") || (strtemp == "3") || (strtemp == "4"))
                         {
+                            int ipageStart = writer.PageNumber;
                             if (WriteFywjXxToPDF(xmlnd, font1, subFont, fontCell, insertTable, icolnum, pTitleName, cb, pTempCopyRight, ipage) == false)
                             {
                                 return false;
                             }
+                            ipage += writer.PageNumber - ipageStart;
                         }
                     }
                     #endregion
@@ -463,8 +465,8 @@ namespace JingJiBiao
                             document.NewPage();
                             insertTable.DeleteAllRows();
                             // ipage is a copy, so a page break here does not advance the caller's
-                            // page counter or its header flag. The caller's next header would show
-                            // a stale page number.
+                            // page counter directly; the caller adds the pages written here from
+                            // the writer's page number after this method returns.
                             ipage += 1;
                             i -= 1;
                             bShowNewPage = true;
