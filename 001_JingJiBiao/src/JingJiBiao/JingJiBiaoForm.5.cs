@@ -107,6 +107,7 @@ namespace JingJiBiao
                             bisTNoew = false;
                         }
                         xndTemp = xndlistTemp[i];
+                        dTempZGJ = 0;
                         for (int j = 0; j < icolSum; j++)
                         {
                             scolHeader = colNameCnQdxm[j];
@@ -566,13 +567,11 @@ namespace JingJiBiao
                         //增加一个判断检查是否可以写进去
                         if (!writer.FitsPage(curTable, 80))
                         {
-                            // Oversized-row case. The row stays on the page. Its values are taken
-                            // off the overall totals but stay in the page subtotal and running
+                            // Oversized-row case. The row stays on the page. Its values stay in
+                            // the overall totals, the page subtotal and running
                             // totals. The summary rows are added without a fit check.
                             if (ibeginRemoveRow == l)
                             {
-                                dTempSum = dTempSum - dTempZGJ;
-                                dTemp2ZGJ = dTemp2ZGJ - dTemptotalSumZGJHJ;
                                 dtotalsum += dpagesum;
                                 dTotalSumZGJHJ += dTemppageSumZGJHJ;
 
@@ -804,6 +803,7 @@ namespace JingJiBiao
             PdfContentByte cbtemp;
             //依次写入行
             bool bIfNewPage = true;
+            int ibeginRemoveRow = -1;
             try
             {
                 XmlNode xndTemp;
@@ -889,13 +889,14 @@ namespace JingJiBiao
 
                     }
                     // A 60 reserve leaves room for the closing 合计 row.
-                    if (!writer.FitsPage(curTable, 60))
+                    if (!writer.FitsPage(curTable, 60) && ibeginRemoveRow != i)
                     {
                         curTable.DeleteLastRow();
                         document.Add(curTable);
                         document.NewPage();
                         curTable.DeleteAllRows();
                         ipage++;
+                        ibeginRemoveRow = i;
                         // After i--, the same node is redrawn on the next page.
                         i--;
                         bIfNewPage = true;
@@ -934,6 +935,7 @@ namespace JingJiBiao
                             if (xndTemp.HasChildNodes)
                             {
                                 xndlistSubTemp = xndTemp.ChildNodes;
+                                int ibeginRemoveSubRow = -1;
                                 for (int l = 0; l < xndlistSubTemp.Count; l++)
                                 {
                                     if (bIfNewPage == true)
@@ -992,12 +994,13 @@ namespace JingJiBiao
                                         }
                                         CreateNewCell(strCSText, fontCell, 0, 0, true, ialignTemp, 5, -1, -1, curTable);
                                     }
-                                    if (!writer.FitsPage(curTable, 60))
+                                    if (!writer.FitsPage(curTable, 60) && ibeginRemoveSubRow != l)
                                     {
                                         curTable.DeleteLastRow();
                                         document.Add(curTable);
                                         document.NewPage();
                                         curTable.DeleteAllRows();
+                                        ibeginRemoveSubRow = l;
                                         // Steps back so the child row is retried on the new page,
                                         // after the header is rebuilt there.
                                         l--;
