@@ -722,7 +722,7 @@ namespace JingJiBiao
                 for (int i = 0; i < xndlRow.Count; i++)
                 {
                     xmlnd = xndlRow[i];
-                    strtemp = xmlnd.Attributes.GetNamedItem("Rcjlb").Value;
+                    strtemp = xmlnd.Attributes.GetNamedItem("Rcjlb") != null ? xmlnd.Attributes.GetNamedItem("Rcjlb").Value : "";
                     if (xmlnd.Attributes.GetNamedItem("Hj") != null)
                     {
                         // Nodes with a missing or empty Hj add nothing to any group.
@@ -1048,7 +1048,7 @@ namespace JingJiBiao
                                 ipagenuber++;
                                 irow--;
                                 ixh--;
-                                dSumcbrgycl -= decTemp;
+                                dSumcbrgycl -= ConvertToDecimal(GetNodeAttriValue(xmlnd, "Hj"), 2);
                                 bIsAddNewPage = true;
                             }
                         }
