@@ -680,8 +680,8 @@ namespace JingJiBiao
                         dVar = StrToDouble(strcell);
                         dSl = StrToDouble(strsl);
                         // Per-unit quantity = row quantity / item quantity, e.g. 12 / 4 = 3; an
-                        // item quantity near zero leaves the cell empty, and ddj[0] then keeps its
-                        // old value.
+                        // item quantity near zero leaves the cell empty, and ddj[0] is then set to
+                        // zero.
                         if (Math.Abs(dSl) > 0.0005)
                         {
                             dtemp = dVar / dSl;
@@ -721,6 +721,11 @@ namespace JingJiBiao
                 //这儿有问题不需要指定行列值，所有单元格随着添加的顺序会自动添加到下一列／或者下一行去
                 //提供一个方法为单元格赋值
 
+                if (j1 == 3 && j == 0)
+                {
+                    ddj[j] = 0;
+                    j++;
+                }
                 if (j1 > 3)
                 {
                     ddj[j] = StrToDouble(strcell);
@@ -801,6 +806,7 @@ namespace JingJiBiao
         {
             if (!writer.FitsPage(insertTable, 60))
             {
+                insertTable.DeleteLastRow();
                 insertTable.DeleteLastRow();
                 document.Add(insertTable);
                 document.NewPage();
