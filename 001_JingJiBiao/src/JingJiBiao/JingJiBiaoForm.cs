@@ -438,6 +438,7 @@ namespace JingJiBiao
                 // the attribute.
                 strBdno = "";
                 strXmmc = "";
+                strDxgcmc = "";
                 while (reader.Read())
                 {
                     if (XmlNodeType.Element == reader.NodeType)
