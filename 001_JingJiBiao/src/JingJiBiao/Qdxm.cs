@@ -201,7 +201,7 @@ namespace JingJiBiao
                     decimal sumQkQdzg = 0.0M;//清单中暂估单价总额
 
                     //取得 标题的子节点清单
-                    foreach (XmlNode node2 in node.ChildNodes)
+                    foreach (XmlNode node2 in node.SelectNodes(".//*"))
                     {
                         // This name test ignores case, while the XPath queries elsewhere match
                         // "Qdmx" exactly.
@@ -235,7 +235,7 @@ namespace JingJiBiao
         /// <returns>错误信息返回</returns>
         public string CompareZb(XmlDocument zbXml)
         {
-            XPathNavigator zbXmlnav = zbXml.CreateNavigator();
+            XPathNavigator zbXmlnav = zbXml == null ? null : zbXml.CreateNavigator();
             // tbQdxmNodList must be set before this runs; ChkError sets it just before calling
             // CompareZb.
             foreach (XmlNode node in tbQdxmNodList)
@@ -293,6 +293,10 @@ namespace JingJiBiao
                         // A conversion failure adds the bare exception text with no sub-project
                         // prefix or line break.
                         compareMsg.Append(exp.Message);
+                    }
+                    if (zbXmlnav == null)
+                    {
+                        continue;
                     }
                     string xp1 = string.Format("/*/Gcxx[@Dwgcbh='{0}']/Qdxm//Qdmx[@Qdbm='{1}']",gcbh,tbQdbm);
                     XPathExpression xpe = zbXmlnav.Compile(xp1);
