@@ -418,14 +418,13 @@ namespace JingJiBiao
                             }
                             // In a control-price file the per-sub-project total is the fee line
                             // with Fyxlb 10, otherwise Fyxlb 6; only those amounts are added into
-                            // zje. An FywjMx without an Fyxlb attribute raises here and ends the
-                            // whole check through the outer catch.
-                            if (bControlFile && fyxlb.Equals("10"))
+                            // zje. An FywjMx without an Fyxlb attribute is not counted.
+                            if (bControlFile && "10".Equals(fyxlb))
                             {
                                 decimal dje = ConvertToDecimal(je);
                                 zje += dje;
                             }
-                            else if (!bControlFile && fyxlb.Equals("6"))
+                            else if (!bControlFile && "6".Equals(fyxlb))
                             {
                                 decimal dje = ConvertToDecimal(je);
                                 zje += dje;
@@ -702,7 +701,9 @@ namespace JingJiBiao
             }
             catch(Exception ex)
             {
+                Err = ErrType.HasErr;
                 BelleTix.Log.WriteLog(BelleTix.LogType.Error, ex.ToString());
+                sbError.Append(String.Format("|单位工程检查出错:{0}\r\n", ex.Message));
             }
             finally
             {
