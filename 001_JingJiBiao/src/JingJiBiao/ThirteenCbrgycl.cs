@@ -301,6 +301,7 @@ namespace JingJiBiao
                     // The bid row's TbDj, not its JzDj, is what must agree with the summary
                     // table's Dj.
                     string strTbDj = FileImage.GetNodeAttriValue(tbnode, "TbDj");                  
+                    this.GetNumValue(ref strTbDj);
                     if (string.Compare(strTbDj, strDj3, true) != 0)
                     {
                         Err = ErrType.HasErr;
