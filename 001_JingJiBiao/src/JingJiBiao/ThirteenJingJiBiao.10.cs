@@ -561,6 +561,8 @@ namespace JingJiBiao
                     // The amount for each code is the sum of column 5 over every node whose column
                     // 6 equals the code. The rate and base come from the last matching node.
                     dY = 0;
+                    pf = "";
+                    tq = "";
                     if (bIsFirstPage)
                     {
                         SetNewPageHeader(iPage, iZcbfwfColumn + 1, colNameCnGfsj, 3, 2, 0, false, 0, false, 0, ptitle
