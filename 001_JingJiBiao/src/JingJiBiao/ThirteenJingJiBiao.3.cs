@@ -70,7 +70,8 @@ namespace JingJiBiao
                             // The inner loop shares the reader with the outer one and stops at the
                             // matching Dxgcxx end tag, so the outer loop resumes after this
                             // sub-project.
-                            while (reader.Read())
+                            bool bEmptyDxgc = reader.IsEmptyElement;
+                            while (!bEmptyDxgc && reader.Read())
                             {
                                 //node元素
                                 if (XmlNodeType.Element == reader.NodeType)
@@ -824,7 +825,7 @@ namespace JingJiBiao
             CreateNewCell(arrayZKTFmEn[1], fontSun14, 0, 0, true, 1, 5, 0.0f, 0.5f, tableFei);
             CreateNewCell(" ", fontSun14, 0, 0, true, 1, 1, 0.0f, -1.0f, tableFei);
             CreateNewCell(arrayZKTFmCn[1], fontSun14, 0, 0, true, 0, 5, 0.0f, -1.0f, tableFei);
-            CreateNewCell(arrayZKTFmCn[2], fontSun14, 0, 0, true, 1, 5, 0.0f, 0.5f, tableFei);
+            CreateNewCell(arrayZKTFmEn[2], fontSun14, 0, 0, true, 1, 5, 0.0f, 0.5f, tableFei);
             docJJB.Add(tableFei);
             tableFei.DeleteAllRows();
             iTextSharp.text.Paragraph fpParaTemp = new iTextSharp.text.Paragraph("  ", fontSun14);
