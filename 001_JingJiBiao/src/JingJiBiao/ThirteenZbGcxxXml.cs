@@ -138,7 +138,7 @@ namespace JingJiBiao
                         }
                     }
                     // The count line is appended only after a complete read. On an exception the
-                    // error text is appended instead and Err is left unchanged.
+                    // error text is appended instead and Err is set to HasErr.
                     xtr.Close();
                     sbError.Append(string.Format("|招标文件工程项目数量:{0}\r\n", ZBDwgcCount));
                 }
@@ -147,6 +147,7 @@ namespace JingJiBiao
                     xtr.Close();
                     ZTBCommonLib.LogClass.ExceptionLog(ex);
                     sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", ex.Message));
+                    Err = ErrType.HasErr;
                 }
             }
         }
@@ -197,9 +198,11 @@ namespace JingJiBiao
                 catch (Exception ex)
                 {
                     xtr.Close();
-                    // An exception here is only logged. Nothing is added to sbError and Err is
-                    // left as it was, so the units already checked keep their results.
+                    // An exception here is logged, reported in sbError and sets Err to HasErr;
+                    // the units already checked keep their results.
                     ZTBCommonLib.LogClass.ExceptionLog(ex);
+                    sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", ex.Message));
+                    Err = ErrType.HasErr;
                 }
             }
         }
