@@ -118,13 +118,13 @@ namespace JingJiBiao
             // and no error.
             char[] spli_0 = new char[] { '\r', '\n', ';' };
             string[] s_0 = p_2.Split(spli_0);
-            double sum = 0;
+            decimal sum = 0;
             foreach (string s in s_0)
             {
-                sum += Convert.ToDouble(s);
+                sum += (decimal)Convert.ToDouble(s);
             }
 
-            if (Convert.ToDouble(p) != sum)
+            if ((decimal)Convert.ToDouble(p) != sum)
             {
                 sbError.Append(string.Format("{0}--{1}|{2}|{3}|{4}\r\n", dwgcmc, dwgcbh, p, sum.ToString(),errorInfo));
                 Err = ErrType.HasErr;
