@@ -408,6 +408,7 @@ namespace JingJiBiao
             // ShowDialog throws on a form that is already visible, so the form is hidden first.
             this.Visible = false;
             this.CaneclBt.Text = "确定";
+            this.CaneclBt.Visible = true;
             // CaneclBt has DialogResult.Cancel, so pressing it or Enter closes the modal dialog.
             this.AcceptButton = this.CaneclBt;
             this.ShowDialog();
