@@ -33,10 +33,9 @@ namespace JingJiBiao
             dwgc = dwgcbh;
             gcbh = dwgcbh.Dwgcbh;
             string sSql = string.Format("/Gcxx[@Dwgcbh='{0}']/Zlje/ZljeMx/@Xh", this.gcbh);
-            // The query result is split on CR and LF, so "\r\n" separators yield empty entries.
-            // The first empty entry is added to the list and any later one is reported as a
-            // duplicate.
-            string[] nodeNameList = this.ExecXpathQuery(sSql).Split(new char[]{'\r','\n'});
+            // The query result is split on CR and LF. Empty entries from "\r\n" separators are
+            // dropped, so only real Xh values are added or reported as duplicates.
+            string[] nodeNameList = this.ExecXpathQuery(sSql).Split(new char[]{'\r','\n'}, StringSplitOptions.RemoveEmptyEntries);
             foreach (string sNodeName in nodeNameList)
             {
                 if (!this.zljeList.Contains(sNodeName))
@@ -49,9 +48,10 @@ namespace JingJiBiao
                     this.sbError.Append(string.Format("{0}-{1}|",dwgc.Dwgcbh, dwgc.Dwgcname)+string.Format("{0}||暂列金额编号重码\r\n", sNodeName));
                 }
             }
-            // Because empty split entries are added too, the list can be non-empty even when the
-            // bid has no ZljeMx rows.
-            if (this.zljeList.Count==0)
+            // Empty split entries are not added, so the list stays empty when the bid has no
+            // ZljeMx rows. That is an error only where the tender lists ZljeMx for this unit.
+            if (this.zljeList.Count==0 && this.zbXml!=null
+                && this.ExecXpathQuery(this.zbXml.CreateNavigator(), string.Format("count(/*/Gcxx[@Dwgcbh='{0}']/Zlje/ZljeMx)", this.gcbh)) != "0")
             {
                 this.Err = ErrType.HasErr;
                 this.sbError.Append(string.Format("{0}-{1}|",dwgc.Dwgcbh, dwgc.Dwgcname)+string.Format("{0}||缺少暂列金额明细\r\n",gcbh));
