@@ -751,14 +751,13 @@ namespace SaveTOXml
                     {
                         for (int j = 0; j < strcodesum.Length; j = j + 2)
                         {
-                            // Every segment must be at least two characters long. An empty
-                            // segment, such as one left by a trailing '&', makes Substring throw
-                            // ArgumentOutOfRangeException.
-                            if (sz.Substring(0, 2) == strcodesum.Substring(j, 2))//记录需要code &&串
+                            // A segment shorter than two characters, such as the empty one left
+                            // by a trailing '&', matches no code.
+                            if (sz.Length >= 2 && sz.Substring(0, 2) == strcodesum.Substring(j, 2))//记录需要code &&串
                                 sign1 = true;
                         }
                     }
-                    else if (sz.Substring(0, 2) == strcodesum)
+                    else if (sz.Length >= 2 && sz.Substring(0, 2) == strcodesum)
                     {
                         sign1 = true;
                     }
