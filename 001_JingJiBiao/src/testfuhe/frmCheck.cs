@@ -751,6 +751,7 @@ namespace testfuhe
             if (System.IO.File.Exists(strResult))
             {
                 this.cellErr.ResetContent();
+                this.strReport = strResult;
                 if (chktype == 1)
                 {
                     this.cellErr.ImportTextFile(4, "|", strResult, -1);
@@ -1836,7 +1837,7 @@ namespace testfuhe
 						}
 						if (xmlNode.LocalName.ToLower() != arrNodes[i])
 						{
-							if (xmlNode.LocalName.ToLower() == "xmgljg" && strAllowZgys.Trim() == "1")
+							if (arrNodes[i] == "xmgljg" && strAllowZgys.Trim() == "1")
 							{
 								if (irow >= outTable.RowCount)
 								{
@@ -1853,7 +1854,7 @@ namespace testfuhe
 								result = false;
 								irow++;
 							}
-							else if (xmlNode.LocalName.ToLower() != "xmgljg")
+							else if (arrNodes[i] != "xmgljg")
 							{
 								if (irow >= outTable.RowCount)
 								{
