@@ -168,7 +168,7 @@ namespace testfuhe
 					return 1;
 				}
 				string text = Application.StartupPath;
-				text = text.Trim('\\');
+				text = text.TrimEnd('\\');
 				string text2 = "";
 				// jsfs "1" or "2" picks the VAT schema and "0" the plain one. Any other value
 				// leaves the path empty, so the existence check below fails.
