@@ -410,6 +410,7 @@ namespace JingJiBiao
             // hidden first.
             this.Visible = false;
             this.CaneclBt.Text = "确定";
+            this.CaneclBt.Visible = true;
             this.AcceptButton = this.CaneclBt;
             this.ShowDialog();
         }
