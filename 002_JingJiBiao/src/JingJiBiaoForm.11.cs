@@ -209,7 +209,7 @@ namespace JingJiBiao
                                         bf = false;
                                     }
                                     nodechild = nodelistchild[i19];
-                                    int ifzcmxtemp = 0;
+                                    int ifzcmxtemp = 1; dblsl[0] = 0;
                                     // The nine attributes fill one cell each in strcol order. A
                                     // missing attribute gives a blank cell. From the fourth column
                                     // on, values at or under 0.0005 in size are also left blank.
@@ -247,8 +247,7 @@ namespace JingJiBiao
                                                     // five slots take Rgf, Clf, Jxf, Glf and Lr in the
                                                     // order of strcol. This is how the product loop
                                                     // below pairs slot 0 with slots 1 to 5.
-                                                    dblsl[ifzcmxtemp] = fglf;
-                                                    ifzcmxtemp++;
+                                                    dblsl[0] = fglf;
                                                 }
                                                 else { strqdmc = ""; }
                                             }
@@ -417,14 +416,14 @@ namespace JingJiBiao
                                 cell_cn.HorizontalAlignment = Element.ALIGN_CENTER;
                                 cell_cn.VerticalAlignment = Element.ALIGN_MIDDLE;
                                 tab.AddCell(cell_cn);
-                                // After the summary rows are added, an overflow moves only the
-                                // last row to a new page. That page gets the full header and the
+                                // After the summary rows are added, an overflow moves the last two
+                                // rows to a new page. That page gets the full header and the
                                 // item row, and the rows already flushed are not repeated. The
                                 // group captions are not added here, because the rows that follow
                                 // are summary rows, not quota rows.
                                 if (writer.FitsPage(tab, 60f) == false)
                                 {
-                                    tab.DeleteLastRow(); document.Add(tab); document.NewPage(); tab.DeleteAllRows(); iqdmx += 1;
+                                    tab.DeleteLastRow(); tab.DeleteLastRow(); document.Add(tab); document.NewPage(); tab.DeleteAllRows(); iqdmx += 1;
                                     document.Add(ptitle);
                                     tab.BorderWidth = 0;
                                     cell_cn = new Cell(new Paragraph("工程名称：" + strXmmc + "-" + strDwbh + strDwmc, fontspec));
@@ -719,9 +718,9 @@ namespace JingJiBiao
                                     {
                                         // A material row is shown only if at least one of Zgjbz,
                                         // Zcbz and Zyclbz is set. The test compares with the
-                                        // literal "false", so a missing flag (read as "") does not
-                                        // exclude the row.
-                                        if (!(strson[3] == "false" && strson[4] == "false" && strson[5] == "false"))
+                                        // literal "true", so a missing flag (read as "") counts
+                                        // as not set.
+                                        if (strson[3] == "true" || strson[4] == "true" || strson[5] == "true")
                                         {
                                             strqdmc = strson[0];
                                             // Name, spec and unit price come from dicRcj by
