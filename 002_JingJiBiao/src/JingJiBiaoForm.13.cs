@@ -338,6 +338,7 @@ namespace JingJiBiao
                                     // 14 cells in all.
                                     XmlNode xmlnde = xmlndtemp.ChildNodes[i];
                                     int ij = 0;
+                                    dbldemx[0] = 0;
                                     for (int icol = 0; icol < strdemx.GetLength(0); icol++)
                                     {
 
@@ -411,7 +412,7 @@ namespace JingJiBiao
                                         // use whatever that returns for an empty string.
                                         if (icol > 3)
                                         {
-                                            dbldemx[ij] = StrToDouble(nodevalue);
+                                            dbldemx[icol - 3] = StrToDouble(nodevalue);
                                             ij++;
                                         }
 
@@ -1086,10 +1087,10 @@ namespace JingJiBiao
                                     if (csmxxxstrz[0] != "")
                                     {
 
-                                        // A row is shown unless all three flags are literally
-                                        // "false". A missing flag is an empty string, which counts
-                                        // as not false.
-                                        if (csmxxxstrz[3] != "false" || csmxxxstrz[4] != "false" || csmxxxstrz[5] != "false")
+                                        // A row is shown only if at least one of the three flags
+                                        // is "true". A missing flag is an empty string, which
+                                        // counts as not set.
+                                        if (csmxxxstrz[3] == "true" || csmxxxstrz[4] == "true" || csmxxxstrz[5] == "true")
                                         {
                                             strqdbm = csmxxxstrz[0];
 
