@@ -531,6 +531,8 @@ namespace JingJiBiao
                             for (int j = 0; j < xmlcchilds.Count; j++)
                             {
                                 xmlcchild = xmlcchilds[j];
+                                if (xmlcchild.LocalName != "Qdmx" && xmlcchild.LocalName != "Csxm2Mx")
+                                    continue;
                                 //得到五项费用
                                 for (int k = 0; k < strColNameDjHj.GetLength(0); k++)
                                 {
@@ -561,11 +563,10 @@ namespace JingJiBiao
                                             darrytemp[k] = StrToDouble(strtemp);
                                     }
                                 }
-                            }
 
-                            // The checks run after the inner loop, so they see only the values of
-                            // the last child under this header; earlier children are overwritten
-                            // in darrytemp.
+                            // The checks run for each child under this header once its values
+                            // are read into darrytemp.
+                            dzhhj = 0;
                             if (Math.Abs(darrytemp[6] - 0) < ddif)
                             {
                                 // A zero unit price on a measure item is not listed; only bill
@@ -596,6 +597,7 @@ namespace JingJiBiao
                                 strHj = strHj + " " + strnum;
                                 continue;
                             }
+                            }
                         }
                     }
 
@@ -603,7 +605,7 @@ namespace JingJiBiao
                     if (xmlnd.LocalName == "Qdmx" || xmlnd.LocalName == "Csxm2Mx")//没有分项小节，下面直接为清单明细
                     {
                         dzhhj = 0;
-                        xmlcchilds = xmlnd.ChildNodes;
+                        xmlcchilds = xmlnd.SelectNodes(".");
                         for (int j = 0; j < xmlcchilds.Count; j++)
                         {
                             xmlcchild = xmlcchilds[j];
@@ -615,6 +617,10 @@ namespace JingJiBiao
                                     // Qdbm is read without a null check here, unlike the header
                                     // branch, and no table suffix is appended to the number.
                                     strnum = xmlcchild.Attributes.GetNamedItem("Qdbm").Value;
+                                }
+                                else if (xmlcchild.LocalName == "Csxm2Mx" && xmlcchild.Attributes.GetNamedItem("Xh") != null)
+                                {
+                                    strnum = xmlcchild.Attributes.GetNamedItem("Xh").Value;
                                 }
 
                                 darrytemp[k] = 0;
