@@ -67,7 +67,7 @@ namespace JingJiBiao
                 axcelljs.S(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, "措施项目清单与计价表");
                 axcelljs.SetCellTextColor(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, axcelljs.FindColorIndex((int)ColorTranslator.ToWin32(Color.Blue), 1));
                 irowNo++;
-                // Row index of the section title just inserted. Every removal below deletes this
+                // Row index of the section title just inserted. The final removal below deletes this
                 // row, so the title is removed only when no mismatch row was written under it.
                 int irowsavestrat = axcelljs.GetRows((short)isheet) - 1;
                 bool bisneedsavecsxm = false;
@@ -85,6 +85,7 @@ namespace JingJiBiao
                         axcelljs.InsertRow(axcelljs.GetRows((short)isheet), 1, (short)isheet);
                         axcelljs.MergeCells(1, axcelljs.GetRows((short)isheet) - 1, 4, axcelljs.GetRows((short)isheet) - 1);
                         axcelljs.S(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, "措施项目清单与计价表(一)");
+                        int irowsavesub = axcelljs.GetRows((short)isheet) - 1;
                         axcelljs.SetCellTextColor(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, axcelljs.FindColorIndex((int)ColorTranslator.ToWin32(Color.Blue), 1));
                         irowNo++;
                         // The running amount total restarts for each Csxm1 sub-table, so only this
@@ -241,13 +242,15 @@ namespace JingJiBiao
                                     irowNo++;
                                     bisfax = true;
                                 }
+                                // One pass over the parent's children covers every detail
+                                // sibling, so the loop stops at the first detail node.
+                                break;
                             }
                         }
                         if (!bisfax)
                         {
-                            // This deletes irowsavestrat, which is the "Csxm" section title row,
-                            // not the "(一)" title just added above.
-                            axcelljs.DeleteRow(irowsavestrat, 1, (short)isheet);
+                            // This deletes the "(一)" title row added above.
+                            axcelljs.DeleteRow(irowsavesub, 1, (short)isheet);
                             irowNo--;
                         }
                         if (bisfax)
@@ -267,6 +270,7 @@ namespace JingJiBiao
                         bool bisfax = false;
                         axcelljs.MergeCells(1, axcelljs.GetRows((short)isheet) - 1, 4, axcelljs.GetRows((short)isheet) - 1);
                         axcelljs.S(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, "措施项目清单与计价表(二)");
+                        int irowsavesub = axcelljs.GetRows((short)isheet) - 1;
                         axcelljs.SetCellTextColor(1, axcelljs.GetRows((short)isheet) - 1, (short)isheet, axcelljs.FindColorIndex((int)ColorTranslator.ToWin32(Color.Blue), 1));
                         irowNo++;
                         xmlndlst1 = xmlnd.ChildNodes;
@@ -386,8 +390,8 @@ namespace JingJiBiao
                         }
                         if (!bisfax)
                         {
-                            // As in Csxm1, the row removed is the section title at irowsavestrat.
-                            axcelljs.DeleteRow(irowsavestrat, 1, (short)isheet);
+                            // As in Csxm1, the row removed is the "(二)" title added above.
+                            axcelljs.DeleteRow(irowsavesub, 1, (short)isheet);
                             irowNo--;
                         }
                         else
@@ -570,7 +574,7 @@ namespace JingJiBiao
                     // A heading's children are only summed when its first child is an item.
                     // Otherwise dbt1sum1 and dbt2sum1 stay 0, and the heading's own figures are
                     // compared against zero.
-                    if (xmlnd1.LocalName == "Qdmx")
+                    if (xmlnd1 != null && xmlnd1.LocalName == "Qdmx")
                     {
                         for (int i1 = 0; i1 < xmlndlst1.Count; i1++)
                         {
