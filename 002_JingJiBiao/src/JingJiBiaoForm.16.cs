@@ -220,7 +220,7 @@ namespace JingJiBiao
 
                 }
             }
-            else if (!xmlnd.HasChildNodes)
+            else if (xmlnd.LocalName != strtablename || !xmlnd.HasChildNodes)
             {
                 if (Math.Abs(dgf) > 0.001)
                 {
