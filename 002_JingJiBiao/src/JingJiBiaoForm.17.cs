@@ -118,6 +118,10 @@ namespace JingJiBiao
                                 break;
                             }
                         }
+                        if (xdroot.LocalName.ToLower() != "biaoshu")
+                        {
+                            xdroot = xdroot.NextSibling;
+                        }
                     }
                     else
                     {
@@ -719,9 +723,11 @@ namespace JingJiBiao
             }
 
             // With no resolver set, external resources named in the file are not fetched. The
-            // reader is closed only on the success path.
+            // reader is closed on every path.
             XmlTextReader reader = new XmlTextReader(strfilepath);
             reader.XmlResolver = null;
+            try
+            {
             // Skips ahead to the Variable element. If there is none, the first loop consumes the
             // whole file and the second loop returns false.
             while (reader.Read())
@@ -789,6 +795,11 @@ namespace JingJiBiao
             }
 
             return false;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
         #endregion
 
