@@ -308,9 +308,8 @@ namespace JingJiBiao
                 // idwxh only advances after an Add.
                 Dictionary<int, TBDwGcXx> dicdwgcxxlist = new Dictionary<int, TBDwGcXx>(100);
                 int idwxh = 1;
-                // This flag is declared outside the Gcxx loop and is never reset. Once any unit
-                // has a category 10 row, the category 6 rows of all later units in the file are
-                // ignored.
+                // This flag is declared outside the Gcxx loop and is reset for each unit, so a
+                // category 10 row only suppresses the category 6 rows of its own unit.
                 bool bCsxmMx = false;   //调整为是否处理安全文明施工措施费的变量，措施项目1存在时为True
                 try
                 {
@@ -332,6 +331,7 @@ namespace JingJiBiao
                             dwgc.AqwmFee = 0.00M; //安全文明施工措施费
                             dwgc.GuiFee = 0.00M;  //规费、税金
                             dwgc.FywjMxCount = 0;
+                            bCsxmMx = false;
                             tempcount = xmltrdhz.AttributeCount;
                             // MoveToAttribute moves the reader off the element. That is harmless
                             // here, because the inner loop continues with Read.
