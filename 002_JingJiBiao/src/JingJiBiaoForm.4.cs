@@ -164,6 +164,7 @@ namespace JingJiBiao
                         rDfFee_Hj = rDfFee_Hj + dicDWGC[k + 1].GuiFee;
                     }
 
+                XmRow:
                     if (bPT == true)
                     {
                         document.Add(para);
@@ -283,6 +284,7 @@ namespace JingJiBiao
                         pagecount++;
                         iTbh--;
                         bPT = true;
+                        goto XmRow;
                     }
                     else
                     {
