@@ -162,9 +162,11 @@ namespace JingJiBiao
                         // Only these three cost groups have sub-items. Those rows go into the same
                         // table directly after the group row.
                         if(strtemp=="分部分项工程量清单费用" || strtemp=="措施项目清单费用" ||strtemp=="其他项目费用"){
+                            int pgBefore=writer.PageNumber;
                             if(!WriteFywjXxToPDF(xmlnd,font1,subFont,fontCell,t,icolNum,cellParagraph,pcb,pcelltemp,pagectr)){
                                 return false;
                             }
+                            pagectr+=writer.PageNumber-pgBefore;
                         }
                     }
                     // The row is added first and then measured, keeping a 60-point margin. If it
