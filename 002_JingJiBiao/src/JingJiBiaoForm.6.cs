@@ -208,7 +208,10 @@ namespace JingJiBiao
                                     dbsumje += dbje;
                                 }
                                 else
+                                {
                                     strText = " ";
+                                    dbje = 0;
+                                }
                                 #endregion
                             }
                             // Columns from 5 on are numeric. Any value within 0.0005 of zero
