@@ -59,6 +59,9 @@ namespace JingJiBiao
 				csxm1Pdf.WidthPercentage=100;
 				ndlTemp = xmlndcsxm1.ChildNodes;
 				int iRow = ndlTemp.Count;
+				int ibeginRemoveRow = -1;
+				for(int irow=0 ; irow<iRow || bNewPage ; irow++)
+				{
 				if (bNewPage == true)
 				{
 					document.Add(bt);
@@ -106,8 +109,8 @@ namespace JingJiBiao
 					}
 					bNewPage = false;
 				}
-				for(int irow=0 ; irow<iRow ; irow++)
-				{
+				if(irow>=iRow)
+					break;
 					ndTemp = ndlTemp[irow];
 					for(int icol=0 ; icol<i ; icol++)
 					{
@@ -158,13 +161,14 @@ namespace JingJiBiao
 					// does not fit, it is removed, the rows before it are written, and a new page
 					// is started. irow is stepped back so the same node is laid out again on the
 					// new page.
-					if(!writer.FitsPage(csxm1Pdf,60f))
+					if(!writer.FitsPage(csxm1Pdf,60f) && ibeginRemoveRow != irow)
 					{
 						csxm1Pdf.DeleteLastRow();
 						document.Add(csxm1Pdf);
 						document.NewPage();
 						csxm1Pdf.DeleteAllRows();
 						PageNo++;
+						ibeginRemoveRow = irow;
 						// Together with continue, this runs the same top-level node again. Its Je
 						// is only added to dSum on the pass that fits, so a row is never counted
 						// twice.
@@ -198,6 +202,7 @@ namespace JingJiBiao
 						if(ndTemp.HasChildNodes)
 						{
 							ndlTemp2 = ndTemp.ChildNodes;
+							int ibeginRemoveSubRow = -1;
 							for(int irow2=0 ; irow2<ndlTemp2.Count ; irow2++)
 							{
 								if (bNewPage == true)
@@ -287,13 +292,14 @@ namespace JingJiBiao
 								// Child rows get the same fit test. irow2 is stepped back so the
 								// child is retried after the break, and bNewPage makes the title
 								// and column headings come back first.
-								if(!writer.FitsPage(csxm1Pdf,60f))
+								if(!writer.FitsPage(csxm1Pdf,60f) && ibeginRemoveSubRow != irow2)
 								{
 									csxm1Pdf.DeleteLastRow();
 									document.Add(csxm1Pdf);
 									document.NewPage();
 									csxm1Pdf.DeleteAllRows();
 									PageNo++;
+									ibeginRemoveSubRow = irow2;
 									irow2--;
 									bNewPage = true;
 									continue;
