@@ -826,6 +826,7 @@ namespace testfuhe
             if (File.Exists(strResult))
             {
                 cellErr.ResetContent();
+                strReport = strResult;
                 if (chktype == 1)
                     cellErr.ImportTextFile(4, "|", strResult, -1);
                 else
@@ -1252,7 +1253,7 @@ namespace testfuhe
                     }
                     nd3 = nd3.NextSibling;
                 }
-                if (nd3.LocalName.ToLower() == "toubiaoxx")
+                if (nd3 != null && nd3.LocalName.ToLower() == "toubiaoxx")
                 {
                     for (int i = 0; i < strArray3.GetLength(0); i++)
                     {
@@ -1933,7 +1934,7 @@ namespace testfuhe
                         if (nd.LocalName.ToLower() != arrayItemName[i])
                         {
                            //项目管理机构为强制填写的
-                            if (nd.LocalName.ToLower() == "xmgljg" && strvalue1.Trim()=="1")
+                            if (arrayItemName[i] == "xmgljg" && strvalue1.Trim()=="1")
                             {
                                 if (irow >= outTable.RowCount)
                                     outTable.SetRows(outTable.RowCount + 10);
@@ -1948,7 +1949,7 @@ namespace testfuhe
                                 bret = false;
                                 irow++;
                             }
-                            else if (nd.LocalName.ToLower() != "xmgljg")
+                            else if (arrayItemName[i] != "xmgljg")
                             {
                                 if (irow >= outTable.RowCount)
                                     outTable.SetRows(outTable.RowCount + 10);
