@@ -118,7 +118,7 @@ namespace ViewnNTF
                 this.PN_PDF.Visible = false;
                 ShowWCP(split_PDF.Panel2);
                 treePDFFiles.Nodes.Clear();
-                strAppPath = strAppPath.Trim('\\');
+                strAppPath = strAppPath.TrimEnd('\\');
 
                 // The root is named after the folder without extension. For example,
                 // "D:\\T\\Bid.01" shows as "Bid".
@@ -141,7 +141,7 @@ namespace ViewnNTF
         {
             // The list of preview entries comes from PreviewFiles.xml next to the executable, not
             // from the tender folder.
-            XmlTextReader reader = new XmlTextReader(Application.StartupPath.Trim('\\') + "\\PreviewFiles.xml");
+            XmlTextReader reader = new XmlTextReader(Application.StartupPath.TrimEnd('\\') + "\\PreviewFiles.xml");
             // With no resolver, no external DTD or entity is fetched while reading.
             reader.XmlResolver = null;
             try
@@ -201,6 +201,10 @@ namespace ViewnNTF
                                             foreach (string item in Directory.GetFiles(strTFAttch))
                                             {
                                                 strAttAch = strDir + "\\施工组织设计附件\\" + Path.GetFileName(item);
+                                                if (bOnlyPDF && Path.GetExtension(item).ToLower() != ".pdf")
+                                                {
+                                                    continue;
+                                                }
                                                 trNode.Nodes.Add(Path.GetFileNameWithoutExtension(item)).ToolTipText = strAttAch;
                                             }
                                         }
@@ -280,11 +284,11 @@ namespace ViewnNTF
                                                                                 strFilePath = strTF + "\\" + Path.GetFileName(strFilePath);
                                                                                 if (File.Exists(strFilePath))
                                                                                 {
-                                                                                    if (bOnlyPDF && Path.GetExtension(strFilePath) == ".pdf")
+                                                                                    if (bOnlyPDF && Path.GetExtension(strFilePath).ToLower() == ".pdf")
                                                                                     {
                                                                                         subNode.Nodes.Add(Path.GetFileNameWithoutExtension(strFilePath)).ToolTipText = strFilePath;
                                                                                     }
-                                                                                    else
+                                                                                    else if (!bOnlyPDF)
                                                                                     {
                                                                                         subNode.Nodes.Add(Path.GetFileNameWithoutExtension(strFilePath)).ToolTipText = strFilePath;
                                                                                     }
