@@ -185,8 +185,8 @@ namespace JingJiBiao
                     nodeIterator.MoveNext();
                     sb.Append(string.Format("{0}\r", nodeIterator.Current.Value));
                 }
-                nodeIterator.MoveNext();
-                sb.Append(string.Format("{0}", nodeIterator.Current.Value));
+                if (nodeIterator.MoveNext())
+                    sb.Append(string.Format("{0}", nodeIterator.Current.Value));
             }
             else
             {
@@ -217,8 +217,8 @@ namespace JingJiBiao
                     nodeIterator.MoveNext();
                     sb.Append(string.Format("{0}\r", nodeIterator.Current.Value));
                 }
-                nodeIterator.MoveNext();
-                sb.Append(string.Format("{0}", nodeIterator.Current.Value));
+                if (nodeIterator.MoveNext())
+                    sb.Append(string.Format("{0}", nodeIterator.Current.Value));
             }
             else
             {
