@@ -372,6 +372,11 @@ namespace JingJiBiao
                                 base.Err = ChkBase.ErrType.HasErr;
                             }
                         }
+                        else if ((string.Compare(element2.Name, "Csxm2Bt", true) == 0) && (num2 != 0.0M))
+                        {
+                            this.sbError.Append(string.Format("{0}-{1}|", this.dwgc.Dwgcbh, this.dwgc.Dwgcname) + string.Format("{0}|{1}|措施项目2清单标题:{1},缺少措施项目清单明细\r\n", s, str3));
+                            base.Err = ChkBase.ErrType.HasErr;
+                        }
                     }
                     catch (Exception exception3)
                     {
@@ -465,7 +470,8 @@ namespace JingJiBiao
                         }
                         catch (Exception exception)
                         {
-                            this.compareMsg.Append(exception.Message);
+                            base.Err = ChkBase.ErrType.HasErr;
+                            this.compareMsg.Append(string.Format("{0}-{1}|", this.dwgc.Dwgcbh, this.dwgc.Dwgcname) + string.Format("{0}|{1}|系统异常|{2}\r\n", attribute, str4, exception.Message));
                         }
                         // Only items that do not have Xmlb "0" are looked up in the reference
                         // document. The first reference item with the same Xmlb supplies the
@@ -563,7 +569,8 @@ namespace JingJiBiao
                         }
                         catch (Exception exception3)
                         {
-                            this.compareMsg.Append(exception3.Message);
+                            base.Err = ChkBase.ErrType.HasErr;
+                            this.compareMsg.Append(string.Format("{0}-{1}|", this.dwgc.Dwgcbh, this.dwgc.Dwgcname) + string.Format("{0}|{1}|系统异常|{2}\r\n", str15, str16, exception3.Message));
                         }
                     }
                 }
