@@ -218,7 +218,7 @@ namespace JingJiBiao
             {
                 // Each template Fyxlb that has no matching bid row is reported as a missing item,
                 // together with its template name.
-                if (!gfsjLbList.Contains(xh))
+                if (xh != string.Empty && !gfsjLbList.Contains(xh))
                 {
                     string check2Path = string.Format("/*/Gcxx[@Dwgcbh='{0}']/Gfsj/GfsjMx[@Fyxlb='{1}']/@Mc", gcbh, xh);
                     string mc = ExecXpathQuery(nav2, check2Path);
