@@ -20,6 +20,10 @@ namespace JingJiBiao
         XmlDocument zb;
         private List<string> tbRcjIdList;
         /// <summary>
+        /// Holds the RcjId of every bid row in Fbrgycl, used by the surplus check.
+        /// </summary>
+        private List<string> tbRowRcjIdList;
+        /// <summary>
         /// Holds the tender document used as the reference in CompareZb; it may be null, and every
         /// comparison against it is then skipped.
         /// </summary>
@@ -29,12 +33,13 @@ namespace JingJiBiao
             this.compareMsg = new StringBuilder();
             this.zb = zb;
             tbRcjIdList = new List<string>();
+            tbRowRcjIdList = new List<string>();
         }
 
         /// <summary>
-        /// Runs the per-unit check. The order matters: CompareZb fills tbRcjIdList while it walks
-        /// the supplied materials, and the surplus and missing checks later in the same call read
-        /// that list.
+        /// Runs the per-unit check. The order matters: CompareZb fills tbRcjIdList and
+        /// tbRowRcjIdList while it walks the supplied materials, and the missing and surplus
+        /// checks later in the same call read those lists.
         /// </summary>
         public void ChkError(Dwgcxx dwgcbh)
         {
@@ -115,9 +120,10 @@ namespace JingJiBiao
                         string sl = xe.GetAttribute("Sl");
                         string hj = xe.GetAttribute("Hj");
 
-                        // Records Clbh, not RcjId. The later surplus and missing checks compare
-                        // against this list, so it must hold material codes.
+                        // Records Clbh for the later missing check and RcjId for the surplus
+                        // check.
                         tbRcjIdList.Add(clbh);
+                        tbRowRcjIdList.Add(rcjid);
                         try
                         {
                             decimal _dj = ConvertToDecimal(dj);
@@ -249,23 +255,21 @@ namespace JingJiBiao
 
             {
                 /// 分析出多余的发包人供应材料,人材机汇总中有,清单中没有
-                string xpathRcjhzHc = string.Format("count(/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true']/*)", gcbh);
-                // This counts the child elements under flagged summary entries, not the entries
-                // themselves. A flagged entry with no children therefore does not trigger the
-                // surplus check.
+                string xpathRcjhzHc = string.Format("count(/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true'])", gcbh);
+                // This counts the flagged summary entries themselves. Any flagged entry, with or
+                // without children, triggers the surplus check.
                 if (ExecXpathQuery(xpathRcjhzHc) != "0")
                 {
                     string xpathRcjid = string.Format("/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@Jgbz='true']/@RcjId", gcbh);
                     string clbhs = ExecXpathQuery(xpathRcjid);
-                    // Splits the concatenated result on CR, LF and ';'. The empty pieces between
-                    // CR and LF are also checked against the list.
-                    string[] clbh = clbhs.Split('\r', '\n', ';');
+                    // Splits the concatenated result on CR, LF and ';'. Empty pieces between
+                    // separators are skipped.
+                    string[] clbh = clbhs.Split(new char[] { '\r', '\n', ';' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (string item in clbh)
                     {
-                        // Summary RcjIds are compared with the bid's Clbh values, so a flagged
-                        // item is reported as surplus unless its RcjId equals a supplied
-                        // material's code.
-                        if (!tbRcjIdList.Contains(item))
+                        // Summary RcjIds are compared with the RcjIds of the bid's supplied
+                        // materials.
+                        if (!tbRowRcjIdList.Contains(item))
                         {
                             Err = ErrType.HasErr;
                             string xpathMc = string.Format("/Gcxx[@Dwgcbh='{0}']/Rcjhz/RcjhzMx[@RcjId='{1}']/@Mc", gcbh, item);
