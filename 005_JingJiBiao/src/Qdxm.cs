@@ -61,8 +61,8 @@ namespace JingJiBiao
 
             tbQdxmNodList = ExecXmlNodeList(xpath2); //投标书的清单列表
 
-            // CompareZb dereferences zbXml and tbQdxmNodList without a check, so this path needs a
-            // non-null tender document. ChkQdbm tolerates null.
+            // With no tender document, CompareZb runs only the price checks on tbQdxmNodList.
+            // ChkQdbm tolerates null.
             CompareZb(zbXml); //比较投标书的分部分项工程量清单计价表和招标书的相关数据是否相同，不相同就出错
             sbError.Append(compareMsg.ToString());
         }
@@ -165,8 +165,8 @@ namespace JingJiBiao
             }
         }
         /// <summary>
-        /// For each top-level heading, the Je and Zgj it states must equal the sum over its direct
-        /// Qdmx children only. Items nested deeper are not counted here.
+        /// For each top-level heading, the Je and Zgj it states must equal the sum over all the
+        /// Qdmx items under it, nested ones included.
         /// </summary>
         public void ChkQdBtJe_Zgj(string gcbh) //检查清单下的，清单与单个清单上的，计算是否正确
         {
@@ -203,11 +203,10 @@ namespace JingJiBiao
 
                     decimal jesum = 0.0M;
                     decimal zgjsum = 0.0M;
-                    XmlNodeList childs=el.ChildNodes;
+                    XmlNodeList childs=el.SelectNodes(".//*");
                     foreach (XmlNode child in childs)
                     {
-                        // Only element children named Qdmx are summed, in any letter case. Text
-                        // and other nodes are ignored.
+                        // Only elements named Qdmx are summed, in any letter case.
                         if(XmlNodeType.Element==child.NodeType && child.LocalName.Equals("Qdmx",StringComparison.CurrentCultureIgnoreCase))
                         {
                             jesum+=ConvertToDecimal(GetNodeAttriValue(child,"Zhhj"));
@@ -234,7 +233,7 @@ namespace JingJiBiao
         /// <param name="zbXml"></param>
         public string CompareZb(XmlDocument zbXml)
         {
-            XPathNavigator zbNav = zbXml.CreateNavigator();
+            XPathNavigator zbNav = zbXml == null ? null : zbXml.CreateNavigator();
             foreach (XmlNode nd in tbQdxmNodList)
             {
                 // The cast is valid because the node list comes from an element path. Items
@@ -298,6 +297,8 @@ namespace JingJiBiao
                     compareMsg.Append(err3.Message);
                 }
 
+                if (zbNav == null)
+                    continue;
                 string xpath2 = String.Format(@"/*/Gcxx[@Dwgcbh='{0}']/Qdxm//Qdmx[@Qdbm='{1}']", gcbh, qdbm);
                 XPathExpression xe = zbNav.Compile(xpath2);
                 XPathResultType pathType = xe.ReturnType;
