@@ -416,12 +416,12 @@ namespace JingJiBiao
                                 // The sum covers every unit work in the file: "10" rows for a
                                 // control-price file, "6" rows for a bid file. Other rows are not
                                 // counted.
-                                if (bControlFile && string_Fyxlb.Equals("10"))
+                                if (bControlFile && "10".Equals(string_Fyxlb))
                                 {
                                     decimal money = ConvertToDecimal(string_je);
                                     sum += money;
                                 }
-                                else if (!bControlFile && string_Fyxlb.Equals("6"))
+                                else if (!bControlFile && "6".Equals(string_Fyxlb))
                                 {
                                     decimal money = ConvertToDecimal(string_je);
                                     sum += money;
@@ -747,9 +747,11 @@ namespace JingJiBiao
             }
             catch (Exception ex)
             {
-                // An exception ends the loop for all remaining units. It is only logged, not added
-                // to sb.
+                // An exception ends the loop for all remaining units. It is logged, reported
+                // through sbError and sets Err.
                 Log.WriteLog(LogType.LogTypeError, ex.ToString());
+                this.Err = ChkBase.ErrType.HasErr;
+                this.sbError.Append(string.Format("|{0}|{1}|单位工程检查出错:{2}\r\n", strGcbh, strGcmc, ex.Message));
             }
             finally
             {
