@@ -44,7 +44,7 @@ namespace JingJiBiao
                 // XPath compares @Sl > '0' as numbers. A missing, non-numeric, zero or negative
                 // quantity therefore matches not(...) and is flagged.
                 string xpath3 = String.Format(@"/Gcxx[@Dwgcbh='{0}']/Qdxm//Qdmx[not(@Sl>'0')]/@Xh", dwgcbh);
-                xpath3 = xpath3.Replace("001", dwgcbh);
+                xpath3 = xpath3.Replace("='001'", "='" + dwgcbh + "'");
                 ChkSl(dwgcbh, dwgcmc, GetExecXpathStrings(xpath3));
             }
 
