@@ -48,6 +48,10 @@ namespace JingJiBiao
             string result = this.ExecXpathQuery(xpath);
             foreach (string v in result.Split('\r', '\n'))
             {
+                if (v.Length == 0)
+                {
+                    continue;
+                }
                 if (!zljeList.Contains(v))
                 {
                     zljeList.Add(v);
@@ -59,7 +63,9 @@ namespace JingJiBiao
                 }
             }
 
-            if (zljeList.Count == 0)
+            // An empty list is an error only where the tender lists ZljeMx for this unit.
+            if (zljeList.Count == 0 && this.zbXml != null
+                && this.ExecXpathQuery(this.zbXml.CreateNavigator(), string.Format("count(/*/Gcxx[@Dwgcbh='{0}']/Zlje/ZljeMx)", this.gcbh)) != "0")
             {
                 this.Err = ErrType.HasErr;
                 this.sbError.Append(String.Format("{0}-{1}|", dwgc.Dwgcbh, dwgc.Dwgcname)+string.Format("{0}||缺少暂列金额明细\r\n", gcbh));
