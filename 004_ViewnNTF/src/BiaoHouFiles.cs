@@ -26,7 +26,7 @@ namespace ViewnNTF
             InitializeComponent();
             XinXiTable.GridColor = Color.FromArgb(212, 217, 223);
             XinXiTable.ColumnHeadersHeight = 30;
-            strAppPath = strAppPath.Trim(new char[] { '\\' });
+            strAppPath = strAppPath.TrimEnd(new char[] { '\\' });
         }
         #region 打开标后数据
         public bool OpenBiaoHouFile(string strBHFile)
@@ -153,7 +153,7 @@ namespace ViewnNTF
             }
             try
             {
-                string strPreviewPath = (Path.GetDirectoryName(strFile)).Trim(new char[] { '\\' }) + "\\" + strZDType;
+                string strPreviewPath = (Path.GetDirectoryName(strFile)).TrimEnd(new char[] { '\\' }) + "\\" + strZDType;
                 string strZBXmlFile = strPreviewPath + "\\PBZB.xml";
                 if (!File.Exists(strZBXmlFile))//如果不存在xml文件则转换
                 {
@@ -1049,11 +1049,11 @@ namespace ViewnNTF
             this.treeChildFiles.Nodes.Clear();
             //加密项目招标控制价转通用格式文件
             string strQXReportPath = Path.GetDirectoryName(strFile);
-            string strPdfFile = strQXReportPath.Trim(new char[] { '\\' }) + "\\EconFile.pdf";
+            string strPdfFile = strQXReportPath.TrimEnd(new char[] { '\\' }) + "\\EconFile.pdf";
             if (!File.Exists(strPdfFile))
             {
                 FileImage.GetDir(strQXReportPath, true);
-                BHMainForm.ParseZBKZJ(strFile, strQXReportPath.Trim(new char[] { '\\' }), strPdfFile);
+                BHMainForm.ParseZBKZJ(strFile, strQXReportPath.TrimEnd(new char[] { '\\' }), strPdfFile);
             }
 
             if (File.Exists(strPdfFile))
@@ -1103,7 +1103,7 @@ namespace ViewnNTF
         /// <param name="strFile"></param>
         private void PrewNNTF(string strFile)
         {
-            string strTBDir = (Path.GetDirectoryName(strFile)).Trim(new char[] { '\\' }) + "\\" + Path.GetFileNameWithoutExtension(strFile);
+            string strTBDir = (Path.GetDirectoryName(strFile)).TrimEnd(new char[] { '\\' }) + "\\" + Path.GetFileNameWithoutExtension(strFile);
             this.treeChildFiles.SelectedNode = null;//Mono 的 Clear 会把选中移到下一节点并触发 AfterSelect
             this.treeChildFiles.Nodes.Clear();
             NodeInfo curNodeinfo = new NodeInfo();
