@@ -3894,8 +3894,9 @@ namespace BelleTix
                     MForm.SetXiTongmessage(0, "方法二R值未设置！");
                     return false;
                 }
-                // Convert.ToInt32 throws on non-numeric text. Each R value must be at least 15.
-                if (Convert.ToInt32(MForm.Pbrwffsltxt1.Text) < 15)
+                // Each R value must be a whole number of at least 15.
+                int rValue;
+                if (!int.TryParse(MForm.Pbrwffsltxt1.Text, out rValue) || rValue < 15)
                 {
                     MForm.SetXiTongmessage(0, "方法二R值必须大于等于15！");
                     return false;
@@ -3908,7 +3909,8 @@ namespace BelleTix
                     MForm.SetXiTongmessage(0, "方法三R值未设置！");
                     return false;
                 }
-                if (Convert.ToInt32(MForm.Pbrwffsltxt2.Text) < 15)
+                int rValue;
+                if (!int.TryParse(MForm.Pbrwffsltxt2.Text, out rValue) || rValue < 15)
                 {
                     MForm.SetXiTongmessage(0, "方法三R值必须大于等于15！");
                     return false;
@@ -3925,7 +3927,9 @@ namespace BelleTix
                 }
                 // The count above the mean must be strictly smaller than the count below it. For
                 // example, 2 and 3 pass, but 3 and 3 fail.
-                if ((Convert.ToInt32(MForm.Pbrwffsltxt3.Text) >= Convert.ToInt32(MForm.Pbrwffsltxt4.Text)))
+                int above;
+                int below;
+                if (!int.TryParse(MForm.Pbrwffsltxt3.Text, out above) || !int.TryParse(MForm.Pbrwffsltxt4.Text, out below) || above >= below)
                 {
                     MForm.SetXiTongmessage(0, "平均值以下家数必须大于平均值以上家数");
                     return false;
