@@ -36,8 +36,8 @@ namespace JingJiBiao
             ref double dzgj, ref double dhj, ref string[] strrcjmx)
         {
             // Writes one material row for a node in the detail table. It returns false and adds no
-            // cells when the node is null, the code is empty, or all three flag attributes are the
-            // literal "false". It returns true even when the code is not in dicRcj, and then only
+            // cells when the node is null, the code is empty, or none of the three flag attributes
+            // is "true". It returns true even when the code is not in dicRcj, and then only
             // the leading "材料" cell has been added. Callers that count cells must allow for that
             // partial row.
             if (xmlndcl == null)
@@ -59,8 +59,8 @@ namespace JingJiBiao
                     strrcjmxval[i] = "";
                 }
             }
-            // 如果编号为空，或主要材料、辅材、主辅材三项都为否，则不写
-            if (strrcjmxval[0] == "" || (strrcjmxval[3] == "false" && strrcjmxval[4] == "false" && strrcjmxval[5] == "false"))
+            // 如果编号为空，或主要材料、辅材、主辅材三项都不为是，则不写
+            if (strrcjmxval[0] == "" || !(strrcjmxval[3] == "true" || strrcjmxval[4] == "true" || strrcjmxval[5] == "true"))
             {
                 return false;
             }
@@ -313,8 +313,8 @@ namespace JingJiBiao
                     strrcjmxval[i] = "";
                 }
             }
-            // 如果编号为空，或主要材料、辅材、主辅材三项都为否，则不写
-            if (strrcjmxval[0] == "" || (strrcjmxval[3] == "false" && strrcjmxval[4] == "false" && strrcjmxval[5] == "false"))
+            // 如果编号为空，或主要材料、辅材、主辅材三项都不为是，则不写
+            if (strrcjmxval[0] == "" || !(strrcjmxval[3] == "true" || strrcjmxval[4] == "true" || strrcjmxval[5] == "true"))
             {
                 return false;
             }
