@@ -1006,6 +1006,8 @@ namespace JingJiBiao
                             for (int j = 0; j < xnlistqdmx.Count; j++)
                             {
                                 xmlndqdmx = xnlistqdmx[j];
+                                if (xmlndqdmx.LocalName != "Qdmx" && xmlndqdmx.LocalName != "Csxm2Mx")
+                                    continue;
                                 // dbtemp has 8 slots, so strColNameDjHj must list no more than 8
                                 // names. Index 5 is taken as the quantity, index 6 as the unit
                                 // price and index 7 as the total.
@@ -1039,10 +1041,10 @@ namespace JingJiBiao
                                         }
                                     }
                                 }
-                            }
 
-                            // Only the values of the last child read are checked. Earlier children
-                            // in the same group are overwritten before the checks run.
+                            // The checks run for each child of the group once its values are read
+                            // into dbtemp.
+                            dbjtemp = 0.0d;
                             if (Math.Abs(dbtemp[6] - 0.0d) < ddif)
                             {
                                 // A zero unit price is not reported for measure items (Csxm2Mx),
@@ -1076,13 +1078,14 @@ namespace JingJiBiao
                                 strHj = strHj + " " + strbm;
                                 continue;
                             }
+                            }
 
 
                         }
                     }
                     else if (xmlnd.LocalName == "Qdmx" || xmlnd.LocalName == "Csxm2Mx")
                     {
-                        xnlistqdmx = xmlnd.ChildNodes;
+                        xnlistqdmx = xmlnd.SelectNodes(".");
                         for (int j = 0; j < xnlistqdmx.Count; j++)
                         {
                             xmlndqdmx = xnlistqdmx[j];
@@ -1090,9 +1093,12 @@ namespace JingJiBiao
                             {
                                 if (xmlndqdmx.LocalName == "Qdmx" )
                                 {
-                                    // Here Qdbm is read without a null check, and Csxm2Mx children
-                                    // leave strbm with its previous value.
+                                    // Here Qdbm is read without a null check.
                                     strbm = xmlndqdmx.Attributes.GetNamedItem("Qdbm").Value;
+                                }
+                                else if (xmlndqdmx.LocalName == "Csxm2Mx" && xmlndqdmx.Attributes.GetNamedItem("Xh") != null)
+                                {
+                                    strbm = xmlndqdmx.Attributes.GetNamedItem("Xh").Value;
                                 }
                                 
 
