@@ -81,7 +81,7 @@ namespace JingJiBiao
 
 						lstnd1 = ndtemp.ChildNodes; 
 						ndtemp1=lstnd1[0];
-						if(ndtemp1.LocalName=="Qdmx")
+						if(ndtemp1!=null && ndtemp1.LocalName=="Qdmx")
 						{
 							for (int j = 0; j < lstnd1.Count; j++)
 							{
@@ -414,7 +414,7 @@ namespace JingJiBiao
 					} 
 				}
 			}
-			else if(!node.HasChildNodes)
+			else if(node.LocalName!=strtablename || !node.HasChildNodes)
 			{
 				if (Math.Abs(dgf)>0.001)
 				{
