@@ -767,8 +767,9 @@ namespace JingJiBiao
         {
             if (!writerJJB.FitsPage(insertTable, 100))
             {
-                // Only the last row is removed before the break. The page is then restarted with
-                // the full header and the NoCalMaterial rows written again.
+                // The two NoCalMaterial rows are removed before the break. The page is then
+                // restarted with the full header and the NoCalMaterial rows written again.
+                insertTable.DeleteLastRow();
                 insertTable.DeleteLastRow();
                 CreateNewCell(QdmxDjCsmxComments[0], fontSun10, icolQdmxDjCsmx.Length, 0, true, 0, 5, 0f, -1f, insertTable);
                 CreateNewCell(QdmxDjCsmxComments[1], fontSun10, icolQdmxDjCsmx.Length, 0, true, 0, 5, 0f, -1f, insertTable);
