@@ -747,12 +747,12 @@ namespace JingJiBiao
 
                 xmllist = xmlndrcj.ChildNodes;
                 // The first pass adds up the Hj totals per category before any row is written,
-                // because each subtotal is printed above its group. A node without Rcjlb makes
-                // .Value throw, so the method returns false.
+                // because each subtotal is printed above its group. A node without Rcjlb counts
+                // in the last group.
                 for(int i=0;i<xmllist.Count;i++)
                 {
                     xmltemp = xmllist[i];
-                    strtemp = xmltemp.Attributes.GetNamedItem("Rcjlb").Value ;
+                    strtemp = xmltemp.Attributes.GetNamedItem("Rcjlb") != null ? xmltemp.Attributes.GetNamedItem("Rcjlb").Value : "";
                     if(xmltemp.Attributes.GetNamedItem("Hj")!=null)
                     {
                         astr = xmltemp.Attributes.GetNamedItem("Hj").Value;
