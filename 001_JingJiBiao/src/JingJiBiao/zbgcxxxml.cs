@@ -126,6 +126,7 @@ namespace JingJiBiao
                     reader.Close();
                     BelleTix.Log.WriteLog(BelleTix.LogType.Error, ex.ToString());
                     this.sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", ex.Message));
+                    this.Err = ErrType.HasErr;
                 }
                 ///单项工程文件检查
                 if (form == null)
@@ -222,9 +223,11 @@ namespace JingJiBiao
                 }
                 catch (Exception ex)
                 {
-                    // Only the message is logged here, and nothing is added to sbError, so a
-                    // failure mid-scan leaves the report silently partial.
+                    // A failure mid-scan is logged, reported in sbError and sets Err; the projects
+                    // already checked keep their results.
                     BelleTix.Log.WriteLog(BelleTix.LogType.Error, ex.Message);
+                    this.sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", ex.Message));
+                    this.Err = ErrType.HasErr;
                     reader1.Close();
                 }
                 finally
