@@ -112,6 +112,7 @@ namespace JingJiBiao
                     // A read error ends this pass, but the comparison below still runs over the
                     // numbers collected before the failure.
                     this.sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", eMain.Message));
+                    this.Err = ErrType.HasErr;
                 }
 
 
@@ -201,6 +202,8 @@ namespace JingJiBiao
                 catch (Exception e)
                 {
                     Log.WriteLog(LogType.Error, e.Message);
+                    this.sbError.Append(string.Format("|招标文件符合性检查出错:{0}\r\n", e.Message));
+                    this.Err = ErrType.HasErr;
                     xmlTxtRdrTmp.Close();
                 }
                 finally
