@@ -204,10 +204,10 @@ namespace JingJiBiao
             {
                 string xpathFyxlb = string.Format("/*/Gcxx[@Dwgcbh='{0}']/Gfsj/GfsjMx/@Fyxlb", gcbh);
                 // Every Fyxlb listed in the tender must appear in the bid. Any category not found
-                // is reported together with its tender name.
+                // is reported together with its tender name. Empty pieces are skipped.
                 foreach (string item in ExecXpathQuery(xnZb, xpathFyxlb).Split('\r', '\n', ';'))
                 {
-                    if (!gfsjLbList.Contains(item))
+                    if (item != string.Empty && !gfsjLbList.Contains(item))
                     {
                         string xpathMc = string.Format("/*/Gcxx[@Dwgcbh='{0}']/Gfsj/GfsjMx[@Fyxlb='{1}']/@Mc", gcbh,item);
                         string resultMc = ExecXpathQuery(xnZb, xpathMc);
