@@ -204,10 +204,15 @@ namespace FutureZBTool.Tests
             using (ZBMainForm form = Project(0, "BD2024002"))
             {
                 string dir = NewDir();
-                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2008招标清单.xml")));
-                Assert.True(KZJ.AddKZJJingJiBiao(form, Sample(dir, "2008招标控制价.xml")));
+                // an owner-supplied material, which the control price also flags in its resource summary
+                string supplied = "<Fbrgycl><FbrgyclMx Xh=\"1\"{0} Clbh=\"C1\" Mc=\"钢筋\" Ggxh=\"\" Dw=\"t\" Sl=\"1\" Dj=\"4000\"{1} /></Fbrgycl><Qdxm>";
+                Assert.True(JingJiBiaoMS.AddJingJiBiao(form, Sample(dir, "2008招标清单.xml", "<Qdxm>", string.Format(supplied, "", ""))));
+                string[] kzj = { "<Qdxm>", "<Rcjhz><RcjhzMx RcjId=\"R1\" Mc=\"钢筋\" Ggxh=\"\" Dw=\"t\" Sl=\"1\" Dj=\"4000\" Hj=\"4000.00\" Jgbz=\"true\" /></Rcjhz>"
+                    + string.Format(supplied, " RcjId=\"R1\"", " Hj=\"4000.00\"") };
+                string passed = Sample(dir, "2008招标控制价.xml", kzj);
+                Assert.True(KZJ.AddKZJJingJiBiao(form, passed), Report(passed));
 
-                string changed = Sample(NewDir(), "2008招标控制价.xml", "Zhdj=\"12.50\"", "Zhdj=\"13.00\"");
+                string changed = Sample(NewDir(), "2008招标控制价.xml", kzj.Concat(new[] { "Zhdj=\"12.50\"", "Zhdj=\"13.00\"" }).ToArray());
                 Assert.False(KZJ.AddKZJJingJiBiao(form, changed));
                 Assert.Contains("控制价文件没有通过符合性检查", Report(changed));
             }

@@ -145,6 +145,11 @@ namespace FutureZBTool.Tests
         {
             string dir = NewProject();
             form.ZBinfoTable.SetCellString("BiaoDuanMC", "一标段");
+            // 是 to saving the never-saved project, then its file dialog cancelled: the project stays open with its work
+            List<string> cancelled = Answer(Press("Yes"), Press("Cancel"));
+            Click("CloseProjrbMenuItem");
+            Assert.Equal(2, cancelled.Count);
+            Assert.True(Directory.Exists(dir), "the work folder went with a cancelled save");
             string file = FirstSave(Path.Combine(work, "p.FZB"));
             Assert.True(File.Exists(file));
 

@@ -200,13 +200,18 @@ namespace FutureZBTool.Tests
         }
 
         [Fact]
-        public void DrawingsAndCommitmentLetters_BrowseTheirProjectFolders()
+        public void DrawingsAndCommitmentLetters_BrowseTheirProjectFolders_WhereADamagedPdfIsKept()
         {
             using (ZBMainForm form = NewProject())
             {
                 Assert.True(TuZhi.To_TUZHI_Edit(form));
                 Assert.True(Directory.Exists(form.TuZhiBrowser.RootDirectory));
                 Assert.Equal("图纸", Path.GetFileName(form.TuZhiBrowser.RootDirectory.Replace('\\', '/')));
+                // chosen in the browser, a PDF that does not open stays on disk
+                string bad = form.TuZhiBrowser.RootDirectory + "\\bad.pdf";
+                File.WriteAllText(bad, "not a pdf");
+                Assert.False(form.OpenClFile(bad, false));
+                Assert.True(File.Exists(bad), "the PDF that did not open was deleted");
 
                 Assert.True(CNS.To_CNS_Finish(form));
                 Assert.True(Directory.Exists(form.TuZhiBrowser.RootDirectory));
