@@ -3,7 +3,7 @@
 # the build, the software CA lock and its driver files, the local stand-in servers, MONO_IOMAP and WINDIR.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-OUT="$ROOT/001_JingJiBiao/bin/Debug"
+OUT="$ROOT/FutureZBTool/bin/Debug"
 [ -f "$OUT/FutureZBTool.exe" ] || dotnet build "$ROOT/FutureZBTool.sln" >/dev/null
 [ -f "$ROOT/stubs/Servers/bin/Debug/ZBServers.exe" ] || dotnet build "$ROOT/stubs/Servers/Servers.csproj" >/dev/null
 sh "$ROOT/stubs/Encrypt/setup-lock.sh" >/dev/null

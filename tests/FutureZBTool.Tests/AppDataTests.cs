@@ -6,7 +6,7 @@ using Xunit;
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The data files beside the exe (001_JingJiBiao/app, copied into the test output), read through the
+    /// The data files beside the exe (FutureZBTool/app, copied into the test output), read through the
     /// program's own classes. WinForms parts: run under xvfb-run.
     /// </summary>
     public class AppDataTests
