@@ -353,12 +353,12 @@ namespace BelleTix
             {
                 return;
             }
-            // longi drives the alternating row colour, and it is reset whenever painting starts at
+            // shadedRowCount drives the alternating row colour, and it is reset whenever painting starts at
             // the top again. Each visible row-header paint advances it by one, so the striping
             // follows painting order rather than the row index.
             if (e.RowIndex <= 0)
             {
-                longi = 0;
+                shadedRowCount = 0;
             }
 
 
@@ -366,11 +366,11 @@ namespace BelleTix
             {
                 if (e.RowIndex == 0)
                 {
-                    longi = 0;
+                    shadedRowCount = 0;
                 }
                 else
                 {
-                    longi += 1;
+                    shadedRowCount += 1;
                 }
                 Image image1 = ImListTable.Images[0];//加载工具本机状态小图标
                 Image image2 = ImListTable.Images[1];//加载工具联网状态小图标
@@ -384,8 +384,8 @@ namespace BelleTix
                 Color crow = Color.FromArgb(229, 242, 248);
                 Color cback = e.CellStyle.BackColor;
                 // Even counts get the light blue stripe and odd counts get white. Hidden rows are
-                // skipped because only visible headers advance longi.
-                if (longi % 2 == 0)
+                // skipped because only visible headers advance shadedRowCount.
+                if (shadedRowCount % 2 == 0)
                 {
                     cback = crow;
                 }

@@ -5,6 +5,6 @@ namespace BelleTix
         /// <summary>
         /// 表格隔行着色时已画过的可见行数
         /// </summary>
-        private int longi = 0;
+        private int shadedRowCount = 0;
     }
 }
