@@ -463,7 +463,7 @@ namespace BelleTix
         /// <summary>
         /// Shows the stored value for each benchmark key in one message box.
         /// </summary>
-        public void cssssssss_Click()
+        public void ShowBenchmarkValues()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("直接确定:" + datalib.GetStringFromKey("zjqd") + "\r\n");
