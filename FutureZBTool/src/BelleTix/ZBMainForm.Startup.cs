@@ -44,8 +44,7 @@ namespace BelleTix
                 }
 
             }
-            NodeInfo tempNodeInfo = new NodeInfo();
-            return tempNodeInfo;
+            return new NodeInfo();
         }
         #endregion
         /// <summary>
@@ -146,16 +145,16 @@ namespace BelleTix
 
 
             #region//屏蔽打印机
-            bool b = false;
+            bool is64Bit = false;
             string OsBit = null;
             // Builds a text such as "OSBits = Bit64" and checks it for "Bit64". On 64-bit systems
             // the printer reinstall button is disabled.
             OsBit = string.Format("OSBits = {0}", OSVersionInfo.OSBits);
             if (!string.IsNullOrEmpty(OsBit) && OsBit.Contains("Bit64"))
             {
-                b = true;
+                is64Bit = true;
             }
-            if (b)
+            if (is64Bit)
             {
                 ReInstallPrinter.Enabled = false;
             }
