@@ -548,8 +548,7 @@ namespace BelleTix
                     // empty string when there is none or on error.
                     if (nType == XmlNodeType.Element && readxml.LocalName == "mianword")
                     {
-                        string filename = readxml.GetAttribute("filename");
-                        return filename;
+                        return readxml.GetAttribute("filename");
 
                     }
                 }
