@@ -29,62 +29,62 @@ namespace BelleTix
 					InitialPBBF();
 				}
 
-				bool b = false;
+				bool totalRowEdited = false;
 				if (PBBFTable.GetVariablePosition("TechTotal", ref ColInx, ref RowInx) && RowInx == e.RowIndex)
 				{
-					b = true;
+					totalRowEdited = true;
 				}
 
 				if (PBBFTable.GetVariablePosition("ManageTotal", ref ColInx, ref RowInx) && RowInx == e.RowIndex)
 				{
-					b = true;
+					totalRowEdited = true;
 				}
 
 				if (PBBFTable.GetVariablePosition("PriceTotal", ref ColInx, ref RowInx) && RowInx == e.RowIndex)
 				{
-					b = true;
+					totalRowEdited = true;
 				}
 
 				if (PBBFTable.GetVariablePosition("OtherTotal", ref ColInx, ref RowInx) && RowInx == e.RowIndex)
 				{
-					b = true;
+					totalRowEdited = true;
 				}
 
-				if (b)
+				if (totalRowEdited)
 				{
 					// Scores are only balanced to 100 for the three comprehensive-evaluation
 					// methods. Other methods leave the totals as entered.
 					if (PBBFTable.GetCellString("PBBF") == "综合评估法" || PBBFTable.GetCellString("PBBF") == "资格后审综合评估法" || PBBFTable.GetCellString("PBBF") == "资格预审综合评估法")
 					{
-						double num = PBBFTable.GetCellDouble("PriceTotal");
-						double num2 = PBBFTable.GetCellDouble("TechTotal");
-						double num3 = PBBFTable.GetCellDouble("ManageTotal");
-						double num4 = PBBFTable.GetCellDouble("OtherTotal");
+						double priceTotal = PBBFTable.GetCellDouble("PriceTotal");
+						double techTotal = PBBFTable.GetCellDouble("TechTotal");
+						double manageTotal = PBBFTable.GetCellDouble("ManageTotal");
+						double otherTotal = PBBFTable.GetCellDouble("OtherTotal");
 						// Price is recomputed from the other three scores unless the price row
 						// itself was edited. For example, technical 30, management 10 and other 5
 						// give price 100 - 30 - 5 - 10 = 55.
 						if (!PBBFTable.GetVariablePosition("PriceTotal", ref ColInx, ref RowInx) || RowInx != e.RowIndex)
 						{
-							num = 100.0 - num2 - num4 - num3;
+							priceTotal = 100.0 - techTotal - otherTotal - manageTotal;
 						}
 						// A negative price means the other three scores add up to more than 100.
 						// The method returns before any cell, textbox or dictionary entry is
 						// written, so the stored values stay as they were.
-						if (num < 0.0)
+						if (priceTotal < 0.0)
 						{
 							SetXiTongmessage(0, "施工组织设计分 + 投标人业绩评分 + 其他因素评审分三项之和已经大于100，请重新输入。");
 							return;
 						}
 						else
 						{
-							PBBFTable.SetCellString("PriceTotal", FuncLib.FloatToStr(num));
-							SGZJTB.Text = FuncLib.FloatToStr(num2);
-							ZHFTB.Text = FuncLib.FloatToStr(num3);
-							QtysTb.Text = FuncLib.FloatToStr(num4);
-							datalib.AddToDictionary("ZF", num.ToString(), "string");
-							datalib.AddToDictionary("SGFenShu", FuncLib.FloatToStr(num2), "string");
-							datalib.AddToDictionary("QTBaoJia", FuncLib.FloatToStr(num4), "string");
-							datalib.AddToDictionary("ZHPsBaoJia", FuncLib.FloatToStr(num3), "string");
+							PBBFTable.SetCellString("PriceTotal", FuncLib.FloatToStr(priceTotal));
+							SGZJTB.Text = FuncLib.FloatToStr(techTotal);
+							ZHFTB.Text = FuncLib.FloatToStr(manageTotal);
+							QtysTb.Text = FuncLib.FloatToStr(otherTotal);
+							datalib.AddToDictionary("ZF", priceTotal.ToString(), "string");
+							datalib.AddToDictionary("SGFenShu", FuncLib.FloatToStr(techTotal), "string");
+							datalib.AddToDictionary("QTBaoJia", FuncLib.FloatToStr(otherTotal), "string");
+							datalib.AddToDictionary("ZHPsBaoJia", FuncLib.FloatToStr(manageTotal), "string");
 						}
 					}
 				}
@@ -296,12 +296,12 @@ namespace BelleTix
 				}
 				// The height is 25 px for every row, hidden rows included. For example, 17 rows
 				// give 425.
-				int num5 = 0;
+				int tableHeight = 0;
 				for (int i = 0; i < PBBFTable.Rows.Count; i++)
 				{
-					num5 += 25;
+					tableHeight += 25;
 				}
-				PBBFTable.Height = num5;
+				PBBFTable.Height = tableHeight;
 			}
 			// This step runs for every column, not only column 1, so the helper text follows the
 			// method cell whatever was edited.
@@ -315,37 +315,36 @@ namespace BelleTix
 				DisplayToolHelperInfo(node, xmlPath, false);
 			}
 			PBBF.CheckPBBF(this, PBBFTable);
-			string text = exepath + "\\Picture\\评标办法.png";
-			if (System.IO.File.Exists(text))
+			string imagePath = exepath + "\\Picture\\评标办法.png";
+			if (System.IO.File.Exists(imagePath))
 			{
-				Image image = Image.FromFile(FuncLib.LocalPath(text));
-				pbbfButton.Image = image;
+				pbbfButton.Image = Image.FromFile(FuncLib.LocalPath(imagePath));
 			}
 		}
 
 		private void SetZbinfoPbbfValue()
 		{
-			int num = 0;
+			int methodIndex = 0;
 			// Codes 0 and 1 map to combo indices 0 and 1, and codes 2 to 7 map to indices 0 to 5.
 			// For example, PBBF 4 maps to index 2. When the selection already matches, nothing is
 			// reset and no template is reloaded.
 			if (zbinfo_obj.PBBF > 1)
 			{
-				num = zbinfo_obj.PBBF - 2;
+				methodIndex = zbinfo_obj.PBBF - 2;
 			}
 			else
 			{
-				num = zbinfo_obj.PBBF;
+				methodIndex = zbinfo_obj.PBBF;
 			}
 			// This early return keeps the detail pages from being wiped when the same method is
 			// chosen again.
-			if (PBBFTable.GetComBoxSelIndex("PBBF") == num)
+			if (PBBFTable.GetComBoxSelIndex("PBBF") == methodIndex)
 			{
 				return;
 			}
-			// num2 is never changed, so the template load below always runs once the method
+			// reloadTemplate is never changed, so the template load below always runs once the method
 			// differs.
-			int num2 = 1;
+			int reloadTemplate = 1;
 			if (PBBFTable.GetCellString("PBBF") == "经评审的最低投标价法")
 			{
 				zbinfo_obj.PBBF = 0;
@@ -422,26 +421,26 @@ namespace BelleTix
 			PBBFTable.SetCellString("KZJPSType", "不使用最低控制价评审");
 			datalib.AddToDictionary("KZJPSType", "不使用最低控制价评审", "string");
 			KZJBFCB.SelectedIndex = 0;
-			if (num2 != 0)
+			if (reloadTemplate != 0)
 			{
-				int num3 = 0;
-				string text = "";
+				int lockSgCells = 0;
+				string templateDir = "";
 				// Methods 0 and 1 read a template folder named exactly after the method. All other
 				// methods use the same name with a prefix, and they also get the SG cells locked
 				// below.
 				if (zbinfo_obj.PBBF == 0 || zbinfo_obj.PBBF == 1)
 				{
-					text = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Model\\ZB\\" + PBBFTable.GetCellString("PBBF");
+					templateDir = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Model\\ZB\\" + PBBFTable.GetCellString("PBBF");
 				}
 				else
 				{
-					text = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Model\\ZB\\公开招标" + PBBFTable.GetCellString("PBBF");
-					num3 = 1;
+					templateDir = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath) + "\\Model\\ZB\\公开招标" + PBBFTable.GetCellString("PBBF");
+					lockSgCells = 1;
 				}
-				PBBF.LoadPBBFXml(this, text + "\\ZBContent.xml", "");
+				PBBF.LoadPBBFXml(this, templateDir + "\\ZBContent.xml", "");
 				// Column 1 of SGGLCell rows 1 to 11 and SGCell rows 1 to 12 gets input mode 5, the
 				// same mode used when opening those pages.
-				if (num3 == 1)
+				if (lockSgCells == 1)
 				{
 					for (int i = 1; i < 12; i++)
 					{
@@ -458,11 +457,11 @@ namespace BelleTix
 		private void SetTextboxRowHeight(TextBox textBox)
 		{
 			int wMsg = 186;
-			int num = SendMessage(textBox.Handle, wMsg, IntPtr.Zero, "");
+			int lineCount = SendMessage(textBox.Handle, wMsg, IntPtr.Zero, "");
 			// The textbox height is the font height times the count returned by SendMessage, plus
 			// 5 pixels. For example, a 12 px font and 3 lines give 41.
-			int num2 = textBox.Font.Height * num;
-			textBox.ClientSize = new Size(textBox.ClientSize.Width, num2 + 5);
+			int textHeight = textBox.Font.Height * lineCount;
+			textBox.ClientSize = new Size(textBox.ClientSize.Width, textHeight + 5);
 		}
 
 		public void ShowStepBt(bool bv)
@@ -472,12 +471,12 @@ namespace BelleTix
 		private void PBBFTable_ONCzcTableButtonClick(int col, int row)
 		{
 			string cellVariable = PBBFTable.GetCellVariable(col, row);
-			string text = "";
+			string methodSuffix = "";
 			// Only methods 2 to 7 add their code as a suffix to helper keys. Methods 0 and 1 use
 			// the plain key.
 			if (zbinfo_obj.PBBF == 2 || zbinfo_obj.PBBF == 3 || zbinfo_obj.PBBF == 4 || zbinfo_obj.PBBF == 5 || zbinfo_obj.PBBF == 6 || zbinfo_obj.PBBF == 7)
 			{
-				text = zbinfo_obj.PBBF.ToString();
+				methodSuffix = zbinfo_obj.PBBF.ToString();
 			}
 			if (cellVariable == "PriceTotalBt")
 			{
@@ -509,7 +508,7 @@ namespace BelleTix
                     HLXzfTB.Visible = true;
                     SetCellWidth(JingJiHLCell);
                     PBBF.CheckTBBJ(this);
-                    ChangeToolHelperInfo("Tbbjzdf" + text);
+                    ChangeToolHelperInfo("Tbbjzdf" + methodSuffix);
                 }
                 else if (zbinfo_obj.PBBF == 2 || zbinfo_obj.PBBF == 5)
                 {
@@ -529,7 +528,7 @@ namespace BelleTix
                     label2.Visible = false;
                     HLXzfTB.Visible = false;
                     PBBF.CheckTBBJ(this);
-                    ChangeToolHelperInfo("Tbbjzdf" + text);
+                    ChangeToolHelperInfo("Tbbjzdf" + methodSuffix);
                 }
                 radio_fs1_Checked();
 				JingJiHLCell.SetRowHeight(1, JingJiHLCell.GetRowBestHeight(1), 1, 0);
@@ -544,7 +543,7 @@ namespace BelleTix
 				MainTab.SelectedTab = SGTB;
 				SetCellWidth(SGCell);
 				PBBF.CheckShiGong(this);
-				ChangeToolHelperInfo("SgzzsjLast" + text);
+				ChangeToolHelperInfo("SgzzsjLast" + methodSuffix);
 				// Method 1 keeps column 1 editable. Every other method sets it to mode 5.
 				if (zbinfo_obj.PBBF != 1)
 				{
@@ -585,7 +584,7 @@ namespace BelleTix
 				MainTab.SelectedTab = QTTB;
 				SetCellWidth(QtCell);
 				PBBF.CheckQiTa(this);
-				ChangeToolHelperInfo("Qtysps" + text);
+				ChangeToolHelperInfo("Qtysps" + methodSuffix);
 			}
 			else if (cellVariable == "DesignAndReviewBtn")
 			{
@@ -597,7 +596,7 @@ namespace BelleTix
 				MainTab.SelectedTab = SGTB;
 				SetCellWidth(SGGLCell);
 				PBBF.CheckShiGong(this);
-				ChangeToolHelperInfo("DesignAndReviewBtn" + text);
+				ChangeToolHelperInfo("DesignAndReviewBtn" + methodSuffix);
 				for (int i = 1; i < 13; i++)
 				{
 					SGGLCell.SetCellInput(1, i, 0, 5);
@@ -612,7 +611,7 @@ namespace BelleTix
 				}
 				MainTab.SelectedTab = PBRWTJTB;
 				SetCellWidth(SGGLCell);
-				ChangeToolHelperInfo("DesignAndReviewBtn" + text);
+				ChangeToolHelperInfo("DesignAndReviewBtn" + methodSuffix);
 				for (int i = 1; i < 13; i++)
 				{
 					SGGLCell.SetCellInput(1, i, 0, 5);
@@ -646,12 +645,12 @@ namespace BelleTix
 		private void ChangeFeiLvBT_Click(object sender, EventArgs e)
 		{
 			string stringFromKey = datalib.GetStringFromKey("ZBJingjibiaopath");
-			string text = CurrentPjInfo.SavePath + "\\" + stringFromKey;
+			string jjbFile = CurrentPjInfo.SavePath + "\\" + stringFromKey;
 			// Because of short-circuiting, fee rates are changed only when the economic file
 			// exists, and the comparison runs only for Q&A documents after a successful change.
-			if (File.Exists(text) && JingJiBiaoMS.ChangeFeiLv(CurrentPjInfo, datalib, text) && CurrentPjInfo.PjType == "答疑文件")
+			if (File.Exists(jjbFile) && JingJiBiaoMS.ChangeFeiLv(CurrentPjInfo, datalib, jjbFile) && CurrentPjInfo.PjType == "答疑文件")
 			{
-				string text2 = datalib.GetStringFromKey("DYJingjibiaopath");
+				string lastJjbName = datalib.GetStringFromKey("DYJingjibiaopath");
 				// The previous economic file is copied only the first time, while the folder is
 				// missing. Later runs compare against that first snapshot and the stored name.
 				if (!Directory.Exists(CurrentPjInfo.SavePath + "\\上次经济标"))
@@ -659,14 +658,14 @@ namespace BelleTix
 					Directory.CreateDirectory(CurrentPjInfo.SavePath + "\\上次经济标");
 					string destFileName = CurrentPjInfo.SavePath + "\\上次经济标\\" + stringFromKey;
 					File.Copy(CurrentPjInfo.SavePath + "\\" + stringFromKey, destFileName, overwrite: true);
-					text2 = stringFromKey;
-					datalib.AddToDictionary("DYJingjibiaopath", text2, "string");
+					lastJjbName = stringFromKey;
+					datalib.AddToDictionary("DYJingjibiaopath", lastJjbName, "string");
 				}
 				testfuhe.frmCheck frmCheck = new testfuhe.frmCheck
 				{
 					Visible = true
 				};
-				frmCheck.CheckZb(text, CurrentPjInfo.SavePath + "\\上次经济标\\" + text2, CurrentPjInfo.SavePath + "\\工程量清单答疑.pdf");
+				frmCheck.CheckZb(jjbFile, CurrentPjInfo.SavePath + "\\上次经济标\\" + lastJjbName, CurrentPjInfo.SavePath + "\\工程量清单答疑.pdf");
 				frmCheck.Dispose();
 			}
 		}
@@ -688,15 +687,15 @@ namespace BelleTix
 				{
 					MainMessageForm.SetTotalProgreeBarValue(icount);
 					string directoryName = Path.GetDirectoryName(path);
-					string text = PDFConverter.Print(this, path, directoryName, MainMessageForm, false);
-					if (text != "" && File.Exists(text))
+					string pdfFile = PDFConverter.Print(this, path, directoryName, MainMessageForm, false);
+					if (pdfFile != "" && File.Exists(pdfFile))
 					{
-						node.Text = Path.GetFileName(text);
-						string value = CurrentPjInfo.SavePath + "\\";
+						node.Text = Path.GetFileName(pdfFile);
+						string savePathPrefix = CurrentPjInfo.SavePath + "\\";
 						// The SavePath prefix and its separator are stripped, so the tooltip stays
 						// relative, like the paths read above.
-						text = text.Remove(0, value.Length);
-						node.ToolTipText = text;
+						pdfFile = pdfFile.Remove(0, savePathPrefix.Length);
+						node.ToolTipText = pdfFile;
 						// This assumes every converted node has a parent, so a root node holding a
 						// .doc would fail here.
 						node.Parent.Expand();
