@@ -799,27 +799,27 @@ namespace BelleTix
         /// </summary>
         public void saveJZJJSFS()
         {
-            string s2 = "";
+            string correctionText = "";
             if (radio_fs1.Checked)
             {
-                s2 = "基准价修正方式：采用该方式的,评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变其基准价的计算。";
+                correctionText = "基准价修正方式：采用该方式的,评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变其基准价的计算。";
             }
             else if (radio_fs2.Checked)
             {
-                s2 = "基准价修正方式：采用该方式的,评标结束后,除确认存在评委评审和计算错误外,方法一和方法二的评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变。";
+                correctionText = "基准价修正方式：采用该方式的,评标结束后,除确认存在评委评审和计算错误外,方法一和方法二的评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变。";
 
             }
             else if (radio_fs3.Checked)
             {
-                s2 = "基准价修正方式：采用该方式的,评标结束后,除确认存在计算错误外,方法一和方法二的评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变。";
+                correctionText = "基准价修正方式：采用该方式的,评标结束后,除确认存在计算错误外,方法一和方法二的评标基准价不因招投标当事人质疑、投诉、复议以及其它任何情形而改变。";
             }
 
-            string s1 = "";
-            string s3 = "";
-            string s6 = "";
-            string s7 = "";
-            string s4 = "评标基准价计算与修正方式：\r\n";
-            string s5 = "在投标文件开启(解密)前由投标人代表随机抽取确定上述方法之一作为投标报价的评审标准。\r\n";
+            string ff1Text = "";
+            string ff2Text = "";
+            string ff3Text = "";
+            string ff4Text = "";
+            string heading = "评标基准价计算与修正方式：\r\n";
+            string drawText = "在投标文件开启(解密)前由投标人代表随机抽取确定上述方法之一作为投标报价的评审标准。\r\n";
             // Index 0 rebuilds the method 1–3 panels and saves the combined text. Any other index
             // shows only panel_ff5 and saves nothing. Both branches act only for PBBF values 1, 2,
             // 4, 5 and 7.
@@ -828,9 +828,9 @@ namespace BelleTix
                 if (zbinfo_obj.PBBF == 1 || zbinfo_obj.PBBF == 2 || zbinfo_obj.PBBF == 4 || zbinfo_obj.PBBF == 5 || zbinfo_obj.PBBF == 7)
                 {
                     RemovePanel();
-                    s1 = label76.Text;
-                    s3 = label65.Text;
-                    s7 = label7.Text;
+                    ff1Text = label76.Text;
+                    ff2Text = label65.Text;
+                    ff4Text = label7.Text;
                     checkBox_ff1.Checked = true;
                     checkBox_ff2.Checked = true;
                     checkBox_ff3.Checked = true;
@@ -850,16 +850,16 @@ namespace BelleTix
                     checkBox_ff4.Visible = true;
 
                     List<CheckBox> checkboxlist = new List<CheckBox>() { checkBox_ff1, checkBox_ff2, checkBox_ff3, checkBox_ff4 };
-                    List<string> stringlist = new List<string>() { s1, s3, s6, s7 };
+                    List<string> stringlist = new List<string>() { ff1Text, ff2Text, ff3Text, ff4Text };
 
-                    string s8 = "";
-                    // Each checked box adds its matching label text in order. s6 stays empty, so
+                    string chosenText = "";
+                    // Each checked box adds its matching label text in order. ff3Text stays empty, so
                     // checking ff3 adds only a blank line.
                     for (int i = 0; i < checkboxlist.Count; i++)
                     {
                         if (checkboxlist[i].Checked)
                         {
-                            s8 = s8 + stringlist[i] + "\r\n";
+                            chosenText = chosenText + stringlist[i] + "\r\n";
                         }
 
                     }
@@ -870,7 +870,7 @@ namespace BelleTix
                     // The saved text is the heading, then the chosen method texts, then the
                     // random-draw sentence, then the correction-mode sentence. Every call replaces
                     // the previous value.
-                    datalib.AddToDictionary("JZJJSFS", s4 + s8 + s5 + s2, "string");//向字典里面添加或者更换元素
+                    datalib.AddToDictionary("JZJJSFS", heading + chosenText + drawText + correctionText, "string");//向字典里面添加或者更换元素
                 }
             }
             else
@@ -1010,10 +1010,10 @@ namespace BelleTix
 
             try
             {
-                int num1 = Convert.ToInt32(txt.Text);
+                int k2 = Convert.ToInt32(txt.Text);
                 // K2 must be an integer from 84 to 100 inclusive. Anything else, non-numbers
                 // included, cancels the focus change.
-                if (num1 < 84 || num1 > 100)
+                if (k2 < 84 || k2 > 100)
                 {
                     MessageBox.Show("填写标准设定为84%—100%，请填写该区间的整数值。");
                     e.Cancel = true;
@@ -1031,11 +1031,11 @@ namespace BelleTix
         {
             try
             {
-                double num2 = Convert.ToDouble(txt_pcl2.Text);
-                double num3 = Convert.ToDouble(txt_pcl3.Text);
+                double positiveDeduction = Convert.ToDouble(txt_pcl2.Text);
+                double negativeDeduction = Convert.ToDouble(txt_pcl3.Text);
                 // A numeric value that breaks the 1.5× rule only shows a warning and still lets
                 // focus leave. Only a parse failure cancels.
-                if (!(num2 >= num3 * 1.5))
+                if (!(positiveDeduction >= negativeDeduction * 1.5))
                 {
                     MessageBox.Show("正偏离扣分标准不能低于负偏离扣分标准的1.5倍!");
                 }
