@@ -512,8 +512,7 @@ namespace BelleTix
             r++;
             PBBFTable.SetCellString(0, r, "暗标编制要求");
             PBBFTable.SetCellReadOnly(0, r, true);
-            // Type 2 is passed as a raw number here, not through the CellTypeSetting enum.
-            PBBFTable.SetCellType(1, r, 2);
+            PBBFTable.SetCellType(1, r, IntEx.ToInt32(CellTypeSetting.CellTypeEnum.typeText));
             PBBFTable.SetCellReadOnly(2, r, true);
             PBBFTable.SetCellVariable(1, r, "AnBiaoBZYQ");
             r++;
@@ -600,7 +599,7 @@ namespace BelleTix
             r++;
             PBBFTable.SetCellString(0, r, "投标人业绩评分");
             PBBFTable.SetCellReadOnly(0, r, true);
-            PBBFTable.SetCellType(1, r, 2);
+            PBBFTable.SetCellType(1, r, IntEx.ToInt32(CellTypeSetting.CellTypeEnum.typeText));
             PBBFTable.SetCellVariable(1, r, "ManageTotal");
             // Business performance scoring is shown but both disabled and read-only, so the user
             // cannot edit it here.
