@@ -216,10 +216,10 @@ namespace BelleTix
         /// </summary>
         private static bool Checksignal(ZBMainForm Mform)
         {
-            CzcTable.CzcTable task = Mform.CheckResultTable;
+            CzcTable.CzcTable resultTable = Mform.CheckResultTable;
             // Clears the result table, so only this run's results are shown.
-            task.SetRows(0);
-            bool b = true;
+            resultTable.SetRows(0);
+            bool allSigned = true;
 
             //验证签章
             string docname = Mform.datalib.GetStringFromKey("工程量清单PDF");
@@ -233,16 +233,16 @@ namespace BelleTix
                 // is the reason it failed.
                 if (strret != "")
                 {
-                    CheckZB.ShowResult(task, "工程量清单PDF", "签章验证", strret, "", false);
+                    CheckZB.ShowResult(resultTable, "工程量清单PDF", "签章验证", strret, "", false);
                     Log.WriteLog("Error", "工程量清单PDF" + strret);
-                    b = false;
+                    allSigned = false;
                 }
             }
             catch (Exception)
             {
-                CheckZB.ShowResult(task, "工程量清单PDF", "签章验证", "未能进行签章验证！", "", false);
+                CheckZB.ShowResult(resultTable, "工程量清单PDF", "签章验证", "未能进行签章验证！", "", false);
                 Log.WriteLog("Error", "工程量清单未能进行签章验证！");
-                b = false;
+                allSigned = false;
             }
 
 
@@ -253,20 +253,20 @@ namespace BelleTix
                 string strret = CheckZB.CheckSignature(Mform.PDFReader, 1, fullname);
                 if (strret != "")
                 {
-                    CheckZB.ShowResult(task, "招标文件标书PDF", "签章验证", strret, "", false);
+                    CheckZB.ShowResult(resultTable, "招标文件标书PDF", "签章验证", strret, "", false);
                     Log.WriteLog("Error", "招标文件标书PDF" + strret);
-                    b = false;
+                    allSigned = false;
                 }
             }
             catch (Exception)
             {
-                CheckZB.ShowResult(task, "招标文件标书PDF", "签章验证", "未能进行签章验证！", "", false);
+                CheckZB.ShowResult(resultTable, "招标文件标书PDF", "签章验证", "未能进行签章验证！", "", false);
                 Log.WriteLog("Error", "招标文件标书PDF未能进行签章验证！");
-                b = false;
+                allSigned = false;
             }
 
             //委托书签章
-            if (Mform.zbinfo_obj.IsWeiTuo == 0) return b;
+            if (Mform.zbinfo_obj.IsWeiTuo == 0) return allSigned;
             docname = Mform.datalib.GetStringFromKey("保证金委托书PDF");
             fullname = Mform.CurrentPjInfo.SavePath + "\\签章文件\\" + docname;
             try
@@ -274,25 +274,25 @@ namespace BelleTix
                 string strret = CheckZB.CheckSignature(Mform.PDFReader, 1,fullname);
                 if (strret != "")
                 {
-                    CheckZB.ShowResult(task,"保证金委托书PDF","签章验证",strret,"",false);
+                    CheckZB.ShowResult(resultTable,"保证金委托书PDF","签章验证",strret,"",false);
                     Log.WriteLog("Error","保证金委托书PDF" + strret);
-                    b = false;
+                    allSigned = false;
                 }
             }
             catch (Exception)
             {
-                CheckZB.ShowResult(task, "保证金委托书PDF", "签章验证", "未能进行签章验证！", "", false);
+                CheckZB.ShowResult(resultTable, "保证金委托书PDF", "签章验证", "未能进行签章验证！", "", false);
                 Log.WriteLog("Error", "保证金委托书PDF未能进行签章验证！");
-                b = false;
+                allSigned = false;
             }
 
 
-            if (b)
+            if (allSigned)
             {
-                CheckZB.ShowResult(task, "生成招标文件", "", "正在生成招标文件...", "", false);
+                CheckZB.ShowResult(resultTable, "生成招标文件", "", "正在生成招标文件...", "", false);
             }
 
-            return b;
+            return allSigned;
         }
 
         /// <summary>
@@ -1370,13 +1370,13 @@ namespace BelleTix
                         w.WriteAttributeString("YQNR", xinyu1);
                         string xinyu2 = Mform.ZGPSTable.GetCellString(1, 26);
                         w.WriteAttributeString("CLYQ", xinyu2);
-                        string s1 = Mform.ZGPSTable.GetCellString(1, 29);
-                        w.WriteAttributeString("ZXKCL", s1);
-                        string s2 = Mform.ZGPSTable.GetCellString(1, 28);
-                        string s3 = Mform.ZGPSTable.GetCellString(1, 30);
+                        string zxkcl = Mform.ZGPSTable.GetCellString(1, 29);
+                        w.WriteAttributeString("ZXKCL", zxkcl);
+                        string tbrkcl1 = Mform.ZGPSTable.GetCellString(1, 28);
+                        string tbrkcl2 = Mform.ZGPSTable.GetCellString(1, 30);
                         // TBRKCL joins two cells with a comma, for example "a" and "b" give "a,b".
                         // When both are empty it gives ",".
-                        w.WriteAttributeString("TBRKCL", s2 + "," + s3);
+                        w.WriteAttributeString("TBRKCL", tbrkcl1 + "," + tbrkcl2);
                         w.WriteEndElement();
                     }
                     else
