@@ -649,17 +649,17 @@ namespace BelleTix
                                     //对齐处理
                                     cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                                     //以下为合并处理
-                                    int a = 0;
-                                    int b = 0;
-                                    int e = 0;
-                                    int h = 0;
+                                    int startCol = 0;
+                                    int startRow = 0;
+                                    int endCol = 0;
+                                    int endRow = 0;
 
-                                    if (myCell[ni].GetMergeRange(j, i, ref a, ref b, ref e, ref h) != 0)
+                                    if (myCell[ni].GetMergeRange(j, i, ref startCol, ref startRow, ref endCol, ref endRow) != 0)
                                     {
-                                        if (i == b & j == a)
+                                        if (i == startRow & j == startCol)
                                         {
-                                            if (h - b + 1 > 1) { cell.Rowspan = h - b + 1; }
-                                            if (e - a + 1 > 1) { cell.Colspan = e - a + 1; }
+                                            if (endRow - startRow + 1 > 1) { cell.Rowspan = endRow - startRow + 1; }
+                                            if (endCol - startCol + 1 > 1) { cell.Colspan = endCol - startCol + 1; }
                                             try
                                             {
                                                 table.AddCell(cell, i - istartrow[ni], j - 1);
