@@ -167,51 +167,51 @@ namespace testfuhe
 				{
 					return 1;
 				}
-				string text = Application.StartupPath;
-				text = text.TrimEnd('\\');
-				string text2 = "";
+				string startupDir = Application.StartupPath;
+				startupDir = startupDir.TrimEnd('\\');
+				string xsdFile = "";
 				// jsfs "1" or "2" picks the VAT schema and "0" the plain one. Any other value
 				// leaves the path empty, so the existence check below fails.
 				if (Globalspace.jsfs == "1" || Globalspace.jsfs == "2")
 				{
-					text2 = text + "\\2013南京建设工程数据交换标准(招标)增值税.xsd";
+					xsdFile = startupDir + "\\2013南京建设工程数据交换标准(招标)增值税.xsd";
 				}
 				else if (Globalspace.jsfs == "0")
 				{
-					text2 = text + "\\2013南京建设工程数据交换标准(招标).xsd";
+					xsdFile = startupDir + "\\2013南京建设工程数据交换标准(招标).xsd";
 				}
-				if (!File.Exists(text2))
+				if (!File.Exists(xsdFile))
 				{
 					// Problems with the tender schema or tender file stop only a tender check. For
 					// bid and control-price checks they are just logged, and the check goes on to
 					// the second file.
 					if (iType == 0)
 					{
-						MessageBox.Show(text2 + "文件不存在！", Text);
+						MessageBox.Show(xsdFile + "文件不存在！", Text);
 						return 0;
 					}
-					LogClass.WriteException(text2 + "文件不存在！");
+					LogClass.WriteException(xsdFile + "文件不存在！");
 				}
 				DocSchemaValidator docSchemaValidator = new DocSchemaValidator();
-				string text3 = docSchemaValidator.ValidateSchema(text2);
-				if (!string.IsNullOrEmpty(text3))
+				string schemaError = docSchemaValidator.ValidateSchema(xsdFile);
+				if (!string.IsNullOrEmpty(schemaError))
 				{
 					if (iType == 0)
 					{
-						MessageBox.Show(text2 + "格式检查错误！！\r\n" + text3, Text);
+						MessageBox.Show(xsdFile + "格式检查错误！！\r\n" + schemaError, Text);
 						return 0;
 					}
-					LogClass.WriteException(text2 + "格式检查错误！\r\n" + text3);
+					LogClass.WriteException(xsdFile + "格式检查错误！\r\n" + schemaError);
 				}
-				text3 = docSchemaValidator.ValidateAgainstSchema(strZbfile, text2);
-				if (!string.IsNullOrEmpty(text3))
+				schemaError = docSchemaValidator.ValidateAgainstSchema(strZbfile, xsdFile);
+				if (!string.IsNullOrEmpty(schemaError))
 				{
 					if (iType == 0)
 					{
-						MessageBox.Show("招标文件没有通过xsd检查！\r\n" + text3, Text);
+						MessageBox.Show("招标文件没有通过xsd检查！\r\n" + schemaError, Text);
 						return 0;
 					}
-					LogClass.WriteException("招标文件没有通过xsd检查！\r\n" + text3);
+					LogClass.WriteException("招标文件没有通过xsd检查！\r\n" + schemaError);
 				}
 				if (1 == iType || 2 == iType)
 				{
@@ -219,41 +219,41 @@ namespace testfuhe
 					{
 						if (Globalspace.jsfs == "1" || Globalspace.jsfs == "2")
 						{
-							text2 = text + "\\2013南京建设工程数据交换标准(投标)增值税.xsd";
+							xsdFile = startupDir + "\\2013南京建设工程数据交换标准(投标)增值税.xsd";
 						}
 						else if (Globalspace.jsfs == "0")
 						{
-							text2 = text + "\\2013南京建设工程数据交换标准(投标).xsd";
+							xsdFile = startupDir + "\\2013南京建设工程数据交换标准(投标).xsd";
 						}
 					}
 					else if (2 == iType)
 					{
 						if (Globalspace.jsfs == "1" || Globalspace.jsfs == "2")
 						{
-							text2 = text + "\\2013南京建设工程数据交换标准(招标控制价)增值税.xsd";
+							xsdFile = startupDir + "\\2013南京建设工程数据交换标准(招标控制价)增值税.xsd";
 						}
 						else if (Globalspace.jsfs == "0")
 						{
-							text2 = text + "\\2013南京建设工程数据交换标准(招标控制价).xsd";
+							xsdFile = startupDir + "\\2013南京建设工程数据交换标准(招标控制价).xsd";
 						}
 					}
 					// For the bid or control-price file, a missing, malformed or failed schema
 					// always stops the check.
-					if (!File.Exists(text2))
+					if (!File.Exists(xsdFile))
 					{
-						MessageBox.Show(text2 + "文件不存在！", Text);
+						MessageBox.Show(xsdFile + "文件不存在！", Text);
 						return 0;
 					}
-					text3 = docSchemaValidator.ValidateSchema(text2);
-					if (!string.IsNullOrEmpty(text3))
+					schemaError = docSchemaValidator.ValidateSchema(xsdFile);
+					if (!string.IsNullOrEmpty(schemaError))
 					{
-						MessageBox.Show(text2 + "格式检查错误！！\r\n" + text3, Text);
+						MessageBox.Show(xsdFile + "格式检查错误！！\r\n" + schemaError, Text);
 						return 0;
 					}
-					text3 = docSchemaValidator.ValidateAgainstSchema(strTbfile, text2);
-					if (text3 != string.Empty)
+					schemaError = docSchemaValidator.ValidateAgainstSchema(strTbfile, xsdFile);
+					if (schemaError != string.Empty)
 					{
-						MessageBox.Show(strInfo + "没有通过xsd检查！\r\n" + text3, Text);
+						MessageBox.Show(strInfo + "没有通过xsd检查！\r\n" + schemaError, Text);
 						return 0;
 					}
 				}
@@ -274,9 +274,9 @@ namespace testfuhe
 		/// </summary>
 		private bool checkBdbmXmmc(int iType, string strJJB)
 		{
-			string text = "";
-			string text2 = "";
-			int num = 0;
+			string billSectionNo = "";
+			string tenderSectionNo = "";
+			int attributeCount = 0;
 			try
 			{
 				XmlTextReader xmlTextReader = new XmlTextReader(strblkfile);
@@ -296,8 +296,8 @@ namespace testfuhe
 							{
 								continue;
 							}
-							num = xmlTextReader.AttributeCount;
-							for (int i = 0; i < num; i++)
+							attributeCount = xmlTextReader.AttributeCount;
+							for (int i = 0; i < attributeCount; i++)
 							{
 								xmlTextReader.MoveToAttribute(i);
 								if (xmlTextReader.LocalName.Equals("str", StringComparison.CurrentCultureIgnoreCase))
@@ -308,14 +308,14 @@ namespace testfuhe
 						}
 						else if (xmlTextReader.LocalName.Equals("biaoduanbm", StringComparison.CurrentCultureIgnoreCase) && xmlTextReader.HasAttributes)
 						{
-							num = xmlTextReader.AttributeCount;
-							for (int j = 0; j < num; j++)
+							attributeCount = xmlTextReader.AttributeCount;
+							for (int j = 0; j < attributeCount; j++)
 							{
 								xmlTextReader.MoveToAttribute(j);
 								if (xmlTextReader.LocalName.Equals("str", StringComparison.CurrentCultureIgnoreCase))
 								{
-									text2 = xmlTextReader.Value;
-									FileImage.GetXmlValue(ref text2);
+									tenderSectionNo = xmlTextReader.Value;
+									FileImage.GetXmlValue(ref tenderSectionNo);
 								}
 							}
 						}
@@ -327,7 +327,7 @@ namespace testfuhe
 					xmlTextReader.Close();
 					LogClass.ExceptionLog(ex);
 				}
-				bool flag = false;
+				bool foundJingJiBiao = false;
 				XmlTextReader xmlTextReader2 = new XmlTextReader(strJJB);
 				xmlTextReader2.XmlResolver = null;
 				try
@@ -336,21 +336,21 @@ namespace testfuhe
 					{
 						if (XmlNodeType.Element == xmlTextReader2.NodeType && xmlTextReader2.LocalName.Equals("JingJiBiao", StringComparison.CurrentCultureIgnoreCase))
 						{
-							flag = true;
+							foundJingJiBiao = true;
 							if (!xmlTextReader2.HasAttributes)
 							{
 								// A JingJiBiao element without attributes leaves the section
 								// number empty, so the comparison below fails.
 								break;
 							}
-							num = xmlTextReader2.AttributeCount;
-							for (int k = 0; k < num; k++)
+							attributeCount = xmlTextReader2.AttributeCount;
+							for (int k = 0; k < attributeCount; k++)
 							{
 								xmlTextReader2.MoveToAttribute(k);
 								if (xmlTextReader2.LocalName.Equals("BiaoDuanNO", StringComparison.CurrentCultureIgnoreCase))
 								{
-									text = xmlTextReader2.Value;
-									FileImage.GetXmlValue(ref text);
+									billSectionNo = xmlTextReader2.Value;
+									FileImage.GetXmlValue(ref billSectionNo);
 								}
 							}
 							// Only the first JingJiBiao element is examined.
@@ -364,20 +364,20 @@ namespace testfuhe
 					xmlTextReader2.Close();
 					LogClass.ExceptionLog(ex2);
 				}
-				if (!flag)
+				if (!foundJingJiBiao)
 				{
 					MessageBox.Show(strJJB + "没有发现JingJiBiao节点！", Text);
 					return false;
 				}
-				bool flag2 = false;
+				bool sectionNosMatch = false;
 				// Both numbers must be non-empty and match exactly, case included.
-				if (!string.IsNullOrEmpty(text2) && !string.IsNullOrEmpty(text) && text2.Equals(text))
+				if (!string.IsNullOrEmpty(tenderSectionNo) && !string.IsNullOrEmpty(billSectionNo) && tenderSectionNo.Equals(billSectionNo))
 				{
-					flag2 = true;
+					sectionNosMatch = true;
 				}
-				if (!flag2)
+				if (!sectionNosMatch)
 				{
-					LogClass.WriteException("招标文件标段编号：" + text2 + "，导入的工程量清单标段编号：" + text);
+					LogClass.WriteException("招标文件标段编号：" + tenderSectionNo + "，导入的工程量清单标段编号：" + billSectionNo);
 					switch (iType)
 					{
 					case 0:
@@ -407,16 +407,16 @@ namespace testfuhe
 		/// </summary>
 		private int Fhjc(IntPtr hd, string strZbfile, string strTbfile, int iType)
 		{
-			int num = 0;
-			string text = "";
+			int result = 0;
+			string reportFile = "";
 			if (iType == 0)
 			{
-				text = Path.GetDirectoryName(strZbfile) + "\\Report.txt";
+				reportFile = Path.GetDirectoryName(strZbfile) + "\\Report.txt";
 				strJJBFile = Path.GetFileNameWithoutExtension(strZbfile);
 			}
 			else
 			{
-				text = Path.GetDirectoryName(strTbfile) + "\\Report.txt";
+				reportFile = Path.GetDirectoryName(strTbfile) + "\\Report.txt";
 				strJJBFile = Path.GetFileNameWithoutExtension(strTbfile);
 			}
 			try
@@ -430,25 +430,25 @@ namespace testfuhe
 				{
 					// Result codes: 0 means error, 1 means failed, 2 means passed. Any other
 					// nonzero value is handled like 1 but without the message.
-					num = jJB.ChkZbFile(strZbfile);
+					result = jJB.ChkZbFile(strZbfile);
 				}
 				else if (1 == iType)
 				{
-					num = jJB.ChkZbTbFile(strZbfile, strTbfile);
+					result = jJB.ChkZbTbFile(strZbfile, strTbfile);
 				}
 				else if (2 == iType)
 				{
-					num = jJB.ChkbZbkzj(strZbfile, strTbfile);
+					result = jJB.ChkbZbkzj(strZbfile, strTbfile);
 				}
 				Application.DoEvents();
-				if (num == 0)
+				if (result == 0)
 				{
 					MessageBox.Show("程序执行发生错误！", Text);
 					return 0;
 				}
 				// On a pass the whole grid becomes one message cell. The dialog is shown only if
 				// there are warnings, and the method returns 2.
-				if (num == 2)
+				if (result == 2)
 				{
 					cellCheckErr.MergeCells(0, 0, cellCheckErr.GetCols(0), cellCheckErr.GetRows(0));
 					cellCheckErr.SetCellString(0, 0, 0, "通过符合检查。");
@@ -456,7 +456,7 @@ namespace testfuhe
 					{
 						try
 						{
-							ShowWaring(text);
+							ShowWaring(reportFile);
 						}
 						catch (Exception ex)
 						{
@@ -464,18 +464,18 @@ namespace testfuhe
 						}
 					}
 					jJB = null;
-					return num;
+					return result;
 				}
-				if (1 == num)
+				if (1 == result)
 				{
 					MessageBox.Show(strInfo + "没有通过符合性检查！", Text);
 				}
-				if (File.Exists(text))
+				if (File.Exists(reportFile))
 				{
 					try
 					{
 						cellCheckErr.ResetContent();
-						string[] array = File.ReadAllLines(text);
+						string[] array = File.ReadAllLines(reportFile);
 						// Reports over 10000 lines are split across sheets. Smaller ones are
 						// imported directly.
 						if (10000 < array.Length)
@@ -495,7 +495,7 @@ namespace testfuhe
 						else
 						{
 							array = null;
-							cellCheckErr.ImportTextFile(4, "|", text, -1);
+							cellCheckErr.ImportTextFile(4, "|", reportFile, -1);
 							if (!SetCellFormat(cellCheckErr))
 							{
 								btnOK.Enabled = true;
@@ -513,7 +513,7 @@ namespace testfuhe
 					{
 						try
 						{
-							global::System.Diagnostics.Process.Start(text);
+							global::System.Diagnostics.Process.Start(reportFile);
 						}
 						catch (Exception ex2)
 						{
@@ -548,11 +548,11 @@ namespace testfuhe
 				{
 					btnOK.Enabled = true;
 				}
-				int num2 = 0;
+				int rowHeight = 0;
 				for (int i = 1; i < cellCheckErr.GetRows(0); i++)
 				{
 					cellCheckErr.SetCellNumType(0, i, 0, 7);
-					int num3 = 0;
+					int colorIndex = 0;
 					for (int j = 1; j < cellCheckErr.GetCols(0); j++)
 					{
 						if (i == 1 || j == 1)
@@ -567,14 +567,14 @@ namespace testfuhe
 						// odd rows keeps the UI responsive on long reports.
 						if (i % 2 != 0)
 						{
-							num3 = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(240, 248, 252)), 1);
-							cellCheckErr.SetCellBackColor(j, i, 0, num3);
+							colorIndex = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(240, 248, 252)), 1);
+							cellCheckErr.SetCellBackColor(j, i, 0, colorIndex);
 							Application.DoEvents();
 						}
 						else
 						{
-							num3 = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(248, 248, 248)), 1);
-							cellCheckErr.SetCellBackColor(j, i, 0, num3);
+							colorIndex = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(248, 248, 248)), 1);
+							cellCheckErr.SetCellBackColor(j, i, 0, colorIndex);
 						}
 						// A cell holding just two quote characters is an empty quoted field, so it
 						// is cleared.
@@ -586,8 +586,8 @@ namespace testfuhe
 						cellCheckErr.SetCellTextStyle(j, i, 0, 2);
 						cellCheckErr.SetCellInput(j, i, 0, 5);
 					}
-					num2 = cellCheckErr.GetRowBestHeight(i) + 5;
-					cellCheckErr.SetRowHeight(1, num2, i, 0);
+					rowHeight = cellCheckErr.GetRowBestHeight(i) + 5;
+					cellCheckErr.SetRowHeight(1, rowHeight, i, 0);
 				}
 				cellCheckErr.SetFixedRow(1, 1);
 				btnOK.Enabled = true;
@@ -603,9 +603,9 @@ namespace testfuhe
 		/// </summary>
 		private void SetCellCol(int iRow, int iSheet = 0, string[] arrayCellValues = null)
 		{
-			int num = 0;
+			int rowHeight = 0;
 			cellCheckErr.SetCellNumType(0, iRow, iSheet, 7);
-			int num2 = 0;
+			int colorIndex = 0;
 			for (int i = 1; i < 7; i++)
 			{
 				if (arrayCellValues != null)
@@ -633,14 +633,14 @@ namespace testfuhe
 				}
 				if (iRow % 2 != 0)
 				{
-					num2 = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(240, 248, 252)), 1);
-					cellCheckErr.SetCellBackColor(i, iRow, iSheet, num2);
+					colorIndex = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(240, 248, 252)), 1);
+					cellCheckErr.SetCellBackColor(i, iRow, iSheet, colorIndex);
 					Application.DoEvents();
 				}
 				else
 				{
-					num2 = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(248, 248, 248)), 1);
-					cellCheckErr.SetCellBackColor(i, iRow, iSheet, num2);
+					colorIndex = cellCheckErr.FindColorIndex(ColorTranslator.ToWin32(Color.FromArgb(248, 248, 248)), 1);
+					cellCheckErr.SetCellBackColor(i, iRow, iSheet, colorIndex);
 				}
 				if (arrayCellValues == null && cellCheckErr.GetCellString(i, iRow, iSheet) == "\"\"")
 				{
@@ -650,35 +650,35 @@ namespace testfuhe
 				cellCheckErr.SetCellTextStyle(i, iRow, iSheet, 2);
 				cellCheckErr.SetCellInput(i, iRow, iSheet, 5);
 			}
-			num = cellCheckErr.GetRowBestHeight(iRow) + 5;
-			cellCheckErr.SetRowHeight(1, num, iRow, iSheet);
+			rowHeight = cellCheckErr.GetRowBestHeight(iRow) + 5;
+			cellCheckErr.SetRowHeight(1, rowHeight, iRow, iSheet);
 		}
 
 		private bool WriteCellBySheets(string[] arrayLines)
 		{
-			long num = arrayLines.Length;
-			int num2 = 0;
-			string[] array = arrayLines[0].Split('|');
-			SetCellCol(1, 0, array);
+			long lineCount = arrayLines.Length;
+			int sheet = 0;
+			string[] headerFields = arrayLines[0].Split('|');
+			SetCellCol(1, 0, headerFields);
 			cellCheckErr.SetRows(10001, 0);
 			cellCheckErr.SetCols(7, 0);
 			// Data rows start at 2, below the header.
-			int num3 = 2;
-			for (int i = 1; i < num; i++)
+			int row = 2;
+			for (int i = 1; i < lineCount; i++)
 			{
 				if (i % 10000 == 0)
 				{
-					num2++;
-					num3 = 2;
+					sheet++;
+					row = 2;
 					int totalSheets = cellCheckErr.GetTotalSheets();
 					cellCheckErr.InsertSheet(totalSheets, 1);
-					SetCellCol(1, num2, array);
-					cellCheckErr.SetRows(10001, num2);
-					cellCheckErr.SetCols(7, num2);
+					SetCellCol(1, sheet, headerFields);
+					cellCheckErr.SetRows(10001, sheet);
+					cellCheckErr.SetCols(7, sheet);
 				}
-				string[] array2 = arrayLines[i].Split('|');
-				SetCellCol(num3, num2, array2);
-				num3++;
+				string[] rowFields = arrayLines[i].Split('|');
+				SetCellCol(row, sheet, rowFields);
+				row++;
 			}
 			return true;
 		}
