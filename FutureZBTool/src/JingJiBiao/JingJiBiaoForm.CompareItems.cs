@@ -19,10 +19,10 @@ namespace JingJiBiao
 			{
 				// Numbering starts at 1, and the scan ends at the first number missing from both
 				// sets. A gap such as keys 1, 2 and 4 hides 4 and everything after it.
-				int num = 1;
+				int itemNo = 1;
 				while (true)
 				{
-					key = strkey + num;
+					key = strkey + itemNo;
 					// HuiZongType codes "1" to "3" are turned into their text on both sides before
 					// comparing, so old and new are compared as text. Other codes stay raw. Text
 					// that is already mapped no longer matches a code, so a second pass leaves it
@@ -31,49 +31,49 @@ namespace JingJiBiao
 					{
 						if (this.dicOld.ContainsKey(key))
 						{
-							JingJiBiaoForm.Value value = this.dicOld[key];
-							string str = value.str;
-							if (str != null)
+							JingJiBiaoForm.Value oldValue = this.dicOld[key];
+							string oldCode = oldValue.str;
+							if (oldCode != null)
 							{
-								if (str == "1")
+								if (oldCode == "1")
 								{
-									value.str = "去一个最高一个最低后取平均值";
+									oldValue.str = "去一个最高一个最低后取平均值";
 								}
-								else if (str == "2")
+								else if (oldCode == "2")
 								{
-									value.str = "直接取平均值";
+									oldValue.str = "直接取平均值";
 								}
-								else if (str == "3")
+								else if (oldCode == "3")
 								{
-									value.str = "集体讨论，打分统一";
+									oldValue.str = "集体讨论，打分统一";
 								}
 							}
 							// Puts the rewritten value back under the same key so the comparison
 							// below sees the text.
 							this.dicOld.Remove(key);
-							this.dicOld.Add(key, value);
+							this.dicOld.Add(key, oldValue);
 						}
 						if (this.dicNew.ContainsKey(key))
 						{
-							JingJiBiaoForm.Value value2 = this.dicNew[key];
-							string str2 = value2.str;
-							if (str2 != null)
+							JingJiBiaoForm.Value newValue = this.dicNew[key];
+							string newCode = newValue.str;
+							if (newCode != null)
 							{
-								if (str2 == "1")
+								if (newCode == "1")
 								{
-									value2.str = "去一个最高一个最低后取平均值";
+									newValue.str = "去一个最高一个最低后取平均值";
 								}
-								else if (str2 == "2")
+								else if (newCode == "2")
 								{
-									value2.str = "直接取平均值";
+									newValue.str = "直接取平均值";
 								}
-								else if (str2 == "3")
+								else if (newCode == "3")
 								{
-									value2.str = "集体讨论，打分统一";
+									newValue.str = "集体讨论，打分统一";
 								}
 							}
 							this.dicNew.Remove(key);
-							this.dicNew.Add(key, value2);
+							this.dicNew.Add(key, newValue);
 						}
 					}
 					// This test must run after the rewrite above and before any write to the grid.
@@ -93,7 +93,7 @@ namespace JingJiBiao
 								cellx.InsertRow(irow, 10, 0);
 							}
 							cellx.S(1, irow, 0, ino.ToString());
-							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 							// The unit strf is added only when "分" is not found at index 1 or
 							// later. "5" becomes "5"+strf, "5分" stays as it is, and "分5" still
 							// gets strf because its "分" sits at index 0.
@@ -130,7 +130,7 @@ namespace JingJiBiao
 								cellx.InsertRow(irow, 10, 0);
 							}
 							cellx.S(1, irow, 0, ino.ToString());
-							cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + num.ToString() + ")");
+							cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 							cellx.S(3, irow, 0, "");
 							if (this.dicNew[key].str.IndexOf("分") > 0)
 							{
@@ -151,7 +151,7 @@ namespace JingJiBiao
 							cellx.InsertRow(irow, 10, 0);
 						}
 						cellx.S(1, irow, 0, ino.ToString());
-						cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+						cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 						if (this.dicOld[key].str.IndexOf("分") > 0)
 						{
 							cellx.S(3, irow, 0, this.dicOld[key].str);
@@ -164,7 +164,7 @@ namespace JingJiBiao
 						irow++;
 						ino++;
 					}
-					num++;
+					itemNo++;
 				}
 				Application.DoEvents();
 			}
@@ -182,13 +182,13 @@ namespace JingJiBiao
 		private void CheckOneItemBsFz(string strtitle, AxCell cellx, ref int irow, ref int ino)
 		{
 			string key = "";
-			string str = "you，lan，yib，cha，wuo";
+			string keySuffix = "you，lan，yib，cha，wuo";
 			try
 			{
-				int num = 1;
+				int itemNo = 1;
 				while (true)
 				{
-					key = num.ToString() + str;
+					key = itemNo.ToString() + keySuffix;
 					if (!this.dicOld.ContainsKey(key) && !this.dicNew.ContainsKey(key))
 					{
 						break;
@@ -202,7 +202,7 @@ namespace JingJiBiao
 								cellx.InsertRow(irow, 10, 0);
 							}
 							cellx.S(1, irow, 0, ino.ToString());
-							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 							cellx.S(3, irow, 0, this.dicOld[key].str);
 							cellx.S(4, irow, 0, this.dicNew[key].str);
 							irow++;
@@ -218,7 +218,7 @@ namespace JingJiBiao
 								cellx.InsertRow(irow, 10, 0);
 							}
 							cellx.S(1, irow, 0, ino.ToString());
-							cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + num.ToString() + ")");
+							cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 							cellx.S(3, irow, 0, "");
 							cellx.S(4, irow, 0, this.dicNew[key].str);
 							irow++;
@@ -232,7 +232,7 @@ namespace JingJiBiao
 							cellx.InsertRow(irow, 10, 0);
 						}
 						cellx.S(1, irow, 0, ino.ToString());
-						cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+						cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 						cellx.S(3, irow, 0, this.dicOld[key].str);
 						cellx.S(4, irow, 0, "");
 						irow++;
@@ -241,12 +241,12 @@ namespace JingJiBiao
 					// Looks ahead at the next number and leaves the loop when it is absent from
 					// both sets. This has the same effect as the check at the top of the next
 					// pass.
-					key = (num + 1).ToString() + str;
+					key = (itemNo + 1).ToString() + keySuffix;
 					if (!this.dicOld.ContainsKey(key) && !this.dicNew.ContainsKey(key))
 					{
 						break;
 					}
-					num++;
+					itemNo++;
 				}
 				Application.DoEvents();
 			}
@@ -263,22 +263,22 @@ namespace JingJiBiao
 		private void CheckBsFx(string[] strnr, string strtitle, AxCell cellx, ref int irow, ref int ino)
 		{
 			string key = "";
-			string str = "分";
-			bool flag = false;
+			string unit = "分";
+			bool scanEnded = false;
 			try
 			{
-				int num = 1;
+				int itemNo = 1;
 				while (true)
 				{
-					int num2 = 0;
-					while (num2 < strnr.GetLength(0))
+					int prefixIndex = 0;
+					while (prefixIndex < strnr.GetLength(0))
 					{
-						key = strnr[num2] + num.ToString();
+						key = strnr[prefixIndex] + itemNo.ToString();
 						// The first prefix that is missing from both sets ends the whole scan.
 						// Prefixes after it for the same number are not checked.
 						if (!this.dicOld.ContainsKey(key) && !this.dicNew.ContainsKey(key))
 						{
-							flag = true;
+							scanEnded = true;
 							break;
 						}
 						if (this.dicOld.ContainsKey(key) && this.dicNew.ContainsKey(key))
@@ -290,7 +290,7 @@ namespace JingJiBiao
 									cellx.InsertRow(irow, 10, 0);
 								}
 								cellx.S(1, irow, 0, ino.ToString());
-								cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+								cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 								// Keys containing "psys" or "psbz" (in any case, and not at index
 								// 0) never get the "分" suffix. Nor do values whose "分" sits at
 								// index 1 or later.
@@ -300,7 +300,7 @@ namespace JingJiBiao
 								}
 								else
 								{
-									cellx.S(3, irow, 0, this.dicOld[key].str + str);
+									cellx.S(3, irow, 0, this.dicOld[key].str + unit);
 								}
 								if (this.dicNew[key].str.IndexOf("分") > 0 || key.ToLower().IndexOf("psys") > 0 || key.ToLower().IndexOf("psbz") > 0)
 								{
@@ -308,7 +308,7 @@ namespace JingJiBiao
 								}
 								else
 								{
-									cellx.S(4, irow, 0, this.dicNew[key].str + str);
+									cellx.S(4, irow, 0, this.dicNew[key].str + unit);
 								}
 								irow++;
 								ino++;
@@ -323,7 +323,7 @@ namespace JingJiBiao
 									cellx.InsertRow(irow, 10, 0);
 								}
 								cellx.S(1, irow, 0, ino.ToString());
-								cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + num.ToString() + ")");
+								cellx.S(2, irow, 0, strtitle + this.dicNew[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 								cellx.S(3, irow, 0, "");
 								if (this.dicNew[key].str.IndexOf("分") > 0 || key.ToLower().IndexOf("psys") > 0 || key.ToLower().IndexOf("psbz") > 0)
 								{
@@ -331,7 +331,7 @@ namespace JingJiBiao
 								}
 								else
 								{
-									cellx.S(4, irow, 0, this.dicNew[key].str + str);
+									cellx.S(4, irow, 0, this.dicNew[key].str + unit);
 								}
 								irow++;
 								ino++;
@@ -344,26 +344,26 @@ namespace JingJiBiao
 								cellx.InsertRow(irow, 10, 0);
 							}
 							cellx.S(1, irow, 0, ino.ToString());
-							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + num.ToString() + ")");
+							cellx.S(2, irow, 0, strtitle + this.dicOld[key].shuoming + "(序号：" + itemNo.ToString() + ")");
 							if (this.dicOld[key].str.IndexOf("分") > 0 || key.ToLower().IndexOf("psys") > 0 || key.ToLower().IndexOf("psbz") > 0)
 							{
 								cellx.S(3, irow, 0, this.dicOld[key].str);
 							}
 							else
 							{
-								cellx.S(3, irow, 0, this.dicOld[key].str + str);
+								cellx.S(3, irow, 0, this.dicOld[key].str + unit);
 							}
 							cellx.S(4, irow, 0, "");
 							irow++;
 							ino++;
 						}
-						num2++;
+						prefixIndex++;
 					}
-					if (flag)
+					if (scanEnded)
 					{
 						break;
 					}
-					num++;
+					itemNo++;
 				}
 			}
 			catch (Exception ex)
@@ -376,7 +376,7 @@ namespace JingJiBiao
 		/// </summary>
 		private void CheckOneItem(string strtitle, string strkey, AxCell cellx, ref int irow, ref int ixh)
 		{
-			string[] array = new string[]
+			string[] scoreKeys = new string[]
 			{
 				"SGFenShu",
 				"ZHPsBaoJia",
@@ -389,58 +389,58 @@ namespace JingJiBiao
 				"ManageTotal",
 				"OtherTotal"
 			};
-			string str = "";
+			string unit = "";
 			// Only the keys in the array above are shown with the "分" unit. All other keys are
 			// shown without a unit.
-			int num = array.GetLength(0) - 1;
-			int num2 = 0;
-			while (num2 <= num)
+			int lastIndex = scoreKeys.GetLength(0) - 1;
+			int i = 0;
+			while (i <= lastIndex)
 			{
-				if (strkey.Equals(array[num2]))
+				if (strkey.Equals(scoreKeys[i]))
 				{
-					str = "分";
+					unit = "分";
 					break;
 				}
-				num2++;
+				i++;
 			}
-			string value = "";
-			string value2 = "";
-			bool flag = false;
+			string newText = "";
+			string oldText = "";
+			bool showAsText = false;
 			// For IsGSJZZ, codes "0" to "2" are shown as text. The change test still uses the raw
 			// codes, and a code outside that range shows as an empty cell.
 			if (strkey.Equals("IsGSJZZ"))
 			{
-				flag = true;
+				showAsText = true;
 				if (this.dicOld.ContainsKey(strkey))
 				{
-					string str2 = this.dicOld[strkey].str;
-					if (str2 == "0")
+					string oldCode = this.dicOld[strkey].str;
+					if (oldCode == "0")
 					{
-						value2 = "语言表述";
+						oldText = "语言表述";
 					}
-					else if (str2 == "1")
+					else if (oldCode == "1")
 					{
-						value2 = "采用平均值法";
+						oldText = "采用平均值法";
 					}
-					else if (str2 == "2")
+					else if (oldCode == "2")
 					{
-						value2 = "以最低价作为基准价";
+						oldText = "以最低价作为基准价";
 					}
 				}
 				if (this.dicNew.ContainsKey(strkey))
 				{
-					string str3 = this.dicNew[strkey].str;
-					if (str3 == "0")
+					string newCode = this.dicNew[strkey].str;
+					if (newCode == "0")
 					{
-						value = "语言表述";
+						newText = "语言表述";
 					}
-					else if (str3 == "1")
+					else if (newCode == "1")
 					{
-						value = "采用平均值法";
+						newText = "采用平均值法";
 					}
-					else if (str3 == "2")
+					else if (newCode == "2")
 					{
-						value = "以最低价作为基准价";
+						newText = "以最低价作为基准价";
 					}
 				}
 			}
@@ -450,85 +450,85 @@ namespace JingJiBiao
 			{
 				if (this.dicOld.ContainsKey("jgTBRKCL"))
 				{
-					JingJiBiaoForm.Value value3 = this.dicOld["jgTBRKCL"];
-					DictMap.GetDictMapValue("jgTBRKCL", ref value3);
+					JingJiBiaoForm.Value oldValue = this.dicOld["jgTBRKCL"];
+					DictMap.GetDictMapValue("jgTBRKCL", ref oldValue);
 					this.dicOld.Remove("jgTBRKCL");
-					this.dicOld.Add("jgTBRKCL", value3);
+					this.dicOld.Add("jgTBRKCL", oldValue);
 				}
 				if (this.dicNew.ContainsKey("jgTBRKCL"))
 				{
-					JingJiBiaoForm.Value value4 = this.dicNew["jgTBRKCL"];
-					DictMap.GetDictMapValue("jgTBRKCL", ref value4);
+					JingJiBiaoForm.Value newValue = this.dicNew["jgTBRKCL"];
+					DictMap.GetDictMapValue("jgTBRKCL", ref newValue);
 					this.dicNew.Remove("jgTBRKCL");
-					this.dicNew.Add("jgTBRKCL", value4);
+					this.dicNew.Add("jgTBRKCL", newValue);
 				}
 			}
 			if (strkey.Equals("jlZXKCL"))
 			{
 				if (this.dicOld.ContainsKey("jlZXKCL"))
 				{
-					JingJiBiaoForm.Value value5 = this.dicOld["jlZXKCL"];
-					DictMap.GetDictMapValue("jlZXKCL", ref value5);
+					JingJiBiaoForm.Value oldValue = this.dicOld["jlZXKCL"];
+					DictMap.GetDictMapValue("jlZXKCL", ref oldValue);
 					this.dicOld.Remove("jlZXKCL");
-					this.dicOld.Add("jlZXKCL", value5);
+					this.dicOld.Add("jlZXKCL", oldValue);
 				}
 				if (this.dicNew.ContainsKey("jlZXKCL"))
 				{
-					JingJiBiaoForm.Value value6 = this.dicNew["jlZXKCL"];
-					DictMap.GetDictMapValue("jlZXKCL", ref value6);
+					JingJiBiaoForm.Value newValue = this.dicNew["jlZXKCL"];
+					DictMap.GetDictMapValue("jlZXKCL", ref newValue);
 					this.dicNew.Remove("jlZXKCL");
-					this.dicNew.Add("jlZXKCL", value6);
+					this.dicNew.Add("jlZXKCL", newValue);
 				}
 			}
 			if (strkey.Equals("jlTBRKCL"))
 			{
 				if (this.dicOld.ContainsKey("jlTBRKCL"))
 				{
-					JingJiBiaoForm.Value value7 = this.dicOld["jlTBRKCL"];
-					DictMap.GetDictMapValue("jlTBRKCL", ref value7);
+					JingJiBiaoForm.Value oldValue = this.dicOld["jlTBRKCL"];
+					DictMap.GetDictMapValue("jlTBRKCL", ref oldValue);
 					this.dicOld.Remove("jlTBRKCL");
-					this.dicOld.Add("jlTBRKCL", value7);
+					this.dicOld.Add("jlTBRKCL", oldValue);
 				}
 				if (this.dicNew.ContainsKey("jlTBRKCL"))
 				{
-					JingJiBiaoForm.Value value8 = this.dicNew["jlTBRKCL"];
-					DictMap.GetDictMapValue("jlTBRKCL", ref value8);
+					JingJiBiaoForm.Value newValue = this.dicNew["jlTBRKCL"];
+					DictMap.GetDictMapValue("jlTBRKCL", ref newValue);
 					this.dicNew.Remove("jlTBRKCL");
-					this.dicNew.Add("jlTBRKCL", value8);
+					this.dicNew.Add("jlTBRKCL", newValue);
 				}
 			}
 			if (strkey.Equals("zzZXKCL"))
 			{
 				if (this.dicOld.ContainsKey("zzZXKCL"))
 				{
-					JingJiBiaoForm.Value value9 = this.dicOld["zzZXKCL"];
-					DictMap.GetDictMapValue("zzZXKCL", ref value9);
+					JingJiBiaoForm.Value oldValue = this.dicOld["zzZXKCL"];
+					DictMap.GetDictMapValue("zzZXKCL", ref oldValue);
 					this.dicOld.Remove("zzZXKCL");
-					this.dicOld.Add("zzZXKCL", value9);
+					this.dicOld.Add("zzZXKCL", oldValue);
 				}
 				if (this.dicNew.ContainsKey("zzZXKCL"))
 				{
-					JingJiBiaoForm.Value value10 = this.dicNew["zzZXKCL"];
-					DictMap.GetDictMapValue("zzZXKCL", ref value10);
+					JingJiBiaoForm.Value newValue = this.dicNew["zzZXKCL"];
+					DictMap.GetDictMapValue("zzZXKCL", ref newValue);
 					this.dicNew.Remove("zzZXKCL");
-					this.dicNew.Add("zzZXKCL", value10);
+					this.dicNew.Add("zzZXKCL", newValue);
 				}
 			}
 			if (strkey.Equals("jnZXKCL"))
 			{
 				if (this.dicOld.ContainsKey("jnZXKCL"))
 				{
-					JingJiBiaoForm.Value value11 = this.dicOld["jnZXKCL"];
-					DictMap.GetDictMapValue("jnZXKCL", ref value11);
+					JingJiBiaoForm.Value oldValue = this.dicOld["jnZXKCL"];
+					DictMap.GetDictMapValue("jnZXKCL", ref oldValue);
 					this.dicOld.Remove("jnZXKCL");
-					this.dicOld.Add("jnZXKCL", value11);
+					this.dicOld.Add("jnZXKCL", oldValue);
 				}
 				if (this.dicNew.ContainsKey("jnZXKCL"))
 				{
-					JingJiBiaoForm.Value value12 = this.dicNew["jnZXKCL"];
-					DictMap.GetDictMapValue("jnZXKCL", ref value12);
+					JingJiBiaoForm.Value newValue = this.dicNew["jnZXKCL"];
+					DictMap.GetDictMapValue("jnZXKCL", ref newValue);
 					this.dicNew.Remove("jnZXKCL");
-					this.dicNew.Add("jnZXKCL", value12);
+					this.dicNew.Add("jnZXKCL", newValue);
 				}
 			}
 			try
@@ -545,10 +545,10 @@ namespace JingJiBiao
 						}
 						cellx.S(1, irow, 0, ixh.ToString());
 						cellx.S(2, irow, 0, strtitle + this.dicOld[strkey].shuoming);
-						if (flag)
+						if (showAsText)
 						{
-							cellx.S(3, irow, 0, value2);
-							cellx.S(4, irow, 0, value);
+							cellx.S(3, irow, 0, oldText);
+							cellx.S(4, irow, 0, newText);
 						}
 						else
 						{
@@ -558,7 +558,7 @@ namespace JingJiBiao
 							}
 							else
 							{
-								cellx.S(3, irow, 0, this.dicOld[strkey].str + str);
+								cellx.S(3, irow, 0, this.dicOld[strkey].str + unit);
 							}
 							if (this.dicNew[strkey].str.IndexOf("分") > 0)
 							{
@@ -566,7 +566,7 @@ namespace JingJiBiao
 							}
 							else
 							{
-								cellx.S(4, irow, 0, this.dicNew[strkey].str + str);
+								cellx.S(4, irow, 0, this.dicNew[strkey].str + unit);
 							}
 						}
 						irow++;
@@ -584,9 +584,9 @@ namespace JingJiBiao
 						cellx.S(1, irow, 0, ixh.ToString());
 						cellx.S(2, irow, 0, strtitle + this.dicNew[strkey].shuoming);
 						cellx.S(3, irow, 0, "");
-						if (flag)
+						if (showAsText)
 						{
-							cellx.S(4, irow, 0, value);
+							cellx.S(4, irow, 0, newText);
 						}
 						else
 						{
@@ -596,7 +596,7 @@ namespace JingJiBiao
 							}
 							else
 							{
-								cellx.S(4, irow, 0, this.dicNew[strkey].str + str);
+								cellx.S(4, irow, 0, this.dicNew[strkey].str + unit);
 							}
 						}
 						irow++;
@@ -613,9 +613,9 @@ namespace JingJiBiao
 						}
 						cellx.S(1, irow, 0, ixh.ToString());
 						cellx.S(2, irow, 0, strtitle + this.dicOld[strkey].shuoming);
-						if (flag)
+						if (showAsText)
 						{
-							cellx.S(3, irow, 0, value2);
+							cellx.S(3, irow, 0, oldText);
 						}
 						else
 						{
@@ -625,7 +625,7 @@ namespace JingJiBiao
 							}
 							else
 							{
-								cellx.S(3, irow, 0, this.dicOld[strkey].str + str);
+								cellx.S(3, irow, 0, this.dicOld[strkey].str + unit);
 							}
 						}
 						cellx.S(4, irow, 0, "");
