@@ -132,7 +132,7 @@ namespace testfuhe
 				MessageBox.Show(strblk + "文件不存在！", "工程基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return false;
 			}
-			string text = "";
+			string message = "";
 			string strFileBdbm = "";
 			string strBlkBdbm = "";
 			try
@@ -189,7 +189,7 @@ namespace testfuhe
                 {
                     xmlTextReader.Close();
                 }
-				bool flag = false;
+				bool foundJingJiBiao = false;
 				XmlTextReader xmlTextReader2 = new XmlTextReader(strfile);
 				xmlTextReader2.XmlResolver = null;
                 try
@@ -200,7 +200,7 @@ namespace testfuhe
 					// node still counts as found but its section number stays empty.
 					if (XmlNodeType.Element == xmlTextReader2.NodeType && xmlTextReader2.LocalName.Equals("JingJiBiao", StringComparison.CurrentCultureIgnoreCase))
 					{
-						flag = true;
+						foundJingJiBiao = true;
 						if (!xmlTextReader2.HasAttributes)
 						{
 							break;
@@ -227,7 +227,7 @@ namespace testfuhe
                 {
 				    xmlTextReader2.Close();
                 }
-				if (!flag)
+				if (!foundJingJiBiao)
 				{
 					MessageBox.Show(strfile + "没有发现JingJiBiao节点！", "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return false;
@@ -245,21 +245,21 @@ namespace testfuhe
                 {
                     if (ilb == 0)
                     {
-                        text += "工程量清单标段编号与招标文件标段编号不一致，请重新确认后导入！";
-                        MessageBox.Show(text, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        message += "工程量清单标段编号与招标文件标段编号不一致，请重新确认后导入！";
+                        MessageBox.Show(message, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                     else
                     {
                         if (bzbkzj)
                         {
-                            text += "工程量清单标段编号与招标控制价文件标段编号不一致，请重新确认后导入！";
-                            MessageBox.Show(text, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            message += "工程量清单标段编号与招标控制价文件标段编号不一致，请重新确认后导入！";
+                            MessageBox.Show(message, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;
                         }
 
-                        text += "工程量清单标段编号与投标文件标段编号不一致，请重新确认后导入！";
-                        MessageBox.Show(text, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        message += "工程量清单标段编号与投标文件标段编号不一致，请重新确认后导入！";
+                        MessageBox.Show(message, "基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
@@ -678,12 +678,12 @@ namespace testfuhe
 				if (iRow == 1 || i == 1)
 				{
 					CellAlignValue cellAlignValue = new CellAlignValue();
-					this.cellErr.SetCellAlign(i, iRow, iSheet, (short)cellAlignValue.Center + (short)cellAlignValue.Wordbreak);
+					this.cellErr.SetCellAlign(i, iRow, iSheet, cellAlignValue.Center + cellAlignValue.Wordbreak);
 				}
 				else
 				{
 					CellAlignValue cellAlignValue = new CellAlignValue();
-					this.cellErr.SetCellAlign(i, iRow, iSheet, (short)cellAlignValue.Middle + (short)cellAlignValue.Wordbreak);
+					this.cellErr.SetCellAlign(i, iRow, iSheet, cellAlignValue.Middle + cellAlignValue.Wordbreak);
 				}
 				if (iRow % 2 != 0)
 				{
@@ -776,12 +776,12 @@ namespace testfuhe
                         if (i == 1 || j == 1)
                         {
                             CellAlignValue cellAlignValue = new CellAlignValue();
-                            this.cellErr.SetCellAlign(j, i, 0, (short)cellAlignValue.Center + (short)cellAlignValue.Wordbreak);
+                            this.cellErr.SetCellAlign(j, i, 0, cellAlignValue.Center + cellAlignValue.Wordbreak);
                         }
                         else
                         {
                             CellAlignValue cellAlignValue = new CellAlignValue();
-                            this.cellErr.SetCellAlign(j, i, 0, (short)cellAlignValue.Middle + (short)cellAlignValue.Wordbreak);
+                            this.cellErr.SetCellAlign(j, i, 0, cellAlignValue.Middle + cellAlignValue.Wordbreak);
                         }
                         if (i % 2 != 0)
                         {
@@ -1036,7 +1036,7 @@ namespace testfuhe
 			}
 			try
 			{
-				string text = "";
+				string emptyFields = "";
 				XmlNode xmlNode = ndroot;
 				for (; xmlNode != null && xmlNode.LocalName.ToLower() != "jingjibiao"; xmlNode = xmlNode.NextSibling)
 				{
@@ -1102,7 +1102,7 @@ namespace testfuhe
 						str = xmlNode.Attributes.GetNamedItem(arrJjbAttrs[j]).Value;
 						if (str == "")
 						{
-							text = text + arrJjbNames[j] + "为空\n";
+							emptyFields = emptyFields + arrJjbNames[j] + "为空\n";
 						}
 					}
 				}
@@ -1112,7 +1112,7 @@ namespace testfuhe
 					this.TopMost = false;
 					return false;
 				}
-				bool flag = false;
+				bool isBidFile = false;
 				string[] arrTbAttrs = new string[]
 				{
 					"Gq",
@@ -1144,21 +1144,21 @@ namespace testfuhe
 							str = ndToubiao.Attributes.GetNamedItem(arrTbAttrs[j]).Value;
 							if (str == "" || str == "0" || str == "0.00")
 							{
-								text = text + arrTbNames[j] + "为空\n";
+								emptyFields = emptyFields + arrTbNames[j] + "为空\n";
 							}
 						}
 					}
-					flag = true;
+					isBidFile = true;
 				}
-				if (text != "")
+				if (emptyFields != "")
 				{
-					if (flag)
+					if (isBidFile)
 					{
-						MessageBox.Show(text, "投标文件基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(emptyFields, "投标文件基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					else
 					{
-						MessageBox.Show(text, "招标文件基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(emptyFields, "招标文件基本信息检查", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
 					this.TopMost = false;
 					return false;
@@ -1179,10 +1179,9 @@ namespace testfuhe
 		/// </summary>
 		public bool CheckBiaoShu(string strbiaoshufile, CzcTable.CzcTable outTable, ref int irow)
 		{
-			string text = strbiaoshufile;
 			double dMinDF = 0.0;
 			double dMaxDF = 0.0;
-			if (!File.Exists(text))
+			if (!File.Exists(strbiaoshufile))
 			{
 				// Every problem becomes one read-only row in outTable. Column 0 holds the 1-based
 				// row number, and the table grows by 10 rows whenever irow reaches the end. irow
@@ -1194,7 +1193,7 @@ namespace testfuhe
 				outTable.SetCellString(0, irow, (irow + 1).ToString());
 				outTable.SetCellString(1, irow, "");
 				outTable.SetCellString(2, irow, "");
-				outTable.SetCellString(3, irow, text + "文件不存在，请检查！");
+				outTable.SetCellString(3, irow, strbiaoshufile + "文件不存在，请检查！");
 				outTable.SetCellReadOnly(0, irow, true);
 				outTable.SetCellReadOnly(1, irow, true);
 				outTable.SetCellReadOnly(2, irow, true);
@@ -1251,7 +1250,7 @@ namespace testfuhe
 			bool result = true;
 			try
 			{
-				xmlDocument.Load(text);
+				xmlDocument.Load(strbiaoshufile);
 				XmlNode xmlNode = xmlDocument.FirstChild;
 				while (xmlNode != null && xmlNode.LocalName.ToLower() != "xiangmuinfo")
 				{
@@ -1947,7 +1946,7 @@ namespace testfuhe
 		}
 		private void btnout_Click(object sender, EventArgs e)
 		{
-			string text = "";
+			string fileName = "";
 			try
 			{
 				this.saveDlg.Filter = "Text Document(*.txt)|*.txt";
@@ -1959,17 +1958,17 @@ namespace testfuhe
 				}
 				if (this.saveDlg.ShowDialog() == DialogResult.OK)
 				{
-					text = this.saveDlg.FileName;
+					fileName = this.saveDlg.FileName;
 					try
 					{
 						// The report is copied only when the chosen path differs from it, which
 						// avoids copying a file onto itself. The copy overwrites any existing
 						// file.
-						if (text != this.strReport)
+						if (fileName != this.strReport)
 						{
-							File.Copy(this.strReport, text, true);
+							File.Copy(this.strReport, fileName, true);
 						}
-						System.Diagnostics.Process.Start("notepad.exe", text);
+						System.Diagnostics.Process.Start("notepad.exe", fileName);
 					}
 					catch (Exception ex)
 					{
