@@ -11,7 +11,7 @@ using Xunit;
 namespace FutureZBTool.Tests
 {
     /// <summary>
-    /// The commands around a project (issue 10) as the main window runs them: its ribbon and orb items are
+    /// The commands around a project as the main window runs them: its ribbon and orb items are
     /// clicked, and the dialogs they open are answered from a timer. The CA lock is the software lock of
     /// TestMachine.
     /// </summary>
