@@ -778,37 +778,11 @@ namespace BelleTix
         }
         public static PdfOutline GetFatheroutline(TreeView PdfTree, string page)
         {
-            PdfOutline returnoutline = null;
-            foreach (TreeNode treenode in PdfTree.Nodes)
-            {
-                if (treenode.ToolTipText == page && treenode.Tag != null)
-                {
-                    return treenode.Tag as PdfOutline;
-                }
-                returnoutline = GetFatheroutlineNodes(treenode.Nodes, page);
-                if (returnoutline != null)
-                {
-                    return returnoutline;
-                }
-            }
-            return returnoutline;
+            return GetFatheroutlineNodes(PdfTree.Nodes, page);
         }
         public static PdfOutline GetFatheroutlineLoop(TreeView PdfTree, string page)
         {
-            PdfOutline returnoutline = null;
-            foreach (TreeNode treenode in  PdfTree.Nodes)
-            {
-                if (treenode.ToolTipText == page && treenode.Tag != null)
-                {
-                    return treenode.Tag as PdfOutline;
-                }
-                returnoutline = GetFatheroutlineNodes(treenode.Nodes, page);
-                if (returnoutline != null)
-                {
-                    return returnoutline;
-                }
-            }
-            return returnoutline;
+            return GetFatheroutlineNodes(PdfTree.Nodes, page);
         }
         private static PdfOutline GetFatheroutlineNodes(TreeNodeCollection nodes, string page)
         {
