@@ -752,7 +752,7 @@ namespace JingJiBiao
                         cell.S(1, iTableIndex, 0, iNum.ToString());
                         cell.S(2, iTableIndex, 0, strZh);
                         cell.S(3, iTableIndex, 0, "");
-                        cell.S(4, iTableIndex, 0, "暗标");
+                        cell.S(4, iTableIndex, 0, "明标");
                         iTableIndex++;
                         iNum++;
                     }
@@ -765,7 +765,7 @@ namespace JingJiBiao
                         cell.S(1, iTableIndex, 0, iNum.ToString());
                         cell.S(2, iTableIndex, 0, strZh);
                         cell.S(3, iTableIndex, 0, "");
-                        cell.S(4, iTableIndex, 0, "明标");
+                        cell.S(4, iTableIndex, 0, "暗标");
                         iTableIndex++;
                         iNum++;
                     }
@@ -780,7 +780,7 @@ namespace JingJiBiao
                         }
                         cell.S(1, iTableIndex, 0, iNum.ToString());
                         cell.S(2, iTableIndex, 0, strZh);
-                        cell.S(3, iTableIndex, 0, "暗标");
+                        cell.S(3, iTableIndex, 0, "明标");
                         cell.S(4, iTableIndex, 0, "");
                         iTableIndex++;
                         iNum++;
@@ -793,7 +793,7 @@ namespace JingJiBiao
                         }
                         cell.S(1, iTableIndex, 0, iNum.ToString());
                         cell.S(2, iTableIndex, 0, strZh);
-                        cell.S(3, iTableIndex, 0, "明标");
+                        cell.S(3, iTableIndex, 0, "暗标");
                         cell.S(4, iTableIndex, 0, "");
                         iTableIndex++;
                         iNum++;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -292,6 +293,13 @@ namespace FutureZBTool.Tests
                 FillOverview(form);
                 form.ZBinfoTable.SetCellString("BiaoDuanBM", "BD2024001"); // the sample bill's section
                 XMGKOP.SaveFromGUI2DB(form.ZBinfoTable, form.zbinfo_obj, form.datalib);
+                // settings of the last round: a state-funded project, its legal representative at the opening, a balance guarantee
+                string[] last = { "ZFTZ", "true", "GYFZFTZ", "false", "kbry2", "true", "Cycedb", "true" };
+                for (int i = 0; i < last.Length; i += 2)
+                {
+                    form.datalib.AddToDictionary(last[i], last[i + 1], "string");
+                }
+                form.datalib.RemoveValueByKey("TechAB");
                 form.datalib.SaveValueDictionary();
                 string sample = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Data", "2013招标清单.xml"));
                 string dir = Path.Combine(Path.GetTempPath(), "dy_" + Guid.NewGuid().ToString("N"));
@@ -306,6 +314,12 @@ namespace FutureZBTool.Tests
                 Assert.True(DY.ChangeDyCiShu(form, form.CurrentPjInfo, form.zbinfo_obj, form.datalib));
                 form.ZBinfoTable.SetCellString("Jhgq", "400");
                 XMGKOP.SaveFromGUI2DB(form.ZBinfoTable, form.zbinfo_obj, form.datalib);
+                // this round: an agent attends, no balance guarantee, and an open technical bid is now set
+                string[] now = { "kbry2", "false", "kbry3", "true", "Cycedb", "false", "Bcycedb", "true", "TechAB", "0" };
+                for (int i = 0; i < now.Length; i += 2)
+                {
+                    form.datalib.AddToDictionary(now[i], now[i + 1], "string");
+                }
                 form.datalib.SaveValueDictionary();
                 Assert.True(JingJiBiaoMS.AddJingJiBiao(form, dir + "/第二次.xml"));
                 Assert.True(comparisonClosedWithOk);
@@ -314,6 +328,15 @@ namespace FutureZBTool.Tests
 
                 Assert.True(DY.To_DY_Edit(form));
                 Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\change.cll"));
+                List<string> rows = new List<string>();
+                for (int r = 0; r < form.DYCell.GetRows(0); r++)
+                {
+                    rows.Add(string.Join("|", Enumerable.Range(2, 3).Select(c => form.DYCell.GetCellString(c, r, 0))));
+                }
+                // each changed setting is listed once, as it was and as it is now
+                Assert.Equal(new[] { "条款5.1.2：投标人参加开标会人员要求|法定代表人|委托代理人" }, rows.Where(r => r.Contains("开标会人员要求")));
+                Assert.Equal(new[] { "条款7.3.1：履行担保及支付担保|采用：差额担保|不采用：差额担保" }, rows.Where(r => r.Contains("担保及支付担保")));
+                Assert.Contains("技术标评审类型||明标", rows);
                 form.DYRT2.Text = "工期调整为400天。";
                 Assert.True(DY.CreateDYPDF(form));
                 Assert.True(File.Exists(form.CurrentPjInfo.SavePath + "\\答疑文件\\" + form.datalib.GetStringFromKey("当前答疑文件PDF")));

@@ -763,7 +763,7 @@ namespace JingJiBiao
                         c1.S(1, linecount, 0, nCountLine.ToString());
                         c1.S(2, linecount, 0, tempstr);
                         c1.S(3, linecount, 0, "");
-                        c1.S(4, linecount, 0, "暗标");
+                        c1.S(4, linecount, 0, "明标");
                         linecount++;
                         nCountLine++;
                     }
@@ -777,7 +777,7 @@ namespace JingJiBiao
                         c1.S(1, linecount, 0, nCountLine.ToString());
                         c1.S(2, linecount, 0, tempstr);
                         c1.S(3, linecount, 0, "");
-                        c1.S(4, linecount, 0, "明标");
+                        c1.S(4, linecount, 0, "暗标");
                         linecount++;
                         nCountLine++;
                     }
@@ -793,7 +793,7 @@ namespace JingJiBiao
                         }
                         c1.S(1, linecount, 0, nCountLine.ToString());
                         c1.S(2, linecount, 0, tempstr);
-                        c1.S(3, linecount, 0, "暗标");
+                        c1.S(3, linecount, 0, "明标");
                         c1.S(4, linecount, 0, "");
                         linecount++;
                         nCountLine++;
@@ -807,7 +807,7 @@ namespace JingJiBiao
                         }
                         c1.S(1, linecount, 0, nCountLine.ToString());
                         c1.S(2, linecount, 0, tempstr);
-                        c1.S(3, linecount, 0, "明标");
+                        c1.S(3, linecount, 0, "暗标");
                         c1.S(4, linecount, 0, "");
                         linecount++;
                         nCountLine++;
@@ -1628,7 +1628,7 @@ namespace JingJiBiao
                     //资金来源
                     if (tempArrZj[i] == "ZJLY")
                     {
-                        string[] tempArrZjly = null;
+                        string[] tempArrZjly = { "ZFTZ", "GYFZFTZ" };
 
                         string[] tempzjlydic = (new string[] { "ZFTZ", "GYFZFTZ", "WGSRTZ" });
                         string[] tempzjlydic2 = (new string[] { "FZFTZ", "QTTZXM" });
@@ -2980,6 +2980,8 @@ namespace JingJiBiao
 
                 //投标人参加开标会人员要求
                 tempstr = "条款5.1.2：";
+                strOld = "";
+                strNew = "";
                 if (dicOld.ContainsKey("KbrTimeYq") && dicOld["KbrTimeYq"].str == "true")
                 {
                     strOld = "投标人参加开标会人员时间要求";
@@ -3003,6 +3005,8 @@ namespace JingJiBiao
                     nCountLine++;
                 }
 
+                strOld = "";
+                strNew = "";
                 if (dicOld.ContainsKey("TbrTimeYq") && dicOld["TbrTimeYq"].str == "true")
                 {
                     strOld = "投标截止时间在前";
@@ -3274,6 +3278,8 @@ namespace JingJiBiao
                 #region 履行支付担保
                 CheckOneItem("条款7.3.1：", "cesm", c1, ref linecount, ref nCountLine);   //差额说明
 
+                strOld = "";
+                strNew = "";
                 if (dicOld.ContainsKey("btgzfdb") && dicOld["btgzfdb"].str == "true")
                 {
                     strOld = "不提供支付担保";
