@@ -90,6 +90,8 @@ namespace FutureZBTool.Tests
             Assert.True(PBBF.To_PBBF_Edit(form));
             form.PBBFTable.SetCellString("PBBF", "资格后审综合评估法");
             Assert.Equal(4, form.zbinfo_obj.PBBF);
+            // the method's base price is drawn from methods one to three, each named in its text
+            Assert.Contains("方法三", form.datalib.GetStringFromKey("JZJJSFS"));
             // two-stage evaluation, whose construction design is scored
             form.PBBFTable.SetCellString("CaiyongSecondSection", "是");
             form.PBBFTable.SetCellString("sgzzsjpsff", "评分制");

@@ -830,6 +830,7 @@ namespace BelleTix
                     RemovePanel();
                     ff1Text = label76.Text;
                     ff2Text = label65.Text;
+                    ff3Text = label58.Text;
                     ff4Text = label7.Text;
                     checkBox_ff1.Checked = true;
                     checkBox_ff2.Checked = true;
@@ -853,8 +854,7 @@ namespace BelleTix
                     List<string> stringlist = new List<string>() { ff1Text, ff2Text, ff3Text, ff4Text };
 
                     string chosenText = "";
-                    // Each checked box adds its matching label text in order. ff3Text stays empty, so
-                    // checking ff3 adds only a blank line.
+                    // Each checked box adds its matching label text in order.
                     for (int i = 0; i < checkboxlist.Count; i++)
                     {
                         if (checkboxlist[i].Checked)
