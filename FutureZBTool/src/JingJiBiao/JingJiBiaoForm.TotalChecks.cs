@@ -672,11 +672,11 @@ namespace JingJiBiao
 								break;
 							lstnd2 = ndtemp1.ChildNodes;
 							iflag = false;
+							dje = 0;
+							dje1 = 0;
 							for(int k=0;k<lstnd2.Count;k++)
 							{
 								ndtemp2 = lstnd2[k];
-								dje = 0;
-								dje1 = 0;
 								if (ndtemp2.Attributes.GetNamedItem("Fyxlb")!=null)
 								{
 									strFyxlb = ndtemp2.Attributes.GetNamedItem("Fyxlb").Value;
@@ -702,7 +702,7 @@ namespace JingJiBiao
 							}
 
 							// iflag records whether any row of this list had Fyxlb 10 and chooses
-							// between dje1 and dje, which are reset for every row.
+							// between dje1 and dje, which are reset for every list.
 							if 	(iflag)
 							{
 								dzj += dje1;
