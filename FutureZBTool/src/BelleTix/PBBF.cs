@@ -2374,7 +2374,7 @@ namespace BelleTix
                     }
                 }
             }
-
+            textReader.Close();
         }
 
 
