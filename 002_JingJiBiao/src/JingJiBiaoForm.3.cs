@@ -1005,14 +1005,13 @@ namespace JingJiBiao
                             }
                         }
                     }
-                    // As in the first pass, a parse error is logged and the units printed so far
-                    // are kept. The method still returns true.
                     xmltrdhz.Close();
                 }
                 catch (Exception ex)
                 {
                     xmltrdhz.Close();
                     Log.WriteLog(LogType.Error, ex.ToString());
+                    return false;
                 }
                 // dicRcj is cleared so the next file does not reuse entries from this one.
                 dicRcj.Clear();

@@ -748,6 +748,7 @@ namespace JingJiBiao
                 {
                     reader2.Close();
                     Log.WriteLog(LogType.Error, e2.ToString());
+                    return false;
                 }
                 #region 清理内存
 
