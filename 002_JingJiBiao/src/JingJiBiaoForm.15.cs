@@ -154,11 +154,13 @@ namespace JingJiBiao
                                     }
                                     else if (strje == "1.1" || strje == "1.2" || strje == "1.3")
                                     {
-                                        // Unlike the "0"/"1" branch, Je is read without a presence
-                                        // test here, so these items must carry it.
-                                        strje = xmlnd2.Attributes.GetNamedItem("Je").Value;
-                                        dxmlbsum = StrToDouble(strje);
-                                        dbt1mxsum += dxmlbsum;
+                                        // As in the "0"/"1" branch, an item without Je counts as 0.
+                                        if (xmlnd2.Attributes.GetNamedItem("Je") != null)
+                                        {
+                                            strje = xmlnd2.Attributes.GetNamedItem("Je").Value;
+                                            dxmlbsum = StrToDouble(strje);
+                                            dbt1mxsum += dxmlbsum;
+                                        }
                                     }
                                 }
                                 // The two checks are exclusive. When the "1" item disagrees with
@@ -226,10 +228,13 @@ namespace JingJiBiao
                                     }
                                     else if (strje == "1.1" || strje == "1.2" || strje == "1.3")
                                     {
-                                        strje = xmlnd2.Attributes.GetNamedItem("Je").Value;
-                                        dxmlbsum = StrToDouble(strje);
+                                        if (xmlnd2.Attributes.GetNamedItem("Je") != null)
+                                        {
+                                            strje = xmlnd2.Attributes.GetNamedItem("Je").Value;
+                                            dxmlbsum = StrToDouble(strje);
 
-                                        dbt1mxsum += dxmlbsum;
+                                            dbt1mxsum += dxmlbsum;
+                                        }
                                     }
                                 }
                                 if (Math.Abs(dhsum - dbt1mxsum) > ddif)

@@ -461,9 +461,7 @@ namespace JingJiBiao
                                 for (int k = 0, loopTo3 = xmlndlb2.Count - 1; k <= loopTo3; k++)
                                 {
                                     xmlndinfmx = xmlndlb2.Item(k);
-                                    // Every child must carry Xmlb, and rows of type 1.1–1.3 must
-                                    // also carry Je. Only the "0" and "1" rows tolerate a missing
-                                    // Je, which then counts as 0.
+                                    // Every child must carry Xmlb. A row without Je counts as 0.
                                     strval = xmlndinfmx.Attributes.GetNamedItem("Xmlb").Value;
                                     if (strval == "1" | strval == "0")
                                     {
@@ -482,9 +480,12 @@ namespace JingJiBiao
                                     }
                                     else if (strval == "1.1" | strval == "1.2" | strval == "1.3")
                                     {
-                                        strval = xmlndinfmx.Attributes.GetNamedItem("Je").Value;
-                                        dval2 = StrToDouble(strval);
-                                        dTotalhj = dTotalhj + dval2; // 此处改变了安全施工费之和
+                                        if (xmlndinfmx.Attributes.GetNamedItem("Je") != null)
+                                        {
+                                            strval = xmlndinfmx.Attributes.GetNamedItem("Je").Value;
+                                            dval2 = StrToDouble(strval);
+                                            dTotalhj = dTotalhj + dval2; // 此处改变了安全施工费之和
+                                        }
                                     }
                                 }
 
@@ -547,9 +548,12 @@ namespace JingJiBiao
                                     }
                                     else if (strval == "1.1" | strval == "1.2" | strval == "1.3")
                                     {
-                                        strval = xmlndinfmx.Attributes.GetNamedItem("Je").Value;
-                                        dval2 = StrToDouble(strval);
-                                        dTotalhj = dTotalhj + dval2; // 此处改变了安全施工费之和
+                                        if (xmlndinfmx.Attributes.GetNamedItem("Je") != null)
+                                        {
+                                            strval = xmlndinfmx.Attributes.GetNamedItem("Je").Value;
+                                            dval2 = StrToDouble(strval);
+                                            dTotalhj = dTotalhj + dval2; // 此处改变了安全施工费之和
+                                        }
                                     }
                                 }
 
